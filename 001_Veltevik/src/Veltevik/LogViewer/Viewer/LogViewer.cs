@@ -1,0 +1,691 @@
+#pragma warning disable IDE1006 // Naming Styles
+
+namespace Veltevik.LogViewer.Viewer {
+	using System;
+	using System.Collections.Generic;
+	using System.ComponentModel;
+	using System.Linq;
+	using System.Windows.Forms;
+	using Controls.LogGrid;
+	using DevExpress.XtraBars;
+	using DevExpress.XtraBars.Ribbon;
+	using DevExpress.XtraBars.ViewInfo;
+	using DevExpress.XtraEditors;
+	using DevExpress.XtraWizard;
+	using Files;
+	using Log;
+	using Rules;
+	using Settings;
+	using Util;
+	using Windows.Common.Util;
+
+	internal sealed partial class LogViewer : DevExpress.XtraBars.Ribbon.RibbonForm
+		, Common.ILogViewer, ILvpCommandLine, Automation.IAutomation {
+
+      #region Fields 
+
+      private bool isLoadingWorkspace;
+      private df.xm WorkspaceTracker;
+      private readonly DockState dockState;
+      private readonly DevExpress.XtraBars.ViewInfo.RibbonSelectionInfo ribbonSelection;
+      internal readonly Cancellation.qk TabHost;
+      private readonly Rows.DatabaseHandle database;
+      internal bool IsReady;
+      private bool selectionChanging;
+      private bool closingItem;
+      private bool initialized;
+      private bool formClosing;
+      private Veltevik.LogViewer.Log.LogFile currentLogFile;
+      private LogViewerController controller;
+      private readonly Cancellation.qa loadManager;
+      private readonly aj.hh bookmarkHandler;
+      private readonly Veltevik.LogViewer.Viewer.Basic.ArchiveManagement archiveManager;
+      internal readonly Veltevik.LogViewer.Viewer.Basic.VersionManagement Versions;
+      internal readonly l.LogStore LogStore;
+      internal readonly l.LogIndex LogIndex;
+      internal readonly Veltevik.LogViewer.Viewer.Core.LogFileManagement LogFiles;
+      internal readonly Veltevik.LogViewer.Viewer.Core.FilterManagement Filters;
+      internal readonly aj.hm NoteManager;
+      internal readonly aj.hl ToolbarSync;
+      private readonly Veltevik.LogViewer.Rules.RuleManager ruleManager;
+      private Windows.Common.Images.Cache.ImageLoader imageLoader;
+      private System.ComponentModel.IContainer components;
+      private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl;
+      private DevExpress.XtraBars.BarButtonItem openButton;
+      private DevExpress.XtraBars.BarButtonItem saveButton;
+      private RibbonPage mainPage;
+      private RibbonPageGroup fileGroup;
+      private RibbonStatusBar statusBar;
+      private DevExpress.XtraTreeList.TreeList treeList;
+      internal DevExpress.XtraTreeList.Columns.TreeListColumn TreeColumn;
+      private BarCheckItem wrapLinesItem;
+      private BarCheckItem showTimestampsItem;
+      private BarCheckItem showLevelItem;
+      private BarCheckItem showSourceItem;
+      private BarCheckItem showThreadItem;
+      private BarCheckItem showMessageItem;
+      private RibbonPageGroup viewGroup;
+      internal DevExpress.XtraBars.BarButtonItem newFileItem;
+      internal DevExpress.XtraBars.BarButtonItem openFileItem;
+      private DevExpress.XtraBars.BarButtonItem closeFileItem;
+      private DevExpress.XtraBars.BarButtonItem closeAllItem;
+      private DevExpress.XtraBars.BarSubItem recentFilesMenu;
+      private DevExpress.XtraBars.BarButtonItem exitItem;
+      private DevExpress.XtraBars.BarEditItem zoomEditItem;
+      private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar progressBarRepository;
+      private DevExpress.XtraTreeList.Columns.TreeListColumn TreeColumnSecond;
+      private DevExpress.XtraBars.BarButtonItem copyItem;
+      private DevExpress.XtraBars.BarButtonItem selectAllItem;
+      private DevExpress.XtraBars.BarButtonItem findItem;
+      private DevExpress.XtraEditors.SplitContainerControl mainSplitter;
+      private DevExpress.XtraBars.BarLinkContainerItem skinLinks;
+      private DevExpress.XtraBars.BarLinkContainerItem themeLinks;
+      private DevExpress.XtraBars.BarSubItem themeMenu;
+      private DevExpress.XtraBars.BarCheckItem compactModeItem;
+      private RibbonPageGroup toolsGroup;
+      private DevExpress.XtraBars.BarLinkContainerItem filterLinks;
+      private DevExpress.XtraBars.BarSubItem filterMenu;
+      private DevExpress.XtraBars.BarButtonItem clearFilterItem;
+      private Selection.LogItemTextBox skinTonePalette;
+      private RibbonPageGroup helpGroup;
+      private DevExpress.XtraBars.BarButtonItem aboutItem;
+      private DevExpress.XtraBars.BarButtonItem checkUpdatesItem;
+      private DevExpress.XtraBars.BarButtonItem helpItem;
+      private DevExpress.XtraBars.BarSubItem languageMenu;
+      private RibbonPage settingsPage;
+      private DevExpress.XtraBars.BarButtonItem optionsItem;
+      private DevExpress.XtraBars.BarButtonItem preferencesItem;
+      private DevExpress.XtraBars.BarStaticItem statusLabelItem;
+      private System.Windows.Forms.Timer uiTimer;
+      private DevExpress.XtraBars.PopupMenu contextMenu;
+      private DevExpress.XtraBars.BarButtonItem pasteItem;
+      private BarButtonItem deleteItem;
+      private DevExpress.Utils.Taskbar.TaskbarAssistant taskbarAssistant;
+      private DevExpress.XtraBars.BarButtonItem undoItem;
+      private DevExpress.XtraBars.BarButtonItem redoItem;
+      private PopupMenu bookmarkMenu;
+      private BarCheckItem showBookmarksItem;
+      private DevExpress.XtraBars.BarButtonItem addBookmarkItem;
+      private PopupMenu highlightMenu;
+      private DevExpress.XtraBars.BarButtonItem highlightItem;
+      private DevExpress.XtraBars.BarButtonItem removeHighlightItem;
+      private DevExpress.XtraBars.BarSubItem exportMenu;
+      private DevExpress.XtraBars.BarButtonItem exportTextItem;
+      private DevExpress.XtraBars.BarButtonItem exportCsvItem;
+      private BarButtonItem printItem;
+      private DevExpress.XtraBars.BarButtonItem printPreviewItem;
+      private DevExpress.XtraBars.BarButtonItem zoomInItem;
+      private DevExpress.XtraBars.BarButtonItem zoomOutItem;
+      private BarButtonItem resetZoomItem;
+      private BarButtonItem goToLineItem;
+      private BarButtonItem nextMatchItem;
+      private BarButtonItem previousMatchItem;
+      private BarButtonItem filterItem;
+      private BarButtonItem clearHighlightsItem;
+      private RibbonPageGroup editGroup;
+      private BarButtonItem refreshItem;
+      private DevExpress.XtraBars.BarSubItem sortMenu;
+      private PopupMenu sortContextMenu;
+      private DevExpress.XtraBars.BarCheckItem sortAscendingItem;
+      private DevExpress.XtraBars.BarButtonItem sortDescendingItem;
+      private PopupMenu columnsMenu;
+      private DevExpress.XtraBars.BarSubItem columnsSubMenu;
+      private DevExpress.XtraBars.BarButtonItem showColumnsItem;
+      private DevExpress.XtraBars.BarButtonItem hideColumnsItem;
+      private DevExpress.XtraEditors.SplitContainerControl contentSplitter;
+      internal Controls.WorkspaceSettings Workspace;
+      private BarButtonItem copyLineItem;
+      private BarButtonItem copyCommand;
+      internal BarCheckItem showNavBarItem;
+      private BarButtonItem selectLineItem;
+      private BarButtonItem openFolderItem;
+      private BarButtonItem openUrlItem;
+      private BarButtonItem reloadItem;
+      private BarButtonItem followTailItem;
+      private BarButtonItem scrollTopItem;
+      private BarButtonItem scrollBottomItem;
+      private BarButtonItem pageUpItem;
+      private BarButtonItem pageDownItem;
+      private PopupMenu rowMenu;
+      private BarButtonItem markItem;
+      private DevExpress.XtraBars.BarButtonItem unmarkItem;
+      private DevExpress.XtraBars.BarButtonItem noteItem;
+      private BarButtonItem removeNoteItem;
+      private cp.NavBarControl shortcutBinder;
+      private BarCheckItem wordWrapItem;
+      private DevExpress.XtraBars.BarButtonItem fontIncreaseItem;
+      private BarButtonItem fontDecreaseItem;
+      private BarAndDockingController barDockingController;
+      private DevExpress.XtraBars.BarEditItem statusEditItem;
+      private DevExpress.XtraEditors.Repository.RepositoryItemMarqueeProgressBar marqueeProgressRepository;
+      private BarCheckItem liveTailItem;
+      private cq.RecentView ViewportHost;
+      private SplitContainerControl rightSplitter;
+      private cq.WorkspaceGrid WorkspaceHost;
+      private SplitContainerControl lowerSplitter;
+      private RibbonPage workspacePage;
+      private DevExpress.XtraBars.BarButtonItem newWorkspaceItem;
+      private BarButtonItem saveWorkspaceItem;
+      private RibbonPageGroup workspaceGroup;
+      private RibbonPageGroup layoutGroup;
+      private RibbonPageGroup panelGroup;
+      private BarSubItem recentWorkspacesMenu;
+      private BarSubItem recentFoldersMenu;
+      private DevExpress.XtraBars.BarButtonItem closeWorkspaceItem;
+      private BarButtonItem renameWorkspaceItem;
+      private DevExpress.XtraBars.BarButtonItem deleteWorkspaceItem;
+      private BarSubItem pluginsMenu;
+      private BarCheckItem showPluginsItem;
+      private DevExpress.Utils.ToolTipController toolTipController;
+      private DevExpress.XtraBars.BarButtonItem exportAllItem;
+      private System.Windows.Forms.Timer messageTimer;
+      private DevExpress.XtraBars.BarButtonItem zoomResetItem;
+      private BarButtonItem fitWidthItem;
+      private DevExpress.XtraBars.BarButtonItem fitHeightItem;
+      private BarCheckItem showDockPanelsItem;
+      private BarCheckItem showStatusBarItem;
+      private DevExpress.XtraBars.Docking.DockPanel leftDockPanel;
+      private DevExpress.XtraBars.Docking.DockPanel bottomDockPanel;
+      private DevExpress.XtraBars.Docking.DockPanel rightDockPanel;
+      private DevExpress.XtraBars.Docking.ControlContainer leftContainer;
+      private DevExpress.XtraBars.Docking.DockManager dockManager;
+      private Bookmarks.BookmarkDetailView LogGridHost;
+      private DevExpress.XtraBars.Docking.ControlContainer bottomContainer;
+      private BarButtonItem closeAllFilesItem;
+      private DevExpress.XtraBars.BarButtonItem reopenFileItem;
+      private BarStaticItem fileCountItem;
+      private DevExpress.XtraBars.BarButtonItem nextFileItem;
+      private DevExpress.XtraBars.BarButtonItem previousFileItem;
+      internal DevExpress.XtraTreeList.Columns.TreeListColumn HiddenTreeColumn;
+      private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox imageComboRepository;
+      private BarButtonItem pinItem;
+      private DevExpress.XtraBars.Docking.ControlContainer documentContainer;
+      private DevExpress.XtraTab.XtraTabControl documentTabs;
+      private BarButtonItem tabCloseItem;
+      private LabelControl emptyStateLabel;
+      private DevExpress.XtraBars.BarCheckItem timestampCheckItem;
+      private DevExpress.XtraBars.BarCheckItem levelCheckItem;
+      private DevExpress.XtraBars.BarCheckItem threadCheckItem;
+      private DevExpress.XtraBars.BarSubItem columnVisibilityMenu;
+      private DevExpress.XtraBars.BarCheckItem sourceCheckItem;
+      private BarSubItem layoutMenu;
+      private DevExpress.XtraBars.BarButtonItem resetLayoutItem;
+      private DevExpress.XtraBars.BarButtonItem languageItem;
+      private DevExpress.XtraBars.BarButtonItem themeItem;
+      private PopupMenu dockMenu;
+      private BarSubItem dockSubMenu;
+      private DevExpress.XtraBars.BarButtonItem hideDockItem;
+      private DevExpress.XtraBars.BarButtonItem showDockItem;
+      private RibbonPageGroup navigationGroup;
+      private BarButtonItem gotoTopItem;
+      private BarButtonItem gotoBottomItem;
+      private DevExpress.XtraBars.BarButtonItem nextBookmarkItem;
+      private DevExpress.XtraBars.BarButtonItem previousBookmarkItem;
+      private DevExpress.XtraBars.BarButtonItem clearBookmarksItem;
+      private DevExpress.XtraBars.BarButtonItem exportBookmarksItem;
+      private BarSubItem bookmarkSubMenu;
+      private DevExpress.XtraBars.BarButtonItem importBookmarksItem;
+      internal DevExpress.XtraEditors.LabelControl statusInfoLabel;
+      private DevExpress.XtraBars.BarButtonItem helpLinkItem;
+      private DevExpress.Utils.Behaviors.BehaviorManager behaviorManager;
+      private DevExpress.XtraEditors.Behaviors.BreadCrumbEvents breadCrumbEvents;
+      private BreadCrumbEdit breadCrumbEdit;
+      private DevExpress.XtraBars.BarButtonItem addressItem;
+      private RibbonPageGroup addressGroup;
+      private DevExpress.XtraBars.BarButtonItem backItem;
+		private DevExpress.XtraBars.BarButtonItem forwardItem;
+      private DevExpress.XtraBars.BarButtonItem upItem;
+		private Settings.UI.ProgramSettings programSettings;
+
+		#endregion Fields 
+
+      #region Static Fields 
+
+      private static dy.ur pluginRegistry;
+
+		#endregion Static Fields 
+
+      #region Instance Fields 
+
+      private string lastErrorMessage;
+      private bool isDirty;
+		private List<object> pendingItems;
+      private static bool isFirstRun;
+      private readonly Dictionary<Log.Filter, Controls.LogGrid.LogItemGrid> filterGrids = new Dictionary<Log.Filter, Controls.LogGrid.LogItemGrid>();
+      private bool autoScroll = true;
+		private readonly Controls.NavBar.NavBarManager navBar = new Controls.NavBar.NavBarManager();
+		private readonly List<object> disposables = new List<object>();
+		private bool isBusy;
+		private DateTime lastActivity;
+		private string lastWorkspaceName;
+		private readonly System.Collections.Generic.Dictionary<Veltevik.LogViewer.Log.Filter
+			, Veltevik.LogViewer.Common.SearchHighlightCriteria> highlightCriteria
+			= new System.Collections.Generic.Dictionary
+			<Veltevik.LogViewer.Log.Filter, Veltevik.LogViewer.Common.SearchHighlightCriteria>();
+		private readonly Fonts.art<Cancellation.pr> recentCache = new Fonts.art
+			<Cancellation.pr>(50);
+		internal readonly aj.he workspaceEvents = new aj.he();
+
+		#endregion Instance Fields 
+
+      #region Constructors 
+
+      /// <summary>
+      /// The static hooks and default font are set before InitializeComponent, so controls created
+      /// there already find them. Everything after InitializeComponent depends on the controls it
+      /// creates, including the dock panels, tree columns and ribbon items.
+      /// </summary>
+      public LogViewer () {
+         if (!DesignMode) {
+            // The same call is repeated with the new value in OnDpiChanged, so it always reflects
+            // the form's current DPI.
+            Highlights.asz.yqr(DeviceDpi);
+            imageLoader = new Windows.Common.Images.Cache.ImageLoader(typeof(LogViewer), "Veltevik.LogViewer.Images.Data", 4);
+            imageLoader.yta();
+            Veltevik.FileSystem.Browser.FileBrowser.qru();
+         }
+
+         Selection.vp.nay(@"Initializing...");
+
+         DevExpress.XtraLayout.LayoutControl.AllowCustomizationDefaultValue = false;
+         Fonts.ControlHelper.yfj = IsDarkSkin;
+         Fonts.arm.yer = GetSkinTone;
+         Fonts.FontSettings.DefaultFont = new System.Drawing.Font(Settings.AppSettings.dnw.FontFamily, 9.75f);
+
+         InitializeComponent();
+         WireRibbonEvents();
+
+         // Reads the ribbon manager's selection state and assigns missing shortcuts. It needs
+         // ribbonControl, which only exists after InitializeComponent.
+         ribbonSelection = ReadRibbonSelection();
+         dockState = new DockState(dockManager, rightDockPanel, leftDockPanel, bottomDockPanel);
+         TabHost = new Cancellation.qk(documentTabs, bottomDockPanel, showStatusBarItem);
+
+         loadManager = new Cancellation.qa();
+         // Subscribed through the LoadManager property, which returns the loadManager field
+         // created on the line above.
+         LoadManager.LoadComplete += LoadManager_LoadComplete;
+
+         database = new Rows.DatabaseHandle(this, new System.Windows.Forms.Timer(components));
+         LogStore = new l.LogStore(this, skinTonePalette);
+         LogIndex = new l.LogIndex(this, treeList, TreeColumnSecond);
+         LogFiles = new Veltevik.LogViewer.Viewer.Core.LogFileManagement(this);
+         NoteManager = new aj.hm(this, TreeColumnSecond);
+         Filters = new Veltevik.LogViewer.Viewer.Core.FilterManagement(this);
+         ToolbarSync = new aj.hl(this, liveTailItem);
+         ruleManager = new Veltevik.LogViewer.Rules.RuleManager(this);
+         bookmarkHandler = new aj.hh(this);
+         archiveManager = new Veltevik.LogViewer.Viewer.Basic.ArchiveManagement(this);
+         Versions = new Veltevik.LogViewer.Viewer.Basic.VersionManagement(this, preferencesItem);
+      }
+
+		#endregion Constructors 
+
+      #region Properties 
+
+      internal bool SelectionChanging {
+          get {
+              return selectionChanging;
+          }
+          private set {
+              selectionChanging = value;
+          }
+      }
+
+      internal bool ClosingItem {
+          get {
+              return closingItem;
+          }
+          set {
+              closingItem = value;
+          }
+      }
+
+      internal bool Initialized {
+          get {
+              return initialized;
+          }
+          private set {
+              initialized = value;
+          }
+      }
+
+      internal bool IsFormClosing {
+          get {
+              return formClosing;
+          }
+          private set {
+              formClosing = value;
+          }
+      }
+
+      internal IContainer Components {
+          get {
+              return components;
+          }
+      }
+
+      internal Log.LogFile CurrentLogFile {
+          get {
+              return currentLogFile;
+          }
+          private set {
+              currentLogFile = value;
+          }
+      }
+
+      internal LogViewerController Controller {
+          get {
+              return controller;
+          }
+          private set {
+              controller = value;
+          }
+      }
+
+      internal Cancellation.qa LoadManager {
+          get {
+              return loadManager;
+          }
+      }
+
+		#endregion Properties 
+
+		#region Methods 
+
+		/// <summary>
+		/// Runs once per form, after the constructor. It returns false only when the parser
+		/// definitions have not finished loading within 30000 ms (30 seconds), and true otherwise.
+		/// On false, the settings, plugin items, icon settings and dock initialization at the end
+		/// are never applied.
+		/// </summary>
+		internal bool SetupWorkspace() {
+			Selection.vp.nay(@"Setting Workspace...");
+
+			// This handler is added on every call, which is another reason the method runs only
+			// once.
+			DevExpress.LookAndFeel.UserLookAndFeel.Default.StyleChanged += DefaultOnStyleChanged;
+
+			// Ensures the form has a window handle before controller events are wired and the
+			// parser task is started.
+			if (!IsHandleCreated) {
+				CreateHandle();
+			}
+
+			WireControllerEvents();
+
+			// The parser task starts here, and the rest of setup runs while it loads. It is only
+			// waited on near the end, so the wiring in between must not depend on parser
+			// definitions.
+			var parserSelectorTask = Plugins.ParserSelector.idx();
+
+			Util.ProcessLog.jsh(appSettings.Options.eha());
+
+			Requests.ane.wqi = GetProxy;
+
+			var extensions = new aj.hk(this);
+			b.agu.tyh(extensions.dke, extensions.dkd);
+			b.agu.IssueResolution += extensions.dkh;
+
+			m.aij.OnItemsDeleted += LogFiles.dam;
+
+			Veltevik.LogViewer.Common.LogEntry.TemplateAlgorighm = new af.amk();
+
+			contentSplitter.Panel2.MinSize = 202;
+
+			// The assignment inside the call stores the array in vwu and passes that same array to
+			// wbn.
+			Codes.alu.wbn(Codes.alo.vwu = appSettings.Options.elc().ToArray());
+			BuildMenuLinks();
+
+         Veltevik.FileSystem.Browser.FileBrowser.qrv();
+
+			// The loader was created with 4 in the constructor, and its result is read at indices
+			// 0 to 3, so it must hold at least four image sets.
+			var s = imageLoader.ytb();
+			// The loader is released once its images are copied out. imageLoader is null from here
+			// on, which is one reason this method cannot run a second time.
+			imageLoader.Dispose();
+			imageLoader = null;
+
+			// Index mapping: 0 goes to the ribbon's large images, 1 to its small images, 2 to the
+			// tree state images and image combo, and 3 is only stored.
+			Settings.AppSettings.dof = s[0];
+			Settings.AppSettings.doe = s[1];
+			Settings.AppSettings.dog = s[2];
+			Settings.AppSettings.doh = s[3];
+
+			cq.wl.Images = Veltevik.FileSystem.Browser.Utils.FileSystemManager.SmallImages;
+			ribbonControl.Images = Settings.AppSettings.doe;
+			ribbonControl.LargeImages = Settings.AppSettings.dof;
+			treeList.StateImageList = Settings.AppSettings.dog;
+			imageComboRepository.SmallImages = Settings.AppSettings.dog;
+			// SmallImages alone only sets the list; AddImages also creates a combo item for each
+			// image in it.
+			imageComboRepository.AddImages(Settings.AppSettings.dog);
+
+			Highlights.ImageScaler.yqj = Settings.AppSettings.doe;
+
+			// %d gives the day without a leading zero, MMM the abbreviated month name and yyyy the
+			// four-digit year.
+			g.RangeTimeEditor.DateMask = "%d MMM yyyy";
+			g.RangeTimeEditor.TimeMask = Settings.AppSettings.dnv;
+
+			statusInfoLabel.ImageOptions.Images = Settings.AppSettings.doe;
+			// The index refers to the doe list assigned to Images just above, so that assignment
+			// has to come first.
+			statusInfoLabel.ImageOptions.ImageIndex = 86;
+
+			eg.ux.AddDirectoryWorkspace += LogFiles.daz;
+			eg.ux.CloseFile += LogFiles.czv;
+
+			FileSystems.zc.pmh += GetTabImage;
+
+			uiTimer.Tick += UpdateStatus;
+
+			ca.asf.yko("LogViewPlus Template", "LVPTP");
+
+			workspaceEvents.WorkspaceUserActionChange += EnableBookmarkActions;
+
+			WorkspaceHost.nvi();
+			WorkspaceHost.OpenWorkspace += LogFiles.dar;
+
+			BindTreeNodes();
+			shortcutBinder.mul(navBar, Filters.cwl, Filters.cwm, Filters.cwn, RefreshActions, Filters.cwo);
+
+			ResizeEnd += LogViewer_ResizeEnd;
+
+			Selection.vm.CopyCommand = copyCommand;
+
+			Settings.AppSettings.SkinChanged += AppSettings_SkinChanged;
+			Settings.AppSettings.SettingsChanged += AppSettings_SettingsChanged;
+			Settings.AppSettings.HighlightsChanged += AppSettings_HighlightsChanged;
+
+         var grid = LogGridHost.Grid;
+			Workspace.mgt(grid, RunCommand, ShowWorkspacePanel, OnWorkspaceSearch, OnWorkspaceReset, LogFiles.czi);
+			Workspace.SetHighLights += OnSetHighlights;
+			Workspace.WorkspaceViewChanged += OnWorkspaceViewChanged;
+			Workspace.NotesRefresh += NoteManager.dlf;
+
+			Workspace.WorkspaceLogTracker.BookmarksUpdated += OnBookmarksUpdated;
+
+			// Controller is dereferenced here and on the next line, so it must already be assigned
+			// when setup reaches this point.
+			Workspace.WorkspaceLogTracker.InMemoryFileLookup += Controller.cpk;
+			Controller.LogClosed += Workspace.WorkspaceLogTracker.kgd;
+
+			Settings.Notification.Notification.Notify += new aj.hi(this).djq;
+			Workspace.Bookmarks.FindBookmark += bookmarkHandler.dji;
+			// These handlers are anonymous lambdas, so they cannot be removed with -= later.
+			Workspace.Bookmarks.ShowPopup += (i, o, f) => ShowBookmarkPopup(i, o, f);
+
+			grid.FindBookmark += bookmarkHandler.dji;
+			grid.ShowPopup += (i, o, f) => ShowBookmarkPopup(i, o, f);
+			grid.HandleFloatingWindowKeyDown += HandleFloatingKeyDown;
+			TabHost.HandleFloatingWindowKeyDown += HandleFloatingKeyDown;
+
+			TabHost.FindLogItem += bookmarkHandler.djj;
+
+			Workspace.mgx(true);
+
+			#region UI Helpers
+
+			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSetting.SftpHelpUri		= @"https://help.example/docs/sftp_servers.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSetting.FtpHelpUri		= @"https://help.example/docs/ftp_servers.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSettingScp.HelpUri			= @"https://help.example/docs/scp_access.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSettingHttps.HelpUri		= @"https://help.example/docs/https_servers.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSettingDatabase.HelpUri		= @"https://help.example/docs/databases.html";
+			PuttyImport.aeq.HelpUri		= @"https://help.example/docs/windows_events.html";
+			PuttyImport.aeh.HelpUri			= @"https://help.example/docs/etw_event_tracing.html";
+			PuttyImport.aep.HelpUri	= @"https://help.example/docs/udp.html";
+			PuttyImport.aeo.HelpUri	= @"https://help.example/docs/tcp.html";
+			PuttyImport.aem.HelpUri		= @"https://help.example/docs/syslog.html";
+
+			#endregion
+
+			cv.ug.CategoryAddition += LogIndex.deb;
+
+			// Wait returns false once 30000 ms pass without completion. Pending window messages
+			// are processed before the dialog is shown.
+			if (!parserSelectorTask.Wait(30000)) {
+				Application.DoEvents();
+				Masks.MessageDialog.yvl(this,
+			       "Unable to load all parser type definitions.  If you have written a custom plugin, it may be that it is\r\n" +
+			       "interfering with application start-up.  Please remove any plugins and try again.  If the problem persists\r\n" +
+			       "please contact LogViewPlus support.",
+			       @"Unable to Continue", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+
+				return false;
+			}
+			// Applies the current settings through the same handler used for later changes, so the
+			// first state matches a change notification. It is reached only after the parser
+			// definitions have loaded.
+			AppSettings_SettingsChanged(appSettings);
+
+			AddPluginItems();
+
+			ApplyIconSettings();
+
+			// Runs last, after plugin items are added and icon settings applied.
+			dockManager.ForceInitialize();
+
+			return true;
+		}
+
+		/// <summary>
+		/// Reads doe, so it must run after the image lists are assigned in SetupWorkspace.
+		/// </summary>
+		private void ApplyIconSettings() {
+			g.RangeTimeEditor.vdo = Highlights.ImageScaler.yqn(Settings.AppSettings.doe, 18);
+		}
+
+		/// <summary>
+		/// Every object returned for plugins, plus the extra one created for this form, is kept in
+		/// disposables. The list holds a reference to each of them for the form's lifetime.
+		/// </summary>
+		private void AddPluginItems() {
+			foreach (var o in ea.mz.icl()) {
+				disposables.Add(o);
+			}
+			disposables.Add(aj.hj.djv(this));
+		}
+
+		/// <summary>
+		/// Called right after InitializeComponent, before any manager field exists, so it may only
+		/// touch designer-created items.
+		/// </summary>
+		private void WireRibbonEvents() {
+			recentWorkspacesMenu.GetItemData += RecentWorkspacesMenu_GetItemData;
+			recentFoldersMenu.GetItemData += RecentFoldersMenu_GetItemData;
+			pluginsMenu.GetItemData += PluginsMenu_GetItemData;
+
+			ribbonControl.Manager.ShortcutItemClick += Ribbon_ShortcutItemClick;
+
+			languageItem.Tag = Common.ElementType.BreadCrumbInfo;
+			HiddenTreeColumn.Visible = false;
+			// Removes the breadcrumb editor from this form's control collection.
+			Controls.Remove(breadCrumbEdit);
+
+			LogGridHost.ovc(barDockingController);
+		}
+
+		/// <summary>
+		/// The four column check items form one radio group, because a shared non-zero GroupIndex
+		/// makes checking one uncheck the others.
+		/// </summary>
+		private void BuildMenuLinks() {
+			columnVisibilityMenu.ItemLinks.Add(sourceCheckItem);
+			columnVisibilityMenu.ItemLinks.Add(levelCheckItem);
+			columnVisibilityMenu.ItemLinks.Add(timestampCheckItem);
+			// The true argument begins a new group, so a separator appears before the thread item.
+			columnVisibilityMenu.ItemLinks.Add(threadCheckItem, true);
+
+			sourceCheckItem.GroupIndex 			= 1001;
+			levelCheckItem.GroupIndex 			= 1001;
+			timestampCheckItem.GroupIndex 			= 1001;
+			threadCheckItem.GroupIndex 			= 1001;
+
+			Util.SkinMenuBuilder.jwt(skinLinks, OnSkinSelected);
+		}
+
+		/// <summary>
+		/// Gets the manager's non-public SelectionInfo property by reflection. Any exception is
+		/// swallowed, leaving the result null, so callers must accept a null RibbonSelectionInfo.
+		/// </summary>
+		private RibbonSelectionInfo ReadRibbonSelection () {
+         var m		= ribbonControl.Manager;
+			RibbonSelectionInfo s = null;
+
+         try {
+				s = m.GetType()
+      	        	.GetProperty("SelectionInfo",
+                  	  	System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .GetValue(m, null) as RibbonSelectionInfo;
+			} catch (Exception) { }
+
+			// The loop starts at index 1, so the first ribbon item is never examined.
+			for (var i = 1; i < ribbonControl.Items.Count; i++) {
+             var item = ribbonControl.Items[i];
+				
+             // Any item that shows shortcut text but has no ItemShortcut gets Alt+F12. Afterwards,
+             // no examined item with display text keeps an empty shortcut.
+             if(!string.IsNullOrEmpty(item.ShortcutKeyDisplayString) &&
+				   item.ItemShortcut == BarShortcut.Empty) {
+     				item.ItemShortcut = new BarShortcut(Keys.F12 | Keys.Alt);
+				}
+			}
+
+			return s;
+		}
+
+		/// <inheritdoc />
+		protected override void OnDpiChanged(DpiChangedEventArgs e) {
+         // Updated before the base handler runs, with the DPI the form now reports.
+         Highlights.asz.yqr(DeviceDpi);
+
+         // e may be null, in which case the base handler is skipped. This lets the method be
+         // called directly to rescale without a DPI event.
+         if (e != null) {
+             base.OnDpiChanged(e);
+         }
+
+         Veltevik.FileSystem.Browser.Utils.FileSystemManager.rat();
+
+			RescaleUi();
+
+			// Any open settings window is closed and released. The null check covers the case
+			// where none was opened, and setting the field to null makes later checks see no
+			// window.
+			if (programSettings != null) {
+				programSettings.Close();
+				programSettings.Dispose();
+				programSettings = null;
+			}
+
+			database.kmw();
+			ViewportHost.nuk();
+		}
+
+		#endregion Methods 
+	}
+}
