@@ -30,8 +30,8 @@ namespace Veltevik.LogViewer.Common
         List<LogEntry> NextBatch();
         /// <summary>
         /// Reads from start to stop in file positions and returns the first batch; NextBatch
-        /// returns the batches after it.
+        /// returns the batches after it. The entries it makes are built with memoryManager.
         /// </summary>
-        List<LogEntry> InitializeRead(FileInfo file, long start, long stop);
+        List<LogEntry> InitializeRead(ILogMem memoryManager, FileInfo file, long start, long stop);
     }
 }

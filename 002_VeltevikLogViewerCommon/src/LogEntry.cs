@@ -450,8 +450,25 @@ namespace Veltevik.LogViewer.Common
         } 
         #endregion
 
+        /// <summary>
+        /// The memory manager the viewer hands to the readers it starts.
+        /// </summary>
+        public static ILogMem TemplateAlgorighm { get; set; }
+
+        /// <summary>
+        /// Handled by the viewer, which finds the entry after or before the given one in the log
+        /// it was read from.
+        /// </summary>
+        public static event LogEntryLookup LookupNext;
+
+        public static event LogEntryLookup LookupPrevious;
+
         public LogEntry()
             : this(0)
+        {
+        }
+        public LogEntry(ILogMem memoryManager)
+            : this(memoryManager?.RecommendedSize ?? 0)
         {
         }
         public LogEntry(byte recommendedSize)
@@ -513,6 +530,8 @@ namespace Veltevik.LogViewer.Common
             _strings = logEntry._strings;
         }
     }
+
+    public delegate LogEntry LogEntryLookup(LogEntry entry);
 
     /// <summary>
     /// An extendable, durable log entry field
