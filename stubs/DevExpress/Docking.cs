@@ -1,0 +1,231 @@
+// Stands in for the DevExpress WinForms controls, which no registry serves here: dock panels and
+// their manager. A panel docks to an edge of the manager's form, shows its caption in a header,
+// and is shown or hidden through its Visibility.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars.Docking
+{
+    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
+    public enum DockVisibility { Visible, Hidden, AutoHide }
+
+    public class DockPanelOptions
+    {
+        public bool AllowDockBottom { get; set; } = true;
+        public bool AllowDockFill { get; set; } = true;
+        public bool AllowDockTop { get; set; } = true;
+        public bool ShowCloseButton { get; set; } = true;
+        public bool ShowMaximizeButton { get; set; } = true;
+    }
+
+    public class VisibilityChangedEventArgs : EventArgs
+    {
+        public VisibilityChangedEventArgs(DockPanel panel, DockVisibility oldVisibility)
+        {
+            Panel = panel;
+            OldVisibility = oldVisibility;
+        }
+
+        public DockPanel Panel { get; }
+        public DockVisibility OldVisibility { get; }
+        public DockVisibility Visibility => Panel.Visibility;
+    }
+
+    public delegate void VisibilityChangedEventHandler(object sender, VisibilityChangedEventArgs e);
+
+    public class DockingEventArgs : CancelEventArgs
+    {
+        public DockingEventArgs(DockPanel panel, DockingStyle dock)
+        {
+            Panel = panel;
+            Dock = dock;
+        }
+
+        public DockPanel Panel { get; }
+        public DockingStyle Dock { get; }
+    }
+
+    public delegate void DockingEventHandler(object sender, DockingEventArgs e);
+
+    public class ControlContainer : Panel { }
+
+    public class DockPanel : Panel
+    {
+        private const int HeaderHeight = 20;
+        private DockingStyle dock = DockingStyle.Float;
+        private DockVisibility visibility = DockVisibility.Visible;
+
+        public DockPanel()
+        {
+            Padding = new Padding(0, HeaderHeight, 0, 0);
+            Options = new DockPanelOptions();
+        }
+
+        internal DockManager Manager { get; set; }
+
+        public DockPanelOptions Options { get; }
+        public Guid ID { get; set; }
+        public Size FloatSize { get; set; }
+        public bool FloatVertical { get; set; }
+        public Size OriginalSize { get; set; }
+        public DockingStyle SavedDock { get; set; }
+        public int SavedIndex { get; set; }
+        public DockPanel SavedParent { get; set; }
+        public bool SavedTabbed { get; set; }
+
+        public event EventHandler DockChanged;
+        public event VisibilityChangedEventHandler VisibilityChanged;
+
+        public new DockingStyle Dock
+        {
+            get { return dock; }
+            set
+            {
+                dock = value;
+                base.Dock = value == DockingStyle.Top ? DockStyle.Top : value == DockingStyle.Bottom ? DockStyle.Bottom
+                    : value == DockingStyle.Left ? DockStyle.Left : value == DockingStyle.Right ? DockStyle.Right
+                    : value == DockingStyle.Fill ? DockStyle.Fill : DockStyle.None;
+                DockChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public DockVisibility Visibility
+        {
+            get { return visibility; }
+            set
+            {
+                if (visibility == value)
+                    return;
+                var old = visibility;
+                visibility = value;
+                Visible = value != DockVisibility.Hidden;
+                var args = new VisibilityChangedEventArgs(this, old);
+                VisibilityChanged?.Invoke(this, args);
+                Manager?.OnVisibilityChanged(args);
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var header = new Rectangle(0, 0, Width, HeaderHeight);
+            e.Graphics.FillRectangle(SystemBrushes.ControlLight, header);
+            TextRenderer.DrawText(e.Graphics, Text, Font, header, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
+        }
+    }
+
+    /// <summary>
+    /// Adding a panel here gives it to the manager, hidden.
+    /// </summary>
+    public class HiddenPanelCollection
+    {
+        private readonly DockManager manager;
+
+        internal HiddenPanelCollection(DockManager manager)
+        {
+            this.manager = manager;
+        }
+
+        public void AddRange(DockPanel[] panels)
+        {
+            foreach (var panel in panels)
+            {
+                manager.Add(panel);
+                panel.Visibility = DockVisibility.Hidden;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Puts its panels on the form, docked inside the controls named in TopZIndexControls (the
+    /// ribbon and status bar), and reports their docking and visibility changes.
+    /// </summary>
+    public class DockManager : Component, ISupportInitialize
+    {
+        private readonly List<DockPanel> panels = new List<DockPanel>();
+        private ContainerControl form;
+
+        public DockManager() { }
+
+        public DockManager(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public int AutoHideSpeed { get; set; }
+        public BarAndDockingController Controller { get; set; }
+        public Helpers.DockingOptions DockingOptions { get; } = new Helpers.DockingOptions();
+        public List<string> TopZIndexControls { get; } = new List<string>();
+        public HiddenPanelCollection HiddenPanels => new HiddenPanelCollection(this);
+
+        public event VisibilityChangedEventHandler VisibilityChanged;
+        public event DockingEventHandler Docking;
+
+        public ContainerControl Form
+        {
+            get { return form; }
+            set
+            {
+                form = value;
+                foreach (var panel in panels)
+                    Attach(panel);
+            }
+        }
+
+        internal void Add(DockPanel panel)
+        {
+            if (panels.Contains(panel))
+                return;
+            panel.Manager = this;
+            panels.Add(panel);
+            Attach(panel);
+        }
+
+        private void Attach(DockPanel panel)
+        {
+            if (form == null || panel.Parent == form)
+                return;
+            form.Controls.Add(panel);
+            // Docked controls are laid out from the end of the collection, so the outer ones go last.
+            foreach (var control in new List<Control>(ControlsOf(form)))
+                if (TopZIndexControls.Contains(control.GetType().FullName) || TopZIndexControls.Contains(control.GetType().BaseType?.FullName))
+                    form.Controls.SetChildIndex(control, form.Controls.Count - 1);
+        }
+
+        private static IEnumerable<Control> ControlsOf(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+                yield return control;
+        }
+
+        internal void OnVisibilityChanged(VisibilityChangedEventArgs args)
+        {
+            VisibilityChanged?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Finishes the panels' setup, so that they are in place before the form shows.
+        /// </summary>
+        public void ForceInitialize()
+        {
+            foreach (var panel in panels)
+                Attach(panel);
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
+
+namespace DevExpress.XtraBars.Docking.Helpers
+{
+    public enum HidePanelsImmediatelyMode { Default, Always, Never }
+
+    public class DockingOptions
+    {
+        public HidePanelsImmediatelyMode HidePanelsImmediately { get; set; }
+    }
+}

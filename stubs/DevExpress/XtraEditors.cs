@@ -1,0 +1,725 @@
+// Stands in for the DevExpress WinForms controls, which no registry serves here: the editors
+// (XtraEditors), each built on the nearest WinForms control. Cosmetic members only keep their
+// value.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.Utils
+{
+    public class HyperlinkClickEventArgs : EventArgs
+    {
+        public string Link { get; set; }
+        public string Text { get; set; }
+    }
+
+    public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>
+    /// Something that gives editors a common look; the layout control is one.
+    /// </summary>
+    public interface IStyleController { }
+
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum ImageAlignToText { None, LeftCenter, LeftTop, TopCenter, RightCenter }
+
+    public class FormIconOptions
+    {
+        private readonly Form form;
+
+        internal FormIconOptions(Form form)
+        {
+            this.form = form;
+        }
+
+        public Icon Icon
+        {
+            get { return form.Icon; }
+            set { if (value != null) form.Icon = value; }
+        }
+
+        public bool ShowIcon
+        {
+            get { return form.ShowIcon; }
+            set { form.ShowIcon = value; }
+        }
+    }
+
+    public class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            IconOptions = new FormIconOptions(this);
+        }
+
+        public FormIconOptions IconOptions { get; }
+    }
+
+    /// <summary>
+    /// A label that can show simple markup (colour, bold and link tags) when AllowHtmlString is
+    /// set; a click on a label that holds a link raises HyperlinkClick.
+    /// </summary>
+    public class LabelControl : Label
+    {
+        private static readonly Regex Tags = new Regex("<[^>]*>");
+        private static readonly Regex Href = new Regex("<href\\s*=?\\s*([^>]*)>(.*?)</href>", RegexOptions.IgnoreCase);
+
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool AllowHtmlString { get; set; }
+        public LabelAutoSizeMode AutoSizeMode { get; set; }
+        public ImageAlignToText ImageAlignToText { get; set; }
+        public ImageOptions ImageOptions { get; } = new ImageOptions();
+        public IStyleController StyleController { get; set; }
+
+        public event HyperlinkClickEventHandler HyperlinkClick;
+
+        protected string DisplayText => AllowHtmlString || this is HyperlinkLabelControl ? Tags.Replace(Text ?? string.Empty, string.Empty) : Text;
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            var link = Href.Match(Text ?? string.Empty);
+            if (link.Success)
+                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = link.Groups[1].Value, Text = link.Groups[2].Value });
+            else if (this is HyperlinkLabelControl)
+                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Text = DisplayText });
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var format = Appearance.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+            var font = Font;
+            if (Appearance.FontSizeDelta != 0 || Appearance.FontStyleDelta != FontStyle.Regular)
+                font = new Font(font.FontFamily, font.Size + Appearance.FontSizeDelta, font.Style | Appearance.FontStyleDelta);
+            TextRenderer.DrawText(e.Graphics, DisplayText, font, ClientRectangle, ForeColor, format | TextFormatFlags.WordBreak);
+        }
+    }
+
+    public class HyperlinkLabelControl : LabelControl
+    {
+        public HyperlinkLabelControl()
+        {
+            ForeColor = Color.RoyalBlue;
+            Cursor = Cursors.Hand;
+        }
+
+        public LinkBehavior LinkBehavior { get; set; }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            if (LinkBehavior == LinkBehavior.HoverUnderline)
+                Font = new Font(Font, Font.Style | FontStyle.Underline);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            if (LinkBehavior == LinkBehavior.HoverUnderline)
+                Font = new Font(Font, Font.Style & ~FontStyle.Underline);
+        }
+    }
+
+    public class SimpleButton : Button
+    {
+        public IStyleController StyleController { get; set; }
+        public ImageOptions ImageOptions { get; } = new ImageOptions();
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        private BorderStyles borderStyle = BorderStyles.Default;
+
+        public new BorderStyles BorderStyle
+        {
+            get { return borderStyle; }
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class SidePanel : PanelControl
+    {
+        public bool AllowResize { get; set; }
+    }
+
+    public enum SplitFixedPanel { None, Panel1, Panel2 }
+
+    /// <summary>
+    /// One side of a split container. MinSize is the least size the splitter leaves it.
+    /// </summary>
+    public class SplitGroupPanel : PanelControl
+    {
+        private readonly SplitContainerControl owner;
+        private readonly bool first;
+
+        internal SplitGroupPanel(SplitContainerControl owner, bool first)
+        {
+            this.owner = owner;
+            this.first = first;
+            Dock = DockStyle.Fill;
+            base.BorderStyle = BorderStyles.NoBorder;
+        }
+
+        public int MinSize
+        {
+            get { return first ? owner.Panel1MinSize : owner.Panel2MinSize; }
+            set
+            {
+                if (first) owner.Panel1MinSize = value;
+                else owner.Panel2MinSize = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// A split container whose SplitterPosition, as in the original, is measured from the fixed
+    /// panel's edge, and whose Horizontal property says whether the panels stand side by side.
+    /// </summary>
+    public class SplitContainerControl : SplitContainer
+    {
+        private SplitFixedPanel fixedPanel;
+        private int splitterPosition = -1;
+
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel(this, true);
+            Panel2 = new SplitGroupPanel(this, false);
+            base.Panel1.Controls.Add(Panel1);
+            base.Panel2.Controls.Add(Panel2);
+            SplitterMoved += (s, e) => SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public new SplitGroupPanel Panel1 { get; }
+        public new SplitGroupPanel Panel2 { get; }
+
+        public event EventHandler SplitterPositionChanged;
+
+        public bool Horizontal
+        {
+            get { return Orientation == Orientation.Vertical; }
+            set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+        }
+
+        public new SplitFixedPanel FixedPanel
+        {
+            get { return fixedPanel; }
+            set
+            {
+                fixedPanel = value;
+                base.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
+                ApplyPosition();
+            }
+        }
+
+        public int SplitterPosition
+        {
+            get
+            {
+                var length = Horizontal ? Width : Height;
+                return fixedPanel == SplitFixedPanel.Panel2 ? length - SplitterDistance - SplitterWidth : SplitterDistance;
+            }
+            set
+            {
+                splitterPosition = value;
+                ApplyPosition();
+            }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplyPosition();
+        }
+
+        private void ApplyPosition()
+        {
+            if (splitterPosition < 0)
+                return;
+            var length = Horizontal ? Width : Height;
+            var distance = fixedPanel == SplitFixedPanel.Panel2 ? length - splitterPosition - SplitterWidth : splitterPosition;
+            distance = Math.Max(Panel1MinSize, Math.Min(distance, length - Panel2MinSize - SplitterWidth));
+            if (distance > 0 && distance != SplitterDistance)
+            {
+                try { SplitterDistance = distance; }
+                catch (InvalidOperationException) { }
+            }
+            if (fixedPanel != SplitFixedPanel.Panel2 || length > splitterPosition + SplitterWidth)
+                splitterPosition = -1;
+        }
+    }
+
+    /// <summary>
+    /// The common base of the text editors: EditValue is the text, and EditValueChanged follows
+    /// every change of it.
+    /// </summary>
+    public class BaseEdit : TextBox
+    {
+        public IStyleController StyleController { get; set; }
+
+        public virtual object EditValue
+        {
+            get { return Text; }
+            set { Text = value?.ToString() ?? string.Empty; }
+        }
+
+        public event EventHandler EditValueChanged;
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public class TextEdit : BaseEdit
+    {
+        public TextEdit() : this(new RepositoryItemTextEdit()) { }
+
+        protected TextEdit(RepositoryItemTextEdit properties)
+        {
+            Properties = properties;
+        }
+
+        public RepositoryItemTextEdit Properties { get; }
+    }
+
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit() : base(new RepositoryItemMemoEdit())
+        {
+            Multiline = true;
+            ScrollBars = ScrollBars.Vertical;
+            AcceptsReturn = true;
+        }
+
+        public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+    }
+
+    /// <summary>
+    /// A text editor with a drop-down list of its items. F4, Alt+Down or a double click opens the
+    /// list; picking an item sets the text and raises SelectedIndexChanged.
+    /// </summary>
+    public class ComboBoxEdit : TextEdit
+    {
+        private readonly ContextMenuStrip popup = new ContextMenuStrip();
+        private int selectedIndex = -1;
+
+        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
+
+        protected ComboBoxEdit(RepositoryItemComboBox properties) : base(properties)
+        {
+            popup.Closed += (s, e) => IsPopupOpen = false;
+        }
+
+        public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
+
+        public bool IsPopupOpen { get; private set; }
+
+        public event EventHandler SelectedIndexChanged;
+
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                if (value < -1 || value >= Properties.Items.Count)
+                    value = -1;
+                var changed = value != selectedIndex;
+                selectedIndex = value;
+                Text = value < 0 ? string.Empty : Properties.Items[value]?.ToString();
+                if (changed)
+                    SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public object SelectedItem
+        {
+            get { return selectedIndex < 0 ? null : Properties.Items[selectedIndex]; }
+            set { SelectedIndex = Properties.Items.IndexOf(value); }
+        }
+
+        public override object EditValue
+        {
+            get { return SelectedItem ?? (object)Text; }
+            set
+            {
+                var index = Properties.Items.IndexOf(value);
+                if (index >= 0) SelectedIndex = index;
+                else base.EditValue = value;
+            }
+        }
+
+        public void ShowPopup()
+        {
+            popup.Items.Clear();
+            for (var i = 0; i < Properties.Items.Count; i++)
+            {
+                var index = i;
+                var item = new ToolStripMenuItem(Properties.Items[i]?.ToString()) { Checked = i == selectedIndex };
+                item.Click += (s, e) => SelectedIndex = index;
+                popup.Items.Add(item);
+            }
+            IsPopupOpen = true;
+            popup.Show(this, new Point(0, Height));
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down))
+            {
+                ShowPopup();
+                e.Handled = true;
+            }
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            ShowPopup();
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (selectedIndex >= 0 && Properties.Items[selectedIndex]?.ToString() != Text)
+                selectedIndex = -1;
+            base.OnTextChanged(e);
+        }
+    }
+
+    public class LookUpEdit : ComboBoxEdit
+    {
+        public LookUpEdit() : base(new RepositoryItemLookUpEdit()) { }
+
+        public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
+    }
+
+    /// <summary>
+    /// A check box whose EditValue is its checked state.
+    /// </summary>
+    public class CheckEdit : CheckBox
+    {
+        public CheckEdit()
+        {
+            Properties = new RepositoryItemCheckEdit(this);
+        }
+
+        public RepositoryItemCheckEdit Properties { get; }
+        public IStyleController StyleController { get; set; }
+
+        public object EditValue
+        {
+            get { return Checked; }
+            set { Checked = value is bool b ? b : value != null && bool.TryParse(value.ToString(), out var parsed) && parsed; }
+        }
+    }
+
+    public class ListBoxControl : ListBox
+    {
+        public IStyleController StyleController { get; set; }
+
+        public void SelectAll()
+        {
+            for (var i = 0; i < Items.Count; i++)
+                SetSelected(i, true);
+        }
+    }
+
+    public class BreadCrumbNode
+    {
+        public string Caption { get; set; }
+        public object Value { get; set; }
+    }
+
+    /// <summary>
+    /// Shows the caption of its selected node.
+    /// </summary>
+    public class BreadCrumbEdit : BaseEdit
+    {
+        private BreadCrumbNode selectedNode;
+
+        public BreadCrumbEdit()
+        {
+            ReadOnly = true;
+        }
+
+        public RepositoryItemBreadCrumbEdit Properties { get; } = new RepositoryItemBreadCrumbEdit();
+        public object MenuManager { get; set; }
+
+        public BreadCrumbNode SelectedNode
+        {
+            get { return selectedNode; }
+            set
+            {
+                selectedNode = value;
+                Text = value?.Caption ?? string.Empty;
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, Close, Delete, Search, Clear }
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    public class EditorButtonImageOptions : ImageOptions { }
+
+    public class EditorButton
+    {
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            EditorButtonImageOptions imageOptions, KeyShortcut shortcut, SerializableAppearanceObject appearance,
+            SerializableAppearanceObject appearanceHovered, SerializableAppearanceObject appearancePressed,
+            SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip,
+            ToolTipAnchor toolTipAnchor)
+            : this(kind)
+        {
+            Caption = caption;
+            Visible = visible;
+            Tag = tag;
+        }
+
+        public ButtonPredefines Kind { get; }
+        public string Caption { get; }
+        public bool Visible { get; } = true;
+        public object Tag { get; }
+    }
+
+    public class EditorButtonCollection : List<EditorButton> { }
+
+    public class ComboBoxItemCollection : List<object>
+    {
+        public void AddRange(IEnumerable items)
+        {
+            foreach (var item in items)
+                Add(item);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>
+    /// The settings of an editor, shared by the grid, tree and bar cells that use it.
+    /// </summary>
+    public class RepositoryItem : Component, ISupportInitialize
+    {
+        public string Name { get; set; }
+        public bool AutoHeight { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public BorderStyles BorderStyle { get; set; }
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem { }
+
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit { }
+
+    public class RepositoryItemComboBox : RepositoryItemTextEdit
+    {
+        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+        public bool AutoComplete { get; set; }
+        public bool CaseSensitiveSearch { get; set; }
+        public int DropDownRows { get; set; } = 7;
+        public bool ImmediatePopup { get; set; }
+        public TextEditStyles TextEditStyle { get; set; }
+    }
+
+    public class RepositoryItemLookUpEdit : RepositoryItemComboBox { }
+
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private readonly CheckEdit owner;
+
+        internal RepositoryItemCheckEdit(CheckEdit owner)
+        {
+            this.owner = owner;
+        }
+
+        public string Caption
+        {
+            get { return owner.Text; }
+            set { owner.Text = value; }
+        }
+    }
+
+    public class RepositoryItemBreadCrumbEdit : RepositoryItem
+    {
+        public bool AllowEdit { get; set; }
+        public KeyShortcut CloseUpKey { get; set; }
+        public List<BreadCrumbNode> Nodes { get; } = new List<BreadCrumbNode>();
+        public Padding Padding { get; set; }
+
+        public event EventHandler ShowUserActionMenu;
+    }
+
+    public class ImageComboBoxItem
+    {
+        public ImageComboBoxItem(string description, object value, int imageIndex)
+        {
+            Description = description;
+            Value = value;
+            ImageIndex = imageIndex;
+        }
+
+        public string Description { get; }
+        public object Value { get; }
+        public int ImageIndex { get; }
+    }
+
+    /// <summary>
+    /// A cell editor that shows an image from SmallImages for each value.
+    /// </summary>
+    public class RepositoryItemImageComboBox : RepositoryItem
+    {
+        public HorzAlignment GlyphAlignment { get; set; }
+        public object SmallImages { get; set; }
+        public List<ImageComboBoxItem> Items { get; } = new List<ImageComboBoxItem>();
+
+        /// <summary>
+        /// Adds one item per image, its value being the image's index.
+        /// </summary>
+        public void AddImages(ImageList images)
+        {
+            for (var i = 0; i < images.Images.Count; i++)
+                Items.Add(new ImageComboBoxItem(string.Empty, i, i));
+        }
+    }
+
+    public class RepositoryItemProgressBar : RepositoryItem { }
+
+    public class RepositoryItemMarqueeProgressBar : RepositoryItem { }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    /// <summary>
+    /// Shows an error icon with its text beside an editor, through the WinForms ErrorProvider.
+    /// </summary>
+    public class DXErrorProvider : Component, ISupportInitialize
+    {
+        private readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+        private readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
+
+        public DXErrorProvider() { }
+
+        public DXErrorProvider(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public ContainerControl ContainerControl
+        {
+            get { return provider.ContainerControl; }
+            set { provider.ContainerControl = value; }
+        }
+
+        public bool HasErrors => errors.Count > 0;
+
+        public void SetError(Control control, string errorText)
+        {
+            if (string.IsNullOrEmpty(errorText)) errors.Remove(control);
+            else errors[control] = errorText;
+            provider.SetError(control, errorText ?? string.Empty);
+        }
+
+        public string GetError(Control control)
+        {
+            return errors.TryGetValue(control, out var text) ? text : string.Empty;
+        }
+
+        public void ClearErrors()
+        {
+            foreach (var control in new List<Control>(errors.Keys))
+                SetError(control, null);
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                provider.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Behaviors
+{
+    using DevExpress.Utils.Behaviors;
+
+    public class BreadCrumbEvents : Component
+    {
+        public BreadCrumbEvents() { }
+
+        public BreadCrumbEvents(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public event EventHandler CustomItemContents;
+    }
+
+    /// <summary>
+    /// Keeps a bread-crumb editor showing the focused node of the tree it is attached to.
+    /// </summary>
+    public sealed class BreadCrumbBehavior : Behavior
+    {
+        private readonly BreadCrumbEdit edit;
+        private readonly string captionField;
+
+        private BreadCrumbBehavior(BreadCrumbEdit edit, string captionField)
+        {
+            this.edit = edit;
+            this.captionField = captionField;
+        }
+
+        public static BreadCrumbBehavior Create(Type sourceType, BreadCrumbEdit edit, string captionField, string valueField, BreadCrumbEvents events)
+        {
+            return new BreadCrumbBehavior(edit, captionField);
+        }
+
+        protected internal override void Attach(Control control)
+        {
+            if (control is XtraTreeList.TreeList tree)
+                tree.FocusedNodeChanged += (s, e) =>
+                {
+                    if (e.Node != null)
+                        edit.SelectedNode = new BreadCrumbNode { Caption = e.Node.GetDisplayText(captionField), Value = e.Node };
+                };
+        }
+    }
+}
