@@ -50,6 +50,7 @@ namespace Veltevik.LogViewer.Common
         LogFileName,
         LogFileLineNumber,
         DateTimeStamp,
-        CalculatedElapsed
+        CalculatedElapsed,
+        BreadCrumbInfo
     }
 }

@@ -50,7 +50,16 @@ namespace DevExpress.XtraBars.Docking
 
     public delegate void DockingEventHandler(object sender, DockingEventArgs e);
 
-    public class ControlContainer : Panel { }
+    /// <summary>
+    /// The content of a dock panel, filling it below its header.
+    /// </summary>
+    public class ControlContainer : Panel
+    {
+        public ControlContainer()
+        {
+            Dock = DockStyle.Fill;
+        }
+    }
 
     public class DockPanel : Panel
     {
@@ -186,10 +195,14 @@ namespace DevExpress.XtraBars.Docking
 
         private void Attach(DockPanel panel)
         {
-            if (form == null || panel.Parent == form)
+            if (form == null)
                 return;
-            form.Controls.Add(panel);
-            // Docked controls are laid out from the end of the collection, so the outer ones go last.
+            if (panel.Parent != form)
+                form.Controls.Add(panel);
+            // Docked controls are laid out from the end of the collection: the controls named in
+            // TopZIndexControls go last, the panels before them, and the form's own controls fill
+            // what is left.
+            form.Controls.SetChildIndex(panel, form.Controls.Count - 1);
             foreach (var control in new List<Control>(ControlsOf(form)))
                 if (TopZIndexControls.Contains(control.GetType().FullName) || TopZIndexControls.Contains(control.GetType().BaseType?.FullName))
                     form.Controls.SetChildIndex(control, form.Controls.Count - 1);
@@ -216,7 +229,11 @@ namespace DevExpress.XtraBars.Docking
         }
 
         public void BeginInit() { }
-        public void EndInit() { }
+
+        public void EndInit()
+        {
+            ForceInitialize();
+        }
     }
 }
 

@@ -97,6 +97,7 @@ namespace DevExpress.XtraBars
     /// </summary>
     public class BarItem : Component
     {
+        private static readonly System.Text.RegularExpressions.Regex Markup = new System.Text.RegularExpressions.Regex("<[^>]*>");
         private string caption;
         private bool enabled = true;
         private BarItemVisibility visibility;
@@ -195,7 +196,7 @@ namespace DevExpress.XtraBars
         protected virtual void UpdateView(ToolStripItem view, BarItemLink link)
         {
             var large = RibbonStyle == RibbonItemStyles.Large && !(view.Owner is ToolStripDropDown) && link.InRibbonGroup;
-            view.Text = Caption;
+            view.Text = AllowHtmlText == DefaultBoolean.True ? Markup.Replace(Caption?.Replace("<br>", " ") ?? string.Empty, string.Empty) : Caption;
             view.Enabled = Enabled;
             view.Visible = Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
             view.ToolTipText = Hint ?? Description;

@@ -63,6 +63,20 @@ namespace DevExpress.XtraEditors
         }
 
         public FormIconOptions IconOptions { get; }
+
+        /// <summary>
+        /// The DPI of the screen the form is on.
+        /// </summary>
+        public int DeviceDpi
+        {
+            get
+            {
+                using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
+                    return (int)graphics.DpiX;
+            }
+        }
+
+        protected virtual void OnDpiChanged(DpiChangedEventArgs e) { }
     }
 
     /// <summary>
@@ -201,6 +215,7 @@ namespace DevExpress.XtraEditors
     {
         private SplitFixedPanel fixedPanel;
         private int splitterPosition = -1;
+        private bool applying;
 
         public SplitContainerControl()
         {
@@ -208,7 +223,12 @@ namespace DevExpress.XtraEditors
             Panel2 = new SplitGroupPanel(this, false);
             base.Panel1.Controls.Add(Panel1);
             base.Panel2.Controls.Add(Panel2);
-            SplitterMoved += (s, e) => SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
+            SplitterMoved += (s, e) =>
+            {
+                if (!applying)
+                    splitterPosition = SplitterPosition;
+                SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
+            };
         }
 
         public new SplitGroupPanel Panel1 { get; }
@@ -253,6 +273,10 @@ namespace DevExpress.XtraEditors
             ApplyPosition();
         }
 
+        /// <summary>
+        /// Puts the splitter where SplitterPosition asks, as far as the panels' least sizes allow;
+        /// it is asked again whenever the control's size changes.
+        /// </summary>
         private void ApplyPosition()
         {
             if (splitterPosition < 0)
@@ -260,13 +284,12 @@ namespace DevExpress.XtraEditors
             var length = Horizontal ? Width : Height;
             var distance = fixedPanel == SplitFixedPanel.Panel2 ? length - splitterPosition - SplitterWidth : splitterPosition;
             distance = Math.Max(Panel1MinSize, Math.Min(distance, length - Panel2MinSize - SplitterWidth));
-            if (distance > 0 && distance != SplitterDistance)
-            {
-                try { SplitterDistance = distance; }
-                catch (InvalidOperationException) { }
-            }
-            if (fixedPanel != SplitFixedPanel.Panel2 || length > splitterPosition + SplitterWidth)
-                splitterPosition = -1;
+            if (distance <= 0 || distance == SplitterDistance)
+                return;
+            applying = true;
+            try { SplitterDistance = distance; }
+            catch (InvalidOperationException) { }
+            finally { applying = false; }
         }
     }
 

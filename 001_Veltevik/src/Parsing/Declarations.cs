@@ -925,6 +925,7 @@ namespace Configuration2 {
         void Save();
         bool HasChanges();
         void Reset();
+        bool ValidateChildren();
     }
     #endregion
     #region IConfigSink

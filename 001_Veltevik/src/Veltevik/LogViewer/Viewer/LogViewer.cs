@@ -235,7 +235,7 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraBars.BarButtonItem backItem;
 		private DevExpress.XtraBars.BarButtonItem forwardItem;
       private DevExpress.XtraBars.BarButtonItem upItem;
-		private Settings.UI.ProgramSettings programSettings;
+		private Veltevik.FileSystem.Browser.Settings.UI.ProgramSettings programSettings;
 
 		#endregion Fields 
 
@@ -290,7 +290,7 @@ namespace Veltevik.LogViewer.Viewer {
          DevExpress.XtraLayout.LayoutControl.AllowCustomizationDefaultValue = false;
          Fonts.ControlHelper.yfj = IsDarkSkin;
          Fonts.arm.yer = GetSkinTone;
-         Fonts.FontSettings.DefaultFont = new System.Drawing.Font(Settings.AppSettings.dnw.FontFamily, 9.75f);
+         Fonts.FontSettings.DefaultFont = new System.Drawing.Font(Settings.AppSettings.Appearance.FontFamily, 9.75f);
 
          InitializeComponent();
          WireRibbonEvents();
@@ -512,7 +512,7 @@ namespace Veltevik.LogViewer.Viewer {
 			// Controller is dereferenced here and on the next line, so it must already be assigned
 			// when setup reaches this point.
 			Workspace.WorkspaceLogTracker.InMemoryFileLookup += Controller.cpk;
-			Controller.LogClosed += Workspace.WorkspaceLogTracker.kgd;
+			Controller.LogClosed += Workspace.WorkspaceLogTracker.OnLogClosed;
 
 			Settings.Notification.Notification.Notify += new aj.hi(this).djq;
 			Workspace.Bookmarks.FindBookmark += bookmarkHandler.dji;
@@ -549,7 +549,7 @@ namespace Veltevik.LogViewer.Viewer {
 			// are processed before the dialog is shown.
 			if (!parserSelectorTask.Wait(30000)) {
 				Application.DoEvents();
-				Masks.MessageDialog.yvl(this,
+				Masks.MessageDialog.Show(this,
 			       "Unable to load all parser type definitions.  If you have written a custom plugin, it may be that it is\r\n" +
 			       "interfering with application start-up.  Please remove any plugins and try again.  If the problem persists\r\n" +
 			       "please contact LogViewPlus support.",

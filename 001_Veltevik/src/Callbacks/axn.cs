@@ -1,0 +1,9 @@
+namespace Callbacks
+{
+	/// <summary>
+	/// The data a ResultHandler receives.
+	/// </summary>
+	internal sealed class axn
+	{
+	}
+}

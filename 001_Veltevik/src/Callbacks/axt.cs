@@ -1,0 +1,9 @@
+namespace Callbacks
+{
+	/// <summary>
+	/// The data an EventHandlerCallback receives.
+	/// </summary>
+	internal sealed class axt
+	{
+	}
+}

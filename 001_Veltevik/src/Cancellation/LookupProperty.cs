@@ -1,0 +1,9 @@
+namespace Cancellation
+{
+	/// <summary>
+	/// Looks up a property of a log item.
+	/// </summary>
+	internal sealed class LookupProperty
+	{
+	}
+}

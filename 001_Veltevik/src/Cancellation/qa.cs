@@ -1,0 +1,17 @@
+using System;
+
+namespace Cancellation
+{
+	/// <summary>
+	/// Follows the loads in progress and reports when they are all done.
+	/// </summary>
+	internal sealed class qa : IDisposable
+	{
+		public event EventHandler LoadComplete;
+
+		public void Dispose()
+		{
+			LoadComplete = null;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace FileSystems
+{
+	/// <summary>
+	/// A place the file browser has been.
+	/// </summary>
+	public sealed class HistoryItem
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace FileSystems
+{
+	/// <summary>
+	/// Data for the NodeCreated event of a file system.
+	/// </summary>
+	public sealed class NodeEventArgs
+	{
+	}
+}

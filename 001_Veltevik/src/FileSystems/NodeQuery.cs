@@ -1,0 +1,9 @@
+namespace FileSystems
+{
+	/// <summary>
+	/// A query for file system nodes.
+	/// </summary>
+	public sealed class NodeQuery
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Drawing;
+
+namespace FileSystems
+{
+	/// <summary>
+	/// Asks for the image of a file browser tab.
+	/// </summary>
+	internal static class zc
+	{
+		public static event Func<Uri, Image> pmh;
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Fonts
+{
+	/// <summary>
+	/// Lets controls ask whether the program shows a dark skin.
+	/// </summary>
+	internal static class ControlHelper
+	{
+		public static Func<bool> yfj;
+	}
+}

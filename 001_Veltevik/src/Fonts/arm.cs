@@ -1,0 +1,13 @@
+using System;
+using Veltevik.Windows.Common.Util;
+
+namespace Fonts
+{
+	/// <summary>
+	/// Lets controls ask for the skin tone the program shows.
+	/// </summary>
+	internal static class arm
+	{
+		public static Func<ApplicationSkinTone> yer;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Levels
+{
+	/// <summary>
+	/// The outcome of a rule action.
+	/// </summary>
+	internal sealed class RuleResult
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Net;
+
+namespace Requests
+{
+	/// <summary>
+	/// Gives web requests the proxy the program is set to use.
+	/// </summary>
+	internal static class ane
+	{
+		public static Func<IWebProxy> wqi;
+	}
+}

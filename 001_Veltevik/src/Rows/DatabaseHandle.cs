@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+using Veltevik.LogViewer.Viewer;
+
+namespace Rows
+{
+	/// <summary>
+	/// The main window's connection to database log sources, polled by its timer.
+	/// </summary>
+	internal sealed class DatabaseHandle : IDisposable
+	{
+		private readonly LogViewer viewer;
+		private readonly Timer timer;
+
+		internal DatabaseHandle(LogViewer viewer, Timer timer)
+		{
+			this.viewer = viewer;
+			this.timer = timer;
+		}
+
+		/// <summary>
+		/// Called when the window's DPI changes.
+		/// </summary>
+		internal void kmw()
+		{
+		}
+
+		public void Dispose()
+		{
+			timer.Dispose();
+		}
+	}
+}

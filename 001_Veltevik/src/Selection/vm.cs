@@ -1,0 +1,12 @@
+using DevExpress.XtraBars;
+
+namespace Selection
+{
+	/// <summary>
+	/// The command that copies selected text.
+	/// </summary>
+	internal static class vm
+	{
+		public static BarButtonItem CopyCommand;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Shell
+{
+	/// <summary>
+	/// A file node of a file system.
+	/// </summary>
+	public sealed class zh
+	{
+	}
+}

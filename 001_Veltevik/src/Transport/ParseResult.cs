@@ -1,0 +1,9 @@
+namespace Transport
+{
+	/// <summary>
+	/// The outcome of parsing a config entry.
+	/// </summary>
+	internal sealed class ParseResult
+	{
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using Veltevik.LogViewer.Common;
+
+namespace Veltevik.LogViewer.Log
+{
+	/// <summary>
+	/// One parsed entry of a log file, as the grid and the entry text box show it.
+	/// </summary>
+	internal sealed class LogItem
+	{
+		internal LogItem(LogEntry entry, int index)
+		{
+			Entry = entry;
+			Index = index;
+		}
+
+		public LogEntry Entry { get; }
+
+		/// <summary>
+		/// The item's place in its log file, from 0.
+		/// </summary>
+		public int Index { get; }
+
+		public DateTime Date => Entry.Date;
+
+		public string Thread => Entry.Thread;
+
+		public string Level => Entry.Priority;
+
+		public string Logger => Entry.Logger;
+
+		public string Message => Entry.Message;
+
+		/// <summary>
+		/// The level as the viewer counts and colours it; a level it does not know is Unknown and
+		/// an entry without one is None.
+		/// </summary>
+		public LogLevel LogLevel
+		{
+			get
+			{
+				var level = Entry.Priority;
+				if (string.IsNullOrWhiteSpace(level))
+					return LogLevel.None;
+				switch (level.Trim().ToUpperInvariant())
+				{
+					case "DEBUG": case "TRACE": case "VERBOSE": return LogLevel.Debug;
+					case "INFO": case "INFORMATION": case "NOTICE": return LogLevel.Info;
+					case "WARN": case "WARNING": return LogLevel.Warn;
+					case "ERROR": return LogLevel.Error;
+					case "FATAL": case "CRITICAL": return LogLevel.Fatal;
+					default: return LogLevel.Unknown;
+				}
+			}
+		}
+
+		public override string ToString()
+		{
+			return Entry.OriginalLogEntry;
+		}
+	}
+}

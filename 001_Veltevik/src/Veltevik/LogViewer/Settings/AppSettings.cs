@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Veltevik.Windows.Common.Util;
+
+namespace Veltevik.LogViewer.Settings
+{
+	/// <summary>
+	/// The program's settings. They are kept as one XML file in the user's application-data
+	/// folder, read on first use and written by Save, which also announces the change.
+	/// </summary>
+	public sealed class AppSettings
+	{
+		private static AppSettings current;
+
+		/// <summary>
+		/// The settings file; the program's folder in the application-data folder unless the
+		/// VELTEVIK_SETTINGS variable names another file.
+		/// </summary>
+		internal static string FilePath =>
+			Environment.GetEnvironmentVariable("VELTEVIK_SETTINGS") ??
+			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Veltevik", "Settings.xml");
+
+		public static AppSettings Current => current ?? (current = Load());
+
+		public static AppearanceSettings Appearance => Current.AppearanceSettings;
+
+		/// <summary>
+		/// The image lists: large (dof) and small (doe) ribbon images, tree state images (dog)
+		/// and the fourth list (doh).
+		/// </summary>
+		public static ImageList dof;
+		public static ImageList doe;
+		public static ImageList dog;
+		public static ImageList doh;
+
+		/// <summary>
+		/// The mask that time editors show times with.
+		/// </summary>
+		public static string dnv = "HH:mm:ss.fff";
+
+		public static event Action SkinChanged;
+		public static event Action<AppSettings> SettingsChanged;
+		public static event Action HighlightsChanged;
+
+		public AppOptions Options { get; set; } = new AppOptions();
+
+		[XmlElement("Appearance")]
+		public AppearanceSettings AppearanceSettings { get; set; } = new AppearanceSettings();
+
+		/// <summary>
+		/// The conversion patterns the parsers are built from.
+		/// </summary>
+		public List<string> Patterns { get; set; } = new List<string>();
+
+		private static AppSettings Load()
+		{
+			var path = FilePath;
+			if (File.Exists(path))
+			{
+				try
+				{
+					using (var stream = File.OpenRead(path))
+						return (AppSettings)new XmlSerializer(typeof(AppSettings)).Deserialize(stream);
+				}
+				catch (InvalidOperationException)
+				{
+					// A damaged file gives way to the defaults, which the next Save writes back.
+				}
+			}
+			return new AppSettings();
+		}
+
+		/// <summary>
+		/// Writes the settings to their file and raises SettingsChanged.
+		/// </summary>
+		public void Save()
+		{
+			var path = FilePath;
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			using (var stream = File.Create(path))
+				new XmlSerializer(typeof(AppSettings)).Serialize(stream, this);
+			SettingsChanged?.Invoke(this);
+		}
+
+		/// <summary>
+		/// Sets the skin tone, saves and raises SkinChanged.
+		/// </summary>
+		internal void SetSkin(ApplicationSkinTone tone)
+		{
+			AppearanceSettings.Skin = tone;
+			Save();
+			SkinChanged?.Invoke();
+		}
+	}
+
+	public sealed class AppOptions
+	{
+		/// <summary>
+		/// Whether the program writes a log of its own work.
+		/// </summary>
+		public bool ProcessLogging { get; set; }
+
+		/// <summary>
+		/// The encodings offered for reloading a file.
+		/// </summary>
+		public List<string> Encodings { get; set; } = new List<string>();
+
+		internal bool eha()
+		{
+			return ProcessLogging;
+		}
+
+		internal List<string> elc()
+		{
+			return Encodings;
+		}
+	}
+
+	public sealed class AppearanceSettings
+	{
+		public string FontFamily { get; set; } = SystemFonts.DefaultFont.FontFamily.Name;
+
+		public ApplicationSkinTone Skin { get; set; }
+	}
+}

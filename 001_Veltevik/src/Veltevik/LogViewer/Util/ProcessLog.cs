@@ -1,0 +1,15 @@
+namespace Veltevik.LogViewer.Util
+{
+	/// <summary>
+	/// Whether the program writes a log of its own work.
+	/// </summary>
+	internal static class ProcessLog
+	{
+		internal static bool Enabled { get; private set; }
+
+		internal static void jsh(bool enabled)
+		{
+			Enabled = enabled;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Veltevik.LogViewer.Util
+{
+	/// <summary>
+	/// Where the program reports the exceptions the user should see.
+	/// </summary>
+	internal static class ReportingService
+	{
+		/// <summary>
+		/// Raised with the exception and whether it is fatal; the handler returns whether it
+		/// handled it.
+		/// </summary>
+		public static event Func<Exception, bool, bool> ReportException;
+	}
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Veltevik.LogViewer.Log;
+
+namespace Veltevik.LogViewer.Viewer.Core
+{
+	/// <summary>
+	/// The main window's handling of log files coming from elsewhere in the program: files
+	/// deleted or closed by the file browser, folders and workspaces opened from it.
+	/// </summary>
+	internal sealed class LogFileManagement : IDisposable
+	{
+		private readonly LogViewer viewer;
+
+		internal LogFileManagement(LogViewer viewer)
+		{
+			this.viewer = viewer;
+		}
+
+		/// <summary>
+		/// Closes the open logs whose files were deleted.
+		/// </summary>
+		internal void dam(IReadOnlyList<string> paths)
+		{
+			foreach (var path in paths)
+				czv(path);
+		}
+
+		/// <summary>
+		/// Opens each file of the folder.
+		/// </summary>
+		internal void daz(DirectoryInfo directory)
+		{
+			viewer.OpenFilesAndDirectories(new[] { directory.FullName }, true);
+		}
+
+		/// <summary>
+		/// Closes the open log of the file at path.
+		/// </summary>
+		internal void czv(string path)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Opens the saved workspace of the given name.
+		/// </summary>
+		internal void dar(string workspaceName)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// The open log files.
+		/// </summary>
+		internal IReadOnlyList<LogFile> czi()
+		{
+			return viewer.Controller.TreeNodes.Children;
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+}

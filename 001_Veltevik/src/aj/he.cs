@@ -1,0 +1,15 @@
+using System;
+
+namespace aj
+{
+	/// <summary>
+	/// Events of the open workspace.
+	/// </summary>
+	internal sealed class he
+	{
+		/// <summary>
+		/// Raised with true when the user can act on the workspace's bookmarks, false when not.
+		/// </summary>
+		public event Action<bool> WorkspaceUserActionChange;
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using Veltevik.LogViewer.Common;
+using Veltevik.LogViewer.Viewer;
+
+namespace aj
+{
+	/// <summary>
+	/// Shows the main window's notifications.
+	/// </summary>
+	internal sealed class hi
+	{
+		private readonly LogViewer viewer;
+
+		internal hi(LogViewer viewer)
+		{
+			this.viewer = viewer;
+		}
+
+		/// <summary>
+		/// Shows the new filter hits a notification reports.
+		/// </summary>
+		internal void djq(INotificationArgs args)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using DevExpress.XtraBars;
+using Veltevik.LogViewer.Viewer;
+
+namespace aj
+{
+	/// <summary>
+	/// Keeps the main window's toolbar in step with its session button.
+	/// </summary>
+	internal sealed class hl
+	{
+		private readonly LogViewer viewer;
+		private readonly BarCheckItem session;
+
+		internal hl(LogViewer viewer, BarCheckItem session)
+		{
+			this.viewer = viewer;
+			this.session = session;
+		}
+	}
+}

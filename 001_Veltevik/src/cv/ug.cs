@@ -1,0 +1,12 @@
+using System;
+
+namespace cv
+{
+	/// <summary>
+	/// Announces new categories for log files.
+	/// </summary>
+	internal static class ug
+	{
+		public static event Action<string> CategoryAddition;
+	}
+}

@@ -1,0 +1,9 @@
+namespace cz
+{
+	/// <summary>
+	/// The log of a file system's session.
+	/// </summary>
+	public sealed class LogSession
+	{
+	}
+}
