@@ -131,6 +131,7 @@ namespace DevExpress.XtraGrid
                 var view = new DataGridViewTextBoxColumn { HeaderText = column.Caption ?? column.FieldName, Name = column.FieldName, Tag = column, SortMode = DataGridViewColumnSortMode.NotSortable };
                 if (column.Width > 0)
                     view.Width = column.Width;
+                view.DefaultCellStyle.Format = column.DisplayFormat.FormatString;
                 Columns.Add(view);
             }
             if (Columns.Count > 0)
@@ -168,7 +169,13 @@ namespace DevExpress.XtraGrid
             var column = ColumnAt(e.ColumnIndex);
             if (column == null || e.RowIndex < 0)
                 return;
-            var appearance = new AppearanceObject { ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor, Font = e.CellStyle.Font };
+            var selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            var appearance = new AppearanceObject
+            {
+                ForeColor = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                BackColor = selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor,
+                Font = e.CellStyle.Font
+            };
             var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, e.RowIndex, column, e.Value, Convert.ToString(e.FormattedValue));
             mainView.RaiseCustomDrawCell(args);
             e.Handled = args.Handled;
@@ -197,8 +204,14 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
+    public class FormatInfo
+    {
+        public string FormatString { get; set; }
+    }
+
     public class GridColumn
     {
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public string Name { get; set; }

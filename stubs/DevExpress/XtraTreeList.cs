@@ -398,10 +398,49 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode FindNodeByID(int id)
         {
+            return FindNode(node => node.Id == id);
+        }
+
+        /// <summary>
+        /// The first node, depth first, that the predicate accepts.
+        /// </summary>
+        public TreeListNode FindNode(Predicate<TreeListNode> match)
+        {
             foreach (var node in Nodes.All())
-                if (node.Id == id)
+                if (match(node))
                     return node;
             return null;
+        }
+
+        /// <summary>
+        /// Lets the user edit the focused node's text, when the tree is editable. The new text is
+        /// stored in the first visible column (and handed to the data source), CellValueChanged
+        /// follows, and HiddenEditor ends the edit.
+        /// </summary>
+        public void ShowEditor()
+        {
+            var node = FocusedNode;
+            if (!OptionsBehavior.Editable || node == null)
+                return;
+            LabelEdit = true;
+            node.View.BeginEdit();
+        }
+
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            var node = e.Node?.Tag as TreeListNode;
+            var column = Columns.FirstVisible();
+            e.CancelEdit = true;
+            LabelEdit = false;
+            if (node != null && column != null && e.Label != null && e.Label != node.GetDisplayText(column))
+            {
+                if (node.DataObject is IVirtualTreeListData data)
+                    data.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(node.DataObject, column, node.GetValue(column), e.Label));
+                node.SetValue(column, e.Label);
+                CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column, e.Label));
+            }
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
         public void BeginUnboundLoad()

@@ -1,9 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Veltevik.LogViewer.Viewer;
 
 namespace Rows
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// The main window's connection to database log sources, polled by its timer.
 	/// </summary>

@@ -1,9 +1,10 @@
 using System;
 using Veltevik.LogViewer.Log;
-using Veltevik.LogViewer.Viewer;
 
 namespace aj
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// Finds bookmarked and searched-for entries in the main window's logs.
 	/// </summary>

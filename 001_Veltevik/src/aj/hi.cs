@@ -1,9 +1,10 @@
 using System;
 using Veltevik.LogViewer.Common;
-using Veltevik.LogViewer.Viewer;
 
 namespace aj
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// Shows the main window's notifications.
 	/// </summary>

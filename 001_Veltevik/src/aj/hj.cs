@@ -1,8 +1,9 @@
 using System;
-using Veltevik.LogViewer.Viewer;
 
 namespace aj
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// The main window's own item among the plug-in items it keeps until it is disposed.
 	/// </summary>

@@ -1,8 +1,9 @@
 using System;
-using Veltevik.LogViewer.Viewer;
 
 namespace aj
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// The main window's part in resolving the issues that b.agu reports.
 	/// </summary>

@@ -1,8 +1,9 @@
 using DevExpress.XtraBars;
-using Veltevik.LogViewer.Viewer;
 
 namespace aj
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// Keeps the main window's toolbar in step with its session button.
 	/// </summary>

@@ -1,9 +1,10 @@
 using System;
 using DevExpress.XtraTreeList.Columns;
-using Veltevik.LogViewer.Viewer;
 
 namespace aj
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// Keeps the notes of the main window's tree nodes.
 	/// </summary>

@@ -2,10 +2,11 @@ using System;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using Veltevik.LogViewer.Log;
-using Veltevik.LogViewer.Viewer;
 
 namespace l
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// The tree of open log files and filters.
 	/// </summary>
@@ -30,6 +31,21 @@ namespace l
 			if (!tree.IsDisposed)
 				tree.RefreshDataSource();
 		}
+
+		/// <summary>
+		/// Focuses the node of the log file or filter.
+		/// </summary>
+		internal void Select(object node)
+		{
+			var found = tree.FindNode(n => Equals(n.GetValue(nodeColumn), node));
+			if (found != null)
+				tree.FocusedNode = found;
+		}
+
+		/// <summary>
+		/// The log file or filter of the focused node, or null.
+		/// </summary>
+		internal object FocusedValue => tree.FocusedNode?.GetValue(nodeColumn);
 
 		/// <summary>
 		/// Adds a category that log files can be put in.

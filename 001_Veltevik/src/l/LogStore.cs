@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Selection;
-using Veltevik.LogViewer.Viewer;
+using Veltevik.LogViewer.Log;
 
 namespace l
 {
+	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
+
 	/// <summary>
 	/// Shows the selected log entries in the entry text box.
 	/// </summary>
@@ -16,6 +20,14 @@ namespace l
 		{
 			this.viewer = viewer;
 			this.textBox = textBox;
+		}
+
+		/// <summary>
+		/// Shows the whole text of the items, one after another.
+		/// </summary>
+		internal void Show(IEnumerable<LogItem> items)
+		{
+			textBox.Text = string.Join(Environment.NewLine, items.Select(i => i.Entry.OriginalLogEntry));
 		}
 
 		public void Dispose()

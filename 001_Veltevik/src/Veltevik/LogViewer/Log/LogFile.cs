@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
+using Counting;
 using DevExpress.XtraTreeList;
+using Veltevik.LogViewer.Common;
 
 namespace Veltevik.LogViewer.Log
 {
@@ -25,18 +27,43 @@ namespace Veltevik.LogViewer.Log
 		public List<Filter> Filters { get; } = new List<Filter>();
 
 		/// <summary>
+		/// The columns the log's parser fills, once it is chosen.
+		/// </summary>
+		public List<FieldColumnInfo> Columns { get; internal set; } = new List<FieldColumnInfo>();
+
+		/// <summary>
+		/// The counts of the items read.
+		/// </summary>
+		public LogCounters Counters { get; } = new LogCounters();
+
+		/// <summary>
+		/// Why the last load failed, or null.
+		/// </summary>
+		public LogFileLoadException LoadError { get; internal set; }
+
+		/// <summary>
+		/// True while the file is being read.
+		/// </summary>
+		public bool Loading { get; internal set; }
+
+		/// <summary>
+		/// Set when the log is closed, so that a read in progress stops.
+		/// </summary>
+		internal bool Closed { get; set; }
+
+		/// <summary>
 		/// The last item read, from which a tail filter starts.
 		/// </summary>
 		public LogItem TailEntry => Items.Count == 0 ? null : Items[Items.Count - 1];
 
 		public bool IsInMemory()
 		{
-			return false;
+			return this is LogFileInMemory;
 		}
 
 		public bool IsDatabase()
 		{
-			return false;
+			return this is DatabaseLogFile;
 		}
 
 		public void Rename(string name)

@@ -32,25 +32,25 @@ namespace Veltevik.LogViewer.Log
 		public string Message => Entry.Message;
 
 		/// <summary>
-		/// The level as the viewer counts and colours it; a level it does not know is Unknown and
-		/// an entry without one is None.
+		/// The level as the viewer counts and colours it.
 		/// </summary>
-		public LogLevel LogLevel
+		public LogLevel LogLevel => ParseLevel(Entry.Priority);
+
+		/// <summary>
+		/// The level a level key stands for; a key it does not know is Unknown and no key is None.
+		/// </summary>
+		internal static LogLevel ParseLevel(string key)
 		{
-			get
+			if (string.IsNullOrWhiteSpace(key))
+				return LogLevel.None;
+			switch (key.Trim().ToUpperInvariant())
 			{
-				var level = Entry.Priority;
-				if (string.IsNullOrWhiteSpace(level))
-					return LogLevel.None;
-				switch (level.Trim().ToUpperInvariant())
-				{
-					case "DEBUG": case "TRACE": case "VERBOSE": return LogLevel.Debug;
-					case "INFO": case "INFORMATION": case "NOTICE": return LogLevel.Info;
-					case "WARN": case "WARNING": return LogLevel.Warn;
-					case "ERROR": return LogLevel.Error;
-					case "FATAL": case "CRITICAL": return LogLevel.Fatal;
-					default: return LogLevel.Unknown;
-				}
+				case "DEBUG": case "TRACE": case "VERBOSE": return LogLevel.Debug;
+				case "INFO": case "INFORMATION": case "NOTICE": return LogLevel.Info;
+				case "WARN": case "WARNING": return LogLevel.Warn;
+				case "ERROR": return LogLevel.Error;
+				case "FATAL": case "CRITICAL": return LogLevel.Fatal;
+				default: return LogLevel.Unknown;
 			}
 		}
 

@@ -56,6 +56,31 @@ namespace Veltevik.LogViewer.Settings
 		/// </summary>
 		public List<string> Patterns { get; set; } = new List<string>();
 
+		/// <summary>
+		/// The colours the grid's rows are shown in.
+		/// </summary>
+		public Sets.ColorSet ColorSet { get; set; } = new Sets.ColorSet();
+
+		/// <summary>
+		/// The level descriptors for the level keys of a log: the keys are grouped by the level
+		/// they stand for, the first key of each level holding the others as its children.
+		/// </summary>
+		public List<Log.PriorityDetection.LogLevelDescriptor> GetLevels(string[] keys)
+		{
+			var levels = new List<Log.PriorityDetection.LogLevelDescriptor>();
+			foreach (var key in keys)
+			{
+				var level = Log.LogItem.ParseLevel(key);
+				var parent = levels.Find(d => d.Level == level);
+				var descriptor = new Log.PriorityDetection.LogLevelDescriptor { Key = key, Level = level };
+				if (parent == null)
+					levels.Add(descriptor);
+				else
+					parent.Children.Add(descriptor);
+			}
+			return levels;
+		}
+
 		private static AppSettings Load()
 		{
 			var path = FilePath;

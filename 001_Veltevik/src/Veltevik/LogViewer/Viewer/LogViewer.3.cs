@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
@@ -24,6 +25,7 @@ namespace Veltevik.LogViewer.Viewer {
     internal sealed partial class LogViewer {
 
         private readonly AppSettings appSettings = AppSettings.Current;
+        private readonly Dictionary<LogFile, Controls.LogGrid.LogItemGrid> logGrids = new Dictionary<LogFile, Controls.LogGrid.LogItemGrid>();
 
         /// <summary>
         /// The designer's name for the hidden notification column, HiddenTreeColumn.</summary>
@@ -50,10 +52,70 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Opens the files named, and with processDirectories the files of the folders named.</summary>
         public void OpenFilesAndDirectories(string[] args, bool processDirectories) {
-            if (args == null || args.Length == 0) {
+            foreach (var arg in args ?? new string[0]) {
+                if (Directory.Exists(arg)) {
+                    if (processDirectories) {
+                        OpenFilesAndDirectories(Directory.GetFiles(arg), false);
+                    }
+                } else {
+                    OpenFile(new FileInfo(arg));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens a log file, or the files of an archive, and shows it.</summary>
+        private void OpenFile(FileInfo file) {
+            if (Basic.ArchiveManagement.IsArchive(file)) {
+                DirectoryInfo folder;
+                try {
+                    folder = archiveManager.Extract(file);
+                } catch (Exception e) when (e is LogFileLoadException || e is IOException || e is InvalidOperationException) {
+                    ShowException(e, null);
+                    return;
+                }
+                OpenFilesAndDirectories(Directory.GetFiles(folder.FullName, "*", SearchOption.AllDirectories), false);
                 return;
             }
-            throw new NotImplementedException();
+            ShowLog(Controller.Open(file));
+        }
+
+        /// <summary>
+        /// Makes the log the current view: its grid is shown, its node focused and the status
+        /// bar shows its counts.</summary>
+        private void ShowLog(LogFile logFile) {
+            if (CurrentLogFile != null) {
+                CurrentLogFile.Counters.PropertyChanged -= OnCountersChanged;
+            }
+            CurrentLogFile = logFile;
+            if (logFile != null) {
+                if (!logGrids.TryGetValue(logFile, out var grid)) {
+                    grid = new Controls.LogGrid.LogItemGrid { Dock = DockStyle.Fill };
+                    grid.SelectedItemsChanged += () => LogStore.Show(grid.SelectedItems);
+                    grid.Show(logFile);
+                    logGrids.Add(logFile, grid);
+                    mainSplitter.Panel1.Controls.Add(grid);
+                }
+                grid.BringToFront();
+                logFile.Counters.PropertyChanged += OnCountersChanged;
+                LogIndex.Select(logFile);
+                LogStore.Show(grid.SelectedItems);
+            } else {
+                LogStore.Show(new LogItem[0]);
+            }
+            mainSplitter.Visible = logFile != null;
+            rightSplitter.Visible = logFile == null;
+            UpdateStatus(null, null);
+            RefreshActions();
+        }
+
+        private Controls.LogGrid.LogItemGrid CurrentGrid =>
+            CurrentLogFile != null && logGrids.TryGetValue(CurrentLogFile, out var grid) ? grid : null;
+
+        private void OnCountersChanged(object sender, PropertyChangedEventArgs e) {
+            if (e.PropertyName == nameof(Counting.LogCounters.Records)) {
+                UpdateStatus(null, null);
+            }
         }
 
         private void ViewAll(LogLevel level, bool merged) => throw new NotImplementedException();
@@ -64,19 +126,61 @@ namespace Veltevik.LogViewer.Viewer {
 
         #region Controller and reporter handlers
 
-        private void OnBeginGridReload(LogFile logFile) => throw new NotImplementedException();
+        private void OnBeginGridReload(LogFile logFile) {
+            RefreshGrid(logFile);
+        }
 
-        private void OnEndGridReload(LogFile logFile) => throw new NotImplementedException();
+        private void OnEndGridReload(LogFile logFile) {
+            RefreshGrid(logFile);
+        }
+
+        private void RefreshGrid(LogFile logFile) {
+            if (logGrids.TryGetValue(logFile, out var grid)) {
+                if (grid.MainView.Columns.Count == 0 && logFile.Columns.Count > 0) {
+                    grid.Show(logFile);
+                }
+                grid.RefreshRows();
+            }
+            if (logFile == CurrentLogFile) {
+                UpdateStatus(null, null);
+            }
+        }
 
         private void OnEndTailLoad(LogFile logFile, bool changed) => throw new NotImplementedException();
 
-        private void OnFileLoaded(LogFile logFile, bool success) => throw new NotImplementedException();
+        /// <summary>
+        /// A log that could not be read is closed again; its error is reported separately.</summary>
+        private void OnFileLoaded(LogFile logFile, bool success) {
+            zoomEditItem.Visibility = BarItemVisibility.Never;
+            if (!success) {
+                Controller.Close(logFile);
+                return;
+            }
+            LogIndex.RefreshNode(logFile);
+            RefreshActions();
+        }
 
-        private void OnCloseGrid(LogFile logFile) => throw new NotImplementedException();
+        private void OnCloseGrid(LogFile logFile) {
+            logFile.Counters.PropertyChanged -= OnCountersChanged;
+            if (logGrids.TryGetValue(logFile, out var grid)) {
+                logGrids.Remove(logFile);
+                grid.Dispose();
+            }
+            if (logFile == CurrentLogFile) {
+                CurrentLogFile = null;
+                var children = Controller.TreeNodes.Children;
+                ShowLog(children.Count == 0 ? null : children[children.Count - 1]);
+            }
+        }
 
-        private void OnBatchAdded(LogFile logFile, List<LogItem> items) => throw new NotImplementedException();
+        private void OnBatchAdded(LogFile logFile, List<LogItem> items) {
+            RefreshGrid(logFile);
+        }
 
-        private void OnLoadProgress(LogFile logFile, long position, long length) => throw new NotImplementedException();
+        private void OnLoadProgress(LogFile logFile, long position, long length) {
+            zoomEditItem.Visibility = logFile.Loading ? BarItemVisibility.Always : BarItemVisibility.Never;
+            zoomEditItem.EditValue = length == 0 ? 100 : (int)Math.Min(100, position * 100 / length);
+        }
 
         private void OnLogSelectionChanged(LogFile logFile, bool selected) => throw new NotImplementedException();
 
@@ -86,7 +190,10 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void OnRollDetected(FileInfo file) => throw new NotImplementedException();
 
-        private void OnLogFileCountChanged() => throw new NotImplementedException();
+        private void OnLogFileCountChanged() {
+            LogIndex.RefreshNode(null);
+            UpdateStatus(null, null);
+        }
 
         /// <summary>
         /// Shows a logged exception with what the program was doing.</summary>
@@ -153,7 +260,12 @@ namespace Veltevik.LogViewer.Viewer {
 
         private Image GetTabImage(Uri uri) => throw new NotImplementedException();
 
+        /// <summary>
+        /// Shows the current view's counts and the number of open files.</summary>
         private void UpdateStatus(object sender, EventArgs e) {
+            statusLabelItem.Caption = CurrentLogFile?.Counters.ToString() ?? string.Empty;
+            var files = Controller?.TreeNodes.Children.Count ?? 0;
+            fileCountItem.Caption = files == 0 ? string.Empty : files == 1 ? "1 file" : files + " files";
         }
 
         /// <summary>
@@ -166,6 +278,9 @@ namespace Veltevik.LogViewer.Viewer {
         /// Enables the commands that need an open log file only while one is open.</summary>
         private void RefreshActions() {
             var hasLog = CurrentLogFile != null;
+            saveButton.Enabled = hasLog;
+            aboutItem.Enabled = hasLog;
+            nextBookmarkItem.Enabled = hasLog;
             workspaceGroup.Enabled = hasLog;
             viewGroup.Enabled = hasLog;
             toolsGroup.Enabled = hasLog;
@@ -271,22 +386,68 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnChkWordWrap_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCloseAllButThis_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCloseAll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) {
+            if (CurrentLogFile != null) {
+                Controller.ClearEntries(CurrentLogFile);
+                LogStore.Show(new LogItem[0]);
+            }
+        }
+        private void btnCloseAllButThis_ItemClick(object sender, ItemClickEventArgs e) {
+            foreach (var logFile in Controller.TreeNodes.Children.ToArray()) {
+                if (logFile != CurrentLogFile) {
+                    Controller.Close(logFile);
+                }
+            }
+        }
+        /// <summary>
+        /// Close All (and Close Workspace): closes every log.</summary>
+        private void btnCloseAll_ItemClick(object sender, ItemClickEventArgs e) {
+            foreach (var logFile in Controller.TreeNodes.Children.ToArray()) {
+                Controller.Close(logFile);
+            }
+        }
         private void btnCloseFilters_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCloseSourceLogs_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnClose_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCollapseAll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Close View: closes the current log.</summary>
+        private void btnClose_ItemClick(object sender, ItemClickEventArgs e) {
+            if (CurrentLogFile != null) {
+                Controller.Close(CurrentLogFile);
+            }
+        }
+        private void btnCollapseAll_ItemClick(object sender, ItemClickEventArgs e) {
+            treeList.CollapseAll();
+        }
         private void btnCompareBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCompare_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnContact_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCopyCell_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        private void btnCopyCell_ItemClick(object sender, ItemClickEventArgs e) {
+            SetClipboard(CurrentGrid?.FocusedCellText);
+        }
         private void btnCopyFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCopyGridRowsBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCopyGridRows_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCopyLabel_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCopyPath_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Copy Log Entries: the whole text of the selected entries.</summary>
+        private void btnCopyGridRows_ItemClick(object sender, ItemClickEventArgs e) {
+            var items = CurrentGrid?.SelectedItems;
+            if (items != null && items.Count > 0) {
+                SetClipboard(string.Join(Environment.NewLine, items.Select(i => i.Entry.OriginalLogEntry)));
+            }
+        }
+        /// <summary>
+        /// Copy Text: the status bar's text.</summary>
+        private void btnCopyLabel_ItemClick(object sender, ItemClickEventArgs e) {
+            SetClipboard(statusLabelItem.Caption);
+        }
+
+        private static void SetClipboard(string text) {
+            if (!string.IsNullOrEmpty(text)) {
+                Clipboard.SetText(text);
+            }
+        }
+        private void btnCopyPath_ItemClick(object sender, ItemClickEventArgs e) {
+            SetClipboard(CurrentLogFile?.File.FullName);
+        }
         private void btnCutFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDateAfterBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDateAfter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -300,7 +461,9 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnDeleteFile_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnEditFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExcludeThis_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnExpandAll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        private void btnExpandAll_ItemClick(object sender, ItemClickEventArgs e) {
+            treeList.ExpandAll();
+        }
         private void btnExploreDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExportBookmarks_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExport_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -326,7 +489,11 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnInstantFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnInvertFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Copy: the text selected in the entry text box, else all of it.</summary>
+        private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) {
+            SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
+        }
         private void btnMergeFiles_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnMergeFilters_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnMerge_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -338,7 +505,15 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnOpenDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenMessageInTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenWithTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Open Log File: the files picked in a file dialog open in the viewer.</summary>
+        private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) {
+            using (var dialog = new OpenFileDialog { Multiselect = true, Title = @"Open Log File", Filter = @"Log files (*.log;*.txt;*.7z)|*.log;*.txt;*.7z|All files (*.*)|*.*" }) {
+                if (dialog.ShowDialog(this) == DialogResult.OK) {
+                    OpenFilesAndDirectories(dialog.FileNames, false);
+                }
+            }
+        }
         private void btnParserEdit_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnParserWizard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPasteFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -348,11 +523,42 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnPrettyXml_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPreviousBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPreviousHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnProperties_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Log File Properties: a new name given there renames the log; a deleted in-memory log is
+        /// read again.</summary>
+        private void btnProperties_ItemClick(object sender, ItemClickEventArgs e) {
+            var logFile = CurrentLogFile;
+            if (logFile == null) {
+                return;
+            }
+            using (var window = new global::LogViewer.Dialogs.PropertyWindow()) {
+                window.ShowLogFile(logFile);
+                if (window.ShowDialog(this) != DialogResult.OK) {
+                    return;
+                }
+                if (window.TreeRefreshRequired) {
+                    Controller.Rename(logFile, logFile.Name);
+                }
+                if (window.LogRefreshRequired) {
+                    Controller.Reload(logFile);
+                }
+            }
+        }
         private void btnRegister_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnReload_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        private void btnReload_ItemClick(object sender, ItemClickEventArgs e) {
+            if (CurrentLogFile != null && !CurrentLogFile.Loading) {
+                Controller.Reload(CurrentLogFile);
+            }
+        }
         private void btnRemoveTemplate_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnRename_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Rename: the focused log's node is edited in place.</summary>
+        private void btnRename_ItemClick(object sender, ItemClickEventArgs e) {
+            if (LogIndex.FocusedValue is LogFile) {
+                treeList.OptionsBehavior.Editable = true;
+                treeList.ShowEditor();
+            }
+        }
         private void btnRules_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSaveTemplate_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSaveWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -388,19 +594,39 @@ namespace Veltevik.LogViewer.Viewer {
             UnwireControllerEvents();
         }
 
+        /// <summary>
+        /// Esc or Delete closes the current view, Ctrl+Delete every view, unless a text editor has
+        /// the key.</summary>
         private void LogViewerForm_KeyDown(object sender, KeyEventArgs e) {
+            if (ActiveControl is TextBoxBase box && !box.ReadOnly) {
+                return;
+            }
+            if ((e.KeyCode == Keys.Escape || e.KeyCode == Keys.Delete) && e.Modifiers == Keys.None && CurrentLogFile != null) {
+                btnClose_ItemClick(this, null);
+                e.Handled = true;
+            } else if (e.KeyCode == Keys.Delete && e.Modifiers == Keys.Control) {
+                btnCloseAll_ItemClick(this, null);
+                e.Handled = true;
+            }
         }
 
         private void LogViewerForm_KeyUp(object sender, KeyEventArgs e) {
         }
 
         private void LogViewer_DragEnter(object sender, DragEventArgs e) {
+            e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
         private void LogViewer_DragOver(object sender, DragEventArgs e) {
+            LogViewer_DragEnter(sender, e);
         }
 
+        /// <summary>
+        /// Dropped files open as the command line's do; a dropped folder opens its files.</summary>
         private void LogViewer_DragDrop(object sender, DragEventArgs e) {
+            if (e.Data.GetData(DataFormats.FileDrop) is string[] paths) {
+                OpenFilesAndDirectories(paths, true);
+            }
         }
 
         private void SplitBodySplitterPositionChanged(object sender, EventArgs e) {
@@ -458,19 +684,32 @@ namespace Veltevik.LogViewer.Viewer {
         private void TreeLogRowsChanged(object sender, NodeChangedEventArgs e) {
         }
 
+        /// <summary>
+        /// Focusing a log file or filter node shows its log.</summary>
         private void TreeLogFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e) {
+            var node = e.Node?.GetValue(TreeColumnSecond);
+            var logFile = node as LogFile ?? (node as Filter)?.LogFile;
+            if (logFile != null && logFile != CurrentLogFile) {
+                ShowLog(logFile);
+            }
         }
 
         private void TreeLogCalcNodeDragImageIndex(object sender, CalcNodeDragImageIndexEventArgs e) {
         }
 
+        /// <summary>
+        /// The tree is editable only while a node is being renamed.</summary>
         private void TreeLogHiddenEditor(object sender, EventArgs e) {
+            treeList.OptionsBehavior.Editable = false;
         }
 
         private void TreeLogsCustomDrawNodeImages(object sender, CustomDrawNodeImagesEventArgs e) {
         }
 
         private void treeLog_CellValueChanged(object sender, CellValueChangedEventArgs e) {
+            if (e.Node.GetValue(TreeColumnSecond) is LogFile logFile && e.Value is string name) {
+                Controller.Rename(logFile, name);
+            }
         }
 
         private void TreeLogs_NodesReloaded(object sender, EventArgs e) {

@@ -2,8 +2,12 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using Veltevik.LogViewer.Common;
 using Veltevik.LogViewer.Log;
+using Veltevik.LogViewer.LogParsers;
+using Veltevik.LogViewer.Plugins;
 
 namespace Veltevik.LogViewer.Viewer
 {
@@ -78,6 +82,171 @@ namespace Veltevik.LogViewer.Viewer
 			Stop();
 			work?.Dispose();
 			Disposed = true;
+		}
+
+		/// <summary>
+		/// Opens the file, or returns it when it is open already. It is read on the worker
+		/// thread; BatchAdded reports each batch of items, LoadProgress the bytes read, and
+		/// FileLoaded the end.
+		/// </summary>
+		public LogFile Open(FileInfo file)
+		{
+			var open = TreeNodes.Children.Find(f => string.Equals(f.File.FullName, file.FullName, StringComparison.OrdinalIgnoreCase));
+			if (open != null)
+				return open;
+			var logFile = new DatabaseLogFileSource(file);
+			TreeNodes.Children.Add(logFile);
+			LogFileCountChanged?.Invoke();
+			Load(logFile, false);
+			return logFile;
+		}
+
+		/// <summary>
+		/// Reads the file again from its start.
+		/// </summary>
+		public void Reload(LogFile logFile)
+		{
+			BeginGridReload?.Invoke(logFile);
+			logFile.Items.Clear();
+			logFile.Counters.Reset();
+			Load(logFile, true);
+		}
+
+		/// <summary>
+		/// Drops the items read so far; the file itself is untouched.
+		/// </summary>
+		public void ClearEntries(LogFile logFile)
+		{
+			BeginGridReload?.Invoke(logFile);
+			logFile.Items.Clear();
+			logFile.Counters.Reset();
+			EndGridReload?.Invoke(logFile);
+		}
+
+		public void Close(LogFile logFile)
+		{
+			if (!TreeNodes.Children.Remove(logFile))
+				return;
+			logFile.Closed = true;
+			CloseGrid?.Invoke(logFile);
+			LogClosed?.Invoke(logFile);
+			LogFileCountChanged?.Invoke();
+		}
+
+		/// <summary>
+		/// Gives the log a new name.
+		/// </summary>
+		public void Rename(LogFile logFile, string name)
+		{
+			logFile.Rename(name);
+			NameChanged?.Invoke(logFile);
+		}
+
+		private void Load(LogFile logFile, bool reload)
+		{
+			logFile.Loading = true;
+			logFile.LoadError = null;
+			work.Add(() => Read(logFile, reload));
+		}
+
+		private void Read(LogFile logFile, bool reload)
+		{
+			var file = logFile.File;
+			file.Refresh();
+			try
+			{
+				if (!file.Exists)
+					throw new LogFileLoadException("The file " + file.FullName + " does not exist.", 0, new FileNotFoundException(null, file.FullName));
+				var parser = ChooseParser(file);
+				var found = false;
+				using (var reader = new TextLogReader(parser))
+				{
+					var batch = reader.InitializeRead(LogEntry.TemplateAlgorighm, file, 0, file.Length);
+					while (!logFile.Closed)
+					{
+						var entries = batch;
+						found |= entries.Count > 0;
+						var position = reader.ProgressPosition;
+						Raise(() => AddBatch(logFile, parser, entries, position, file.Length));
+						if (!reader.HasNextBatch(file.Length))
+							break;
+						batch = reader.NextBatch();
+					}
+					if (!found)
+						throw new LogFileLoadException(Describe(ParseFailureReason.NoEntriesFound, file), reader.LineNumber, null);
+				}
+				Raise(() => Loaded(logFile, reload, null));
+			}
+			catch (Exception e) when (e is LogFileLoadException || e is IOException || e is UnauthorizedAccessException)
+			{
+				var error = e as LogFileLoadException
+					?? new LogFileLoadException(e is UnauthorizedAccessException ? Describe(ParseFailureReason.Security, file) : e.Message, 0, e);
+				Raise(() => Loaded(logFile, reload, error));
+			}
+		}
+
+		/// <summary>
+		/// The first parser whose pattern matches one of the file's first lines; the default
+		/// pattern when none does.
+		/// </summary>
+		private static ILogParser ChooseParser(FileInfo file)
+		{
+			var lines = File.ReadLines(file.FullName).Take(50).ToList();
+			foreach (var pattern in ParserSelector.Patterns)
+			{
+				var parser = new PatternParser(pattern);
+				if (lines.Any(parser.IsLogEntry))
+					return parser;
+			}
+			return new PatternParser(ParserSelector.DefaultPattern);
+		}
+
+		internal static string Describe(ParseFailureReason reason, FileInfo file)
+		{
+			switch (reason)
+			{
+				case ParseFailureReason.NoEntriesFound:
+					return "No log entries were found in " + file.FullName + ". The file may be empty, or its lines may not match any parser pattern.";
+				case ParseFailureReason.NoMessages:
+					return "The log entries in " + file.FullName + " have no messages.";
+				case ParseFailureReason.AddOnNotInstalled:
+					return "No add-on that opens " + file.Extension + " files is installed, so " + file.FullName + " cannot be opened.";
+				default:
+					return "You do not have permission to read " + file.FullName + ".";
+			}
+		}
+
+		/// <summary>
+		/// On the viewer's thread: adds the entries to the log as items, counts them and reports
+		/// the batch and the progress.
+		/// </summary>
+		private void AddBatch(LogFile logFile, ILogParser parser, List<LogEntry> entries, long position, long length)
+		{
+			if (logFile.Closed)
+				return;
+			if (logFile.Items.Count == 0)
+				logFile.Columns = ((IColumnManagement)parser).GetSupportedTypes();
+			var items = new List<LogItem>(entries.Count);
+			foreach (var entry in entries)
+				items.Add(new LogItem(entry, logFile.Items.Count + items.Count));
+			logFile.Items.AddRange(items);
+			logFile.Counters.Count(items);
+			if (items.Count > 0)
+				BatchAdded?.Invoke(logFile, items);
+			LoadProgress?.Invoke(logFile, position, length);
+		}
+
+		private void Loaded(LogFile logFile, bool reload, LogFileLoadException error)
+		{
+			logFile.Loading = false;
+			logFile.LoadError = error;
+			if (logFile.Closed)
+				return;
+			if (reload)
+				EndGridReload?.Invoke(logFile);
+			FileLoaded?.Invoke(logFile, error == null);
+			if (error != null)
+				ReportException?.Invoke(error, false);
 		}
 
 		/// <summary>

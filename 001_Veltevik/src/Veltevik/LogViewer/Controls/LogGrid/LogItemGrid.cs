@@ -1,18 +1,126 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using GridRowPainting;
+using GridStyling;
+using Veltevik.LogViewer.Common;
 using Veltevik.LogViewer.Log;
+using Veltevik.LogViewer.Settings;
 
 namespace Veltevik.LogViewer.Controls.LogGrid
 {
 	/// <summary>
-	/// The grid that shows log items.
+	/// The grid that shows a log's items: a column for each field the log's parser fills, rows
+	/// coloured by level and painted by a RowStylePainter.
 	/// </summary>
 	internal sealed class LogItemGrid : GridControl
 	{
+		/// <summary>
+		/// The grid field that shows each element type, and its width when the column sets none.
+		/// </summary>
+		private static readonly Dictionary<ElementType, Tuple<string, int>> Fields = new Dictionary<ElementType, Tuple<string, int>>
+		{
+			{ ElementType.Date, Tuple.Create("Date", 170) },
+			{ ElementType.Thread, Tuple.Create("Thread", 70) },
+			{ ElementType.Priority, Tuple.Create("Level", 70) },
+			{ ElementType.Logger, Tuple.Create("Logger", 160) },
+			{ ElementType.Message, Tuple.Create("Message", 400) },
+		};
+
+		private readonly GridRowStyleSource styleSource = new GridRowStyleSource();
+		private readonly HashSet<string> levelKeys = new HashSet<string>();
+		private RowStylePainter painter;
+
+		public LogItemGrid()
+		{
+			MultiSelect = true;
+			styleSource.GetItem = row => MainView.GetRow(row) as LogItem;
+		}
+
 		public event Action<LogItem> FindBookmark;
 		public event Action<Control, Point, LogItem> ShowPopup;
 		public event KeyEventHandler HandleFloatingWindowKeyDown;
+
+		/// <summary>
+		/// Raised when the selected rows change.
+		/// </summary>
+		public event Action SelectedItemsChanged;
+
+		internal LogFile LogFile { get; private set; }
+
+		/// <summary>
+		/// The selected items, in the log's order.
+		/// </summary>
+		internal List<LogItem> SelectedItems
+		{
+			get
+			{
+				var items = new List<LogItem>();
+				foreach (DataGridViewRow row in SelectedRows)
+					if (MainView.GetRow(row.Index) is LogItem item)
+						items.Add(item);
+				items.Sort((a, b) => a.Index.CompareTo(b.Index));
+				return items;
+			}
+		}
+
+		/// <summary>
+		/// The text of the focused cell, or null.
+		/// </summary>
+		internal string FocusedCellText => CurrentCell?.FormattedValue?.ToString();
+
+		/// <summary>
+		/// Shows the log's items with a column for each field its parser fills.
+		/// </summary>
+		internal void Show(LogFile logFile)
+		{
+			LogFile = logFile;
+			var view = MainView;
+			view.Columns.Clear();
+			foreach (var column in logFile.Columns)
+			{
+				if (!Fields.TryGetValue(column.Type, out var field) || view.Columns[field.Item1] != null)
+					continue;
+				var gridColumn = new GridColumn { FieldName = field.Item1, Caption = column.Caption ?? field.Item1, Visible = column.Visible, VisibleIndex = view.Columns.Count, Width = column.GetWidth(field.Item2) };
+				if (column.IsDate())
+					gridColumn.DisplayFormat.FormatString = "yyyy-MM-dd " + AppSettings.dnv;
+				view.Columns.Add(gridColumn);
+			}
+			view.PreviewFieldName = "Message";
+			levelKeys.Clear();
+			painter = new RowStylePainter(view, styleSource, AppSettings.Current.ColorSet);
+			DataSource = logFile.Items;
+			RefreshRows();
+		}
+
+		/// <summary>
+		/// Shows the rows the log holds now, with a colour rule for each level key among them.
+		/// </summary>
+		internal void RefreshRows()
+		{
+			RefreshDataSource();
+			if (LogFile == null)
+				return;
+			var count = levelKeys.Count;
+			foreach (var item in LogFile.Items)
+				if (item.Level != null)
+					levelKeys.Add(item.Level);
+			if (count == levelKeys.Count && count > 0)
+				return;
+			var builder = new LevelStyleBuilder(MainView.Columns["Level"], levelKeys.ToArray());
+			MainView.FormatConditions.Clear();
+			MainView.FormatConditions.AddRange(builder.BuildConditions(AppSettings.Current.ColorSet));
+			Invalidate();
+		}
+
+		protected override void OnSelectionChanged(EventArgs e)
+		{
+			base.OnSelectionChanged(e);
+			SelectedItemsChanged?.Invoke();
+		}
 	}
 }

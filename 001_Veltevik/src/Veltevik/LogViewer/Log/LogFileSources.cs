@@ -1,0 +1,34 @@
+using System.IO;
+
+namespace Veltevik.LogViewer.Log
+{
+	/// <summary>
+	/// A log read from a file on disk, the kind the viewer opens.
+	/// </summary>
+	internal sealed class DatabaseLogFileSource : LogFile
+	{
+		internal DatabaseLogFileSource(FileInfo file) : base(file)
+		{
+		}
+	}
+
+	/// <summary>
+	/// A log whose entries live only in memory, such as one pasted from the clipboard.
+	/// </summary>
+	internal sealed class LogFileInMemory : LogFile
+	{
+		internal LogFileInMemory(FileInfo file) : base(file)
+		{
+		}
+	}
+
+	/// <summary>
+	/// A log read from a database table.
+	/// </summary>
+	internal sealed class DatabaseLogFile : LogFile
+	{
+		internal DatabaseLogFile(FileInfo file) : base(file)
+		{
+		}
+	}
+}
