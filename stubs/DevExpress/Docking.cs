@@ -23,14 +23,12 @@ namespace DevExpress.XtraBars.Docking
 
     public class VisibilityChangedEventArgs : EventArgs
     {
-        public VisibilityChangedEventArgs(DockPanel panel, DockVisibility oldVisibility)
+        public VisibilityChangedEventArgs(DockPanel panel)
         {
             Panel = panel;
-            OldVisibility = oldVisibility;
         }
 
         public DockPanel Panel { get; }
-        public DockVisibility OldVisibility { get; }
         public DockVisibility Visibility => Panel.Visibility;
     }
 
@@ -108,10 +106,9 @@ namespace DevExpress.XtraBars.Docking
             {
                 if (visibility == value)
                     return;
-                var old = visibility;
                 visibility = value;
                 Visible = value != DockVisibility.Hidden;
-                var args = new VisibilityChangedEventArgs(this, old);
+                var args = new VisibilityChangedEventArgs(this);
                 VisibilityChanged?.Invoke(this, args);
                 Manager?.OnVisibilityChanged(args);
             }

@@ -1,22 +1,17 @@
 // Stands in for the DevExpress WinForms controls, which no registry serves here: the look and
-// feel (skins), of which the stand-in has one; StyleChanged is raised when it is set.
+// feel (skins), of which the stand-in has one look; StyleChanged is raised when a skin is set.
 using System;
 
 namespace DevExpress.LookAndFeel
 {
     public class UserLookAndFeel
     {
-        private string skinName = "Default";
-
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 
         public event EventHandler StyleChanged;
 
-        public string SkinName => skinName;
-
         public void SetSkinStyle(string name)
         {
-            skinName = name;
             StyleChanged?.Invoke(this, EventArgs.Empty);
         }
     }

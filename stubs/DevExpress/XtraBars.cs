@@ -524,11 +524,6 @@ namespace DevExpress.XtraBars
                 Show(screenPosition);
         }
 
-        public void HidePopup()
-        {
-            Close();
-        }
-
         protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
         {
             base.OnClosed(e);

@@ -653,7 +653,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
-        private readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
 
         public DXErrorProvider() { }
 
@@ -668,24 +667,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             set { provider.ContainerControl = value; }
         }
 
-        public bool HasErrors => errors.Count > 0;
-
         public void SetError(Control control, string errorText)
         {
-            if (string.IsNullOrEmpty(errorText)) errors.Remove(control);
-            else errors[control] = errorText;
             provider.SetError(control, errorText ?? string.Empty);
-        }
-
-        public string GetError(Control control)
-        {
-            return errors.TryGetValue(control, out var text) ? text : string.Empty;
-        }
-
-        public void ClearErrors()
-        {
-            foreach (var control in new List<Control>(errors.Keys))
-                SetError(control, null);
         }
 
         public void BeginInit() { }

@@ -31,13 +31,10 @@ namespace DevExpress.XtraGrid
         public bool ApplyToRow { get; set; }
         public GridColumn Column { get; set; }
         public FormatConditionEnum Condition { get; set; }
-        public object Value1 { get; set; }
         public string Expression { get; set; }
 
         internal bool Matches(Func<string, object> fieldValue)
         {
-            if (Condition == FormatConditionEnum.Equal && Column != null)
-                return Equals(Convert.ToString(fieldValue(Column.FieldName)), Convert.ToString(Value1));
             if (Condition != FormatConditionEnum.Expression || string.IsNullOrEmpty(Expression))
                 return false;
             foreach (var part in Regex.Split(Expression, @"\s+OR\s+", RegexOptions.IgnoreCase))
@@ -364,17 +361,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler Layout;
 
         public int RowCount => GridControl?.Rows2.Count ?? 0;
-
-        public int FocusedRowHandle
-        {
-            get { return GridControl?.CurrentCell?.RowIndex ?? -1; }
-            set
-            {
-                if (GridControl == null || value < 0 || value >= GridControl.RowCount || GridControl.ColumnCount == 0)
-                    return;
-                GridControl.CurrentCell = GridControl[0, value];
-            }
-        }
 
         public object GetRow(int rowHandle)
         {

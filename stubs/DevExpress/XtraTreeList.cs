@@ -131,7 +131,6 @@ namespace DevExpress.XtraTreeList
     {
         public CustomDrawNodeImagesEventArgs(TreeListNode node) : base(node) { }
 
-        public int StateImageIndex { get; set; } = -1;
         public bool Handled { get; set; }
     }
 
@@ -245,7 +244,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeList()
         {
-            Nodes = new TreeListNodes(this, null, base.Nodes);
+            Nodes = new TreeListNodes(this, base.Nodes);
             HideSelection = false;
             FullRowSelect = true;
             ShowLines = false;
@@ -368,23 +367,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>
-        /// Reads the node's cell values again from its data object and shows them.
-        /// </summary>
-        public void RefreshNode(TreeListNode node)
-        {
-            if (node?.DataObject is IVirtualTreeListData data)
-            {
-                for (var i = 0; i < Columns.Count && i < node.Values.Length; i++)
-                {
-                    var cell = new VirtualTreeGetCellValueInfo(node.DataObject, Columns[i]);
-                    data.VirtualTreeGetCellValue(cell);
-                    node.Values[i] = cell.CellData;
-                }
-            }
-            node?.UpdateView();
-        }
-
         public TreeListNode AppendNode(object nodeData, int parentNodeId)
         {
             return AppendNode(nodeData, parentNodeId < 0 ? null : FindNodeByID(parentNodeId));
@@ -456,11 +438,6 @@ namespace DevExpress.XtraTreeList
         }
 
         public void BestFitColumns() { }
-
-        public string GetNodeDisplayText(TreeListNode node, TreeListColumn column)
-        {
-            return node.GetDisplayText(column);
-        }
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -622,15 +599,14 @@ namespace DevExpress.XtraTreeList.Nodes
 
     public class TreeListNode
     {
-        internal TreeListNode(TreeList tree, TreeListNode parent, object[] values, object dataObject)
+        internal TreeListNode(TreeList tree, object[] values, object dataObject)
         {
             TreeList = tree;
-            ParentNode = parent;
             Values = values;
             DataObject = dataObject;
             Id = tree.NextId();
             View = tree.CreateView(this);
-            Nodes = new TreeListNodes(tree, this, View.Nodes);
+            Nodes = new TreeListNodes(tree, View.Nodes);
         }
 
         internal TreeNode View { get; }
@@ -642,11 +618,8 @@ namespace DevExpress.XtraTreeList.Nodes
         internal object DataObject { get; }
 
         public TreeList TreeList { get; }
-        public TreeListNode ParentNode { get; }
         public TreeListNodes Nodes { get; }
         public int Id { get; }
-        public object Tag { get; set; }
-        public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
         public bool HasChildren => Nodes.Count > 0;
 
         public bool Expanded
@@ -696,14 +669,12 @@ namespace DevExpress.XtraTreeList.Nodes
     public class TreeListNodes : IEnumerable<TreeListNode>
     {
         private readonly TreeList tree;
-        private readonly TreeListNode parent;
         private readonly TreeNodeCollection views;
         private readonly List<TreeListNode> nodes = new List<TreeListNode>();
 
-        internal TreeListNodes(TreeList tree, TreeListNode parent, TreeNodeCollection views)
+        internal TreeListNodes(TreeList tree, TreeNodeCollection views)
         {
             this.tree = tree;
-            this.parent = parent;
             this.views = views;
         }
 
@@ -711,24 +682,14 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public TreeListNode this[int index] => nodes[index];
 
-        public TreeListNode FirstNode => nodes.Count > 0 ? nodes[0] : null;
-
         internal TreeListNode Add(object[] values, object dataObject)
         {
-            var node = new TreeListNode(tree, parent, values, dataObject);
+            var node = new TreeListNode(tree, values, dataObject);
             nodes.Add(node);
             views.Add(node.View);
             node.UpdateView();
             tree.OnNodeChanged(node, NodeChangeTypeEnum.Add);
             return node;
-        }
-
-        public void Remove(TreeListNode node)
-        {
-            if (!nodes.Remove(node))
-                return;
-            views.Remove(node.View);
-            tree.OnNodeChanged(node, NodeChangeTypeEnum.Remove);
         }
 
         public void Clear()

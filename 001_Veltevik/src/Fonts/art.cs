@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace Fonts
 {
 	/// <summary>
@@ -8,7 +6,6 @@ namespace Fonts
 	internal sealed class art<T>
 	{
 		private readonly int capacity;
-		private readonly LinkedList<T> items = new LinkedList<T>();
 
 		internal art(int capacity)
 		{
