@@ -40,7 +40,9 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// </summary>
 		internal void czv(string path)
 		{
-			throw new NotImplementedException();
+			var logFile = viewer.Controller.TreeNodes.Children.Find(f => string.Equals(f.File.FullName, path, StringComparison.OrdinalIgnoreCase));
+			if (logFile != null)
+				viewer.Controller.Close(logFile);
 		}
 
 		/// <summary>
