@@ -141,9 +141,6 @@ namespace Veltevik.LogViewer.Viewer {
                 }
                 grid.RefreshRows();
             }
-            if (logFile == CurrentLogFile) {
-                UpdateStatus(null, null);
-            }
         }
 
         private void OnEndTailLoad(LogFile logFile, bool changed) => throw new NotImplementedException();

@@ -106,9 +106,9 @@ namespace Veltevik.LogViewer.Viewer
 		/// </summary>
 		public void Reload(LogFile logFile)
 		{
-			BeginGridReload?.Invoke(logFile);
 			logFile.Items.Clear();
 			logFile.Counters.Reset();
+			BeginGridReload?.Invoke(logFile);
 			Load(logFile, true);
 		}
 
@@ -117,9 +117,9 @@ namespace Veltevik.LogViewer.Viewer
 		/// </summary>
 		public void ClearEntries(LogFile logFile)
 		{
-			BeginGridReload?.Invoke(logFile);
 			logFile.Items.Clear();
 			logFile.Counters.Reset();
+			BeginGridReload?.Invoke(logFile);
 			EndGridReload?.Invoke(logFile);
 		}
 

@@ -33,12 +33,12 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 
 		private readonly GridRowStyleSource styleSource = new GridRowStyleSource();
 		private readonly HashSet<string> levelKeys = new HashSet<string>();
+		private int scannedItems;
 		private RowStylePainter painter;
 
 		public LogItemGrid()
 		{
 			MultiSelect = true;
-			styleSource.GetItem = row => MainView.GetRow(row) as LogItem;
 		}
 
 		public event Action<LogItem> FindBookmark;
@@ -92,6 +92,7 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 			}
 			view.PreviewFieldName = "Message";
 			levelKeys.Clear();
+			scannedItems = 0;
 			painter = new RowStylePainter(view, styleSource, AppSettings.Current.ColorSet);
 			DataSource = logFile.Items;
 			RefreshRows();
@@ -99,6 +100,8 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 
 		/// <summary>
 		/// Shows the rows the log holds now, with a colour rule for each level key among them.
+		/// Only the items added since the last call are looked at for new keys; after the log's
+		/// items were cleared, all of them are.
 		/// </summary>
 		internal void RefreshRows()
 		{
@@ -106,9 +109,11 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 			if (LogFile == null)
 				return;
 			var count = levelKeys.Count;
-			foreach (var item in LogFile.Items)
-				if (item.Level != null)
-					levelKeys.Add(item.Level);
+			if (scannedItems > LogFile.Items.Count)
+				scannedItems = 0;
+			for (; scannedItems < LogFile.Items.Count; scannedItems++)
+				if (LogFile.Items[scannedItems].Level != null)
+					levelKeys.Add(LogFile.Items[scannedItems].Level);
 			if (count == levelKeys.Count && count > 0)
 				return;
 			var builder = new LevelStyleBuilder(MainView.Columns["Level"], levelKeys.ToArray());
