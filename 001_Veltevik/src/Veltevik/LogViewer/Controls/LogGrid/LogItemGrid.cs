@@ -93,7 +93,12 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 			view.PreviewFieldName = "Message";
 			levelKeys.Clear();
 			scannedItems = 0;
-			painter = new RowStylePainter(view, styleSource, AppSettings.Current.ColorSet);
+			// The painter is made once: it follows later column changes through the view's Layout
+			// event.
+			if (painter == null)
+				painter = new RowStylePainter(view, styleSource, AppSettings.Current.ColorSet);
+			else
+				view.LayoutChanged();
 			DataSource = logFile.Items;
 			RefreshRows();
 		}
