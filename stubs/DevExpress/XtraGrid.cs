@@ -33,14 +33,31 @@ namespace DevExpress.XtraGrid
         public FormatConditionEnum Condition { get; set; }
         public string Expression { get; set; }
 
+        /// <summary>
+        /// The field and value of each clause of the expression they were read from; the grid
+        /// asks for every cell it paints, so an expression is read once.
+        /// </summary>
+        private List<KeyValuePair<string, string>> clauses;
+        private string clausesOf;
+
         internal bool Matches(Func<string, object> fieldValue)
         {
             if (Condition != FormatConditionEnum.Expression || string.IsNullOrEmpty(Expression))
                 return false;
-            foreach (var part in Regex.Split(Expression, @"\s+OR\s+", RegexOptions.IgnoreCase))
+            if (clausesOf != Expression)
             {
-                var match = Clause.Match(part);
-                if (match.Success && string.Equals(Convert.ToString(fieldValue(match.Groups["field"].Value)), match.Groups["value"].Value.Replace("''", "'"), StringComparison.Ordinal))
+                clauses = new List<KeyValuePair<string, string>>();
+                foreach (var part in Regex.Split(Expression, @"\s+OR\s+", RegexOptions.IgnoreCase))
+                {
+                    var match = Clause.Match(part);
+                    if (match.Success)
+                        clauses.Add(new KeyValuePair<string, string>(match.Groups["field"].Value, match.Groups["value"].Value.Replace("''", "'")));
+                }
+                clausesOf = Expression;
+            }
+            foreach (var clause in clauses)
+            {
+                if (string.Equals(Convert.ToString(fieldValue(clause.Key)), clause.Value, StringComparison.Ordinal))
                     return true;
             }
             return false;
