@@ -1,12 +1,14 @@
 // Stands in for the DevExpress WinForms controls, which no registry serves here: the grid
 // (XtraGrid). GridControl is a WinForms DataGridView in virtual mode that shows the rows of its
 // data source through its GridView; the view's format conditions and style, height, draw and
-// preview events are applied and raised as the grid paints.
+// preview events are applied and raised as the grid paints. Its auto filter row is a text box
+// below each column header; a row shows while its cells hold the text typed there.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -74,6 +76,7 @@ namespace DevExpress.XtraGrid
         private GridView mainView;
         private IList rows = new object[0];
         private object dataSource;
+        private readonly List<TextBox> filterBoxes = new List<TextBox>();
 
         public GridControl()
         {
@@ -125,6 +128,9 @@ namespace DevExpress.XtraGrid
         public void RefreshDataSource()
         {
             rows = dataSource as IList ?? (dataSource is IListSource source ? source.GetList() : new object[0]);
+            var filters = filterBoxes.Where(b => b.Text.Length > 0).ToList();
+            if (filters.Count > 0)
+                rows = rows.Cast<object>().Where(row => filters.All(b => CellText(row, (GridColumn)b.Tag).IndexOf(b.Text, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
             if (RowCount != rows.Count)
                 RowCount = rows.Count;
             Invalidate();
@@ -150,6 +156,59 @@ namespace DevExpress.XtraGrid
             }
             if (Columns.Count > 0)
                 Columns[Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            ShowFilterRow(mainView.OptionsView.ShowAutoFilterRow);
+        }
+
+        private string CellText(object row, GridColumn column)
+        {
+            var value = TypeDescriptor.GetProperties(row)[column.FieldName]?.GetValue(row);
+            return value is IFormattable formattable ? formattable.ToString(column.DisplayFormat.FormatString, null) : Convert.ToString(value);
+        }
+
+        /// <summary>
+        /// Shows or hides the auto filter row; hiding it shows every row again.
+        /// </summary>
+        internal void ShowFilterRow(bool show)
+        {
+            filterBoxes.ForEach(b => b.Dispose());
+            filterBoxes.Clear();
+            ColumnHeadersHeightSizeMode = show ? DataGridViewColumnHeadersHeightSizeMode.DisableResizing : DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            if (show)
+            {
+                ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+                ColumnHeadersHeight = 2 * (Font.Height + 8);
+                foreach (DataGridViewColumn column in Columns)
+                {
+                    var box = new TextBox { Tag = column.Tag, BorderStyle = BorderStyle.FixedSingle };
+                    box.TextChanged += (s, e) => RefreshDataSource();
+                    filterBoxes.Add(box);
+                    Controls.Add(box);
+                }
+                PlaceFilterRow();
+            }
+            RefreshDataSource();
+        }
+
+        private void PlaceFilterRow()
+        {
+            for (var i = 0; i < filterBoxes.Count; i++)
+            {
+                var cell = GetColumnDisplayRectangle(i, false);
+                filterBoxes[i].Bounds = new Rectangle(cell.X, ColumnHeadersHeight / 2, cell.Width, ColumnHeadersHeight / 2);
+                filterBoxes[i].Visible = cell.Width > 0;
+            }
+        }
+
+        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnWidthChanged(e);
+            PlaceFilterRow();
+        }
+
+        protected override void OnScroll(ScrollEventArgs e)
+        {
+            base.OnScroll(e);
+            PlaceFilterRow();
         }
 
         internal GridColumn ColumnAt(int index)
@@ -211,6 +270,7 @@ namespace DevExpress.XtraGrid
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            PlaceFilterRow();
             mainView?.RaiseLayout();
         }
     }
@@ -289,8 +349,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridOptionsView
     {
+        private bool showAutoFilterRow;
+
+        internal event Action Changed;
+
         public bool RowAutoHeight { get; set; }
         public bool ShowPreview { get; set; }
+
+        public bool ShowAutoFilterRow
+        {
+            get { return showAutoFilterRow; }
+            set
+            {
+                showAutoFilterRow = value;
+                Changed?.Invoke();
+            }
+        }
     }
 
     public class RowCellStyleEventArgs : EventArgs
@@ -364,6 +438,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         private readonly GridViewInfo viewInfo = new GridViewInfo();
+
+        public GridView()
+        {
+            OptionsView.Changed += () => GridControl?.ShowFilterRow(OptionsView.ShowAutoFilterRow);
+        }
 
         public GridControl GridControl { get; internal set; }
         public GridOptionsView OptionsView { get; } = new GridOptionsView();

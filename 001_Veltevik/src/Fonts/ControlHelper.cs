@@ -8,5 +8,10 @@ namespace Fonts
 	internal static class ControlHelper
 	{
 		public static Func<bool> yfj;
+
+		internal static bool UsesDarkTheme()
+		{
+			return yfj != null && yfj();
+		}
 	}
 }

@@ -15,6 +15,15 @@ namespace Highlights
 		public static ImageList yqj;
 
 		/// <summary>
+		/// Shows the small image of that index in the picture box.
+		/// </summary>
+		internal static void SetImage(PictureBox box, int index)
+		{
+			if (yqj != null && index < yqj.Images.Count)
+				box.Image = yqj.Images[index];
+		}
+
+		/// <summary>
 		/// A copy of the images, each drawn at size by size pixels.
 		/// </summary>
 		internal static ImageList yqn(ImageList images, int size)

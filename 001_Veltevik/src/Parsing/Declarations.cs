@@ -220,11 +220,11 @@ namespace Requests {
 namespace App.TextFilters {
     #region ViewMode
     internal enum ViewMode {
-        Option0,
+        Range,
 
-        Option1,
+        Tail,
 
-        Option2,
+        PointInTime,
     }
     #endregion
 

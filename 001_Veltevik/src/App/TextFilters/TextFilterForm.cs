@@ -34,7 +34,7 @@ namespace App.TextFilters
 		public TextFilterForm()
 		{
 			InitializeComponent();
-			helpLink1.yuo("https://help.example/docs/text_filter.html", false);
+			helpLink1.OpenTopic("https://help.example/docs/text_filter.html", false);
 		}
 
 		//===================================================================
@@ -175,13 +175,13 @@ namespace App.TextFilters
 				}
 				catch(Exception ex)
 				{
-					MessageDialog.yvl(this, "The search pattern does not appear to be a valid regular expression.  Parsing error: \r\n\r\n"+ex.Message,
+					MessageDialog.Show(this, "The search pattern does not appear to be a valid regular expression.  Parsing error: \r\n\r\n"+ex.Message,
 						"Invalid Pattern", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
 				}
 			}
 			else if(pattern.TrimStart().IndexOf('!')==0 && include &&
-				MessageDialog.yvl(this, "Do you want to create an 'Exclude' filter?", "Exclude Pattern Detected",
+				MessageDialog.Show(this, "Do you want to create an 'Exclude' filter?", "Exclude Pattern Detected",
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
 			{
 				// For example, "  ! error" becomes "error" with include false. This is offered

@@ -84,7 +84,7 @@ namespace Veltevik.LogViewer.Filters
                     throw new InvalidOperationException("Unexpected enum value: " + filter.FilterType.ToString());
             }
 
-            helpTopLink.SetUrl("https://docs.product.example/docs/value_filter.html", false);
+            helpTopLink.OpenTopic("https://docs.product.example/docs/value_filter.html", false);
             // Runs after ConfigureLocalisation, which clears the box when editing, so the box ends
             // up showing the filter's own Include flag.
             chkExclude.EditValue = !filter.Include;
@@ -120,7 +120,7 @@ namespace Veltevik.LogViewer.Filters
             queryTip = "You can manually enter the name of a " + subject.ToLower() + " which does not currently exist. You can also\r\n"
                 + "use a wildcard '*' in your search criteria to match one or more unknown characters.";
 
-            layoutCheckSeparate.Visibility = isEditing ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            layoutCheckSeparate.Visibility = isEditing ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
             if (isEditing)
             {
                 chkExclude.Enabled = true;

@@ -1,32 +1,75 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
+using Counting;
 using DevExpress.XtraTreeList;
+using Properties2;
 
 namespace Veltevik.LogViewer.Log
 {
 	/// <summary>
-	/// A view of the items of a log file that a predicate keeps. It is a node of the tree, below
-	/// its log file.
+	/// A view of the items of a log file, or of another filter, that its settings keep. It is a
+	/// node of the tree, below the view it filters, with its own filters below it.
 	/// </summary>
 	internal sealed class Filter : TreeList.IVirtualTreeListData
 	{
-		private readonly Predicate<LogItem> predicate;
-
-		internal Filter(LogFile logFile, string name, Predicate<LogItem> predicate)
+		internal Filter(IFilterSettings settings)
 		{
-			LogFile = logFile;
-			Name = name;
-			this.predicate = predicate;
+			Settings = settings;
 		}
 
-		public LogFile LogFile { get; }
+		public IFilterSettings Settings { get; }
 
-		public string Name { get; }
+		public LogFile LogFile { get; private set; }
 
 		/// <summary>
-		/// The items of the log file that the filter keeps, in their order.
+		/// The filter this one filters, or null when it filters its log file.
 		/// </summary>
-		public List<LogItem> Items => LogFile.Items.FindAll(predicate);
+		public Filter Parent { get; private set; }
+
+		public string Name => ((INamed)Settings).GetName();
+
+		/// <summary>
+		/// The items the filter keeps, in their order.
+		/// </summary>
+		public List<LogItem> Items { get; } = new List<LogItem>();
+
+		public List<Filter> Filters { get; } = new List<Filter>();
+
+		public LogCounters Counters { get; } = new LogCounters();
+
+		/// <summary>
+		/// Puts the filter below its parent, a log file or a filter, and takes the parent's items
+		/// that it keeps.
+		/// </summary>
+		internal void Attach(object parent)
+		{
+			Parent = parent as Filter;
+			LogFile = Parent?.LogFile ?? (LogFile)parent;
+			(Parent?.Filters ?? LogFile.Filters).Add(this);
+			Add(Parent?.Items ?? LogFile.Items);
+		}
+
+		/// <summary>
+		/// Keeps those of the items that the settings keep, and hands them on to its filters.
+		/// </summary>
+		internal void Add(IEnumerable<LogItem> items)
+		{
+			var predicate = Settings.GetPredicate();
+			var kept = items.Where(i => predicate(i)).ToList();
+			Items.AddRange(kept);
+			Counters.Count(kept);
+			Filters.ForEach(f => f.Add(kept));
+		}
+
+		/// <summary>
+		/// Drops the items kept, here and below.
+		/// </summary>
+		internal void Clear()
+		{
+			Items.Clear();
+			Counters.Reset();
+			Filters.ForEach(f => f.Clear());
+		}
 
 		public override string ToString()
 		{
@@ -35,6 +78,7 @@ namespace Veltevik.LogViewer.Log
 
 		void TreeList.IVirtualTreeListData.VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info)
 		{
+			info.Children = Filters;
 		}
 
 		void TreeList.IVirtualTreeListData.VirtualTreeGetCellValue(VirtualTreeGetCellValueInfo info)

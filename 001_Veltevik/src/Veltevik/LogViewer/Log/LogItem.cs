@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using Veltevik.LogViewer.Common;
+using Veltevik.LogViewer.Settings;
 
 namespace Veltevik.LogViewer.Log
 {
@@ -52,6 +54,21 @@ namespace Veltevik.LogViewer.Log
 				case "FATAL": case "CRITICAL": return LogLevel.Fatal;
 				default: return LogLevel.Unknown;
 			}
+		}
+
+		/// <summary>
+		/// The format that dates are shown in.
+		/// </summary>
+		internal static string DateFormat => "yyyy-MM-dd " + AppSettings.dnv;
+
+		/// <summary>
+		/// The text of the field of that name (Date, Thread, Level, LogLevel, Logger, Message,
+		/// in any case) as the grid shows it, or null.
+		/// </summary>
+		internal string ValueOf(string field)
+		{
+			var value = field == null ? null : TypeDescriptor.GetProperties(this).Find(field, true)?.GetValue(this);
+			return value is DateTime date ? date.ToString(DateFormat) : value?.ToString();
 		}
 
 		public override string ToString()

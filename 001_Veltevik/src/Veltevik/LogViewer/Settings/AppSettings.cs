@@ -57,6 +57,12 @@ namespace Veltevik.LogViewer.Settings
 		public List<string> Patterns { get; set; } = new List<string>();
 
 		/// <summary>
+		/// The text filters made most recently, the newest last.
+		/// </summary>
+		[XmlArray("RecentFilters")]
+		public List<Properties2.FilterDefinition> dop { get; set; } = new List<Properties2.FilterDefinition>();
+
+		/// <summary>
 		/// The colours the grid's rows are shown in.
 		/// </summary>
 		public Sets.ColorSet ColorSet { get; set; } = new Sets.ColorSet();

@@ -13,7 +13,12 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
+using App.TextFilters;
+using cs;
+using Properties2;
 using Veltevik.LogViewer.Common;
+using Veltevik.LogViewer.Files;
+using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.Settings;
 using Veltevik.Windows.Common.Util;
@@ -77,40 +82,60 @@ namespace Veltevik.LogViewer.Viewer {
                 OpenFilesAndDirectories(Directory.GetFiles(folder.FullName, "*", SearchOption.AllDirectories), false);
                 return;
             }
-            ShowLog(Controller.Open(file));
+            Controller.Select(Controller.Open(file));
         }
 
         /// <summary>
-        /// Makes the log the current view: its grid is shown, its node focused and the status
-        /// bar shows its counts.</summary>
-        private void ShowLog(LogFile logFile) {
-            if (CurrentLogFile != null) {
-                CurrentLogFile.Counters.PropertyChanged -= OnCountersChanged;
+        /// Makes the view, a log file or a filter, the current one: its grid is shown, its node
+        /// focused and the status bar shows its counts.</summary>
+        private void ShowLog(object view) {
+            if (CurrentCounters != null) {
+                CurrentCounters.PropertyChanged -= OnCountersChanged;
             }
-            CurrentLogFile = logFile;
-            if (logFile != null) {
-                if (!logGrids.TryGetValue(logFile, out var grid)) {
+            currentFilter = view as Filter;
+            CurrentLogFile = currentFilter?.LogFile ?? view as LogFile;
+            if (CurrentLogFile != null) {
+                var grid = CurrentGrid;
+                if (grid == null) {
                     grid = new Controls.LogGrid.LogItemGrid { Dock = DockStyle.Fill };
                     grid.SelectedItemsChanged += () => LogStore.Show(grid.SelectedItems);
-                    grid.Show(logFile);
-                    logGrids.Add(logFile, grid);
+                    grid.Show(CurrentLogFile, currentFilter?.Items);
+                    grid.MainView.OptionsView.ShowAutoFilterRow = compactModeItem.Checked;
+                    if (currentFilter == null) {
+                        logGrids.Add(CurrentLogFile, grid);
+                    } else {
+                        filterGrids.Add(currentFilter, grid);
+                    }
                     mainSplitter.Panel1.Controls.Add(grid);
                 }
                 grid.BringToFront();
-                logFile.Counters.PropertyChanged += OnCountersChanged;
-                LogIndex.Select(logFile);
+                CurrentCounters.PropertyChanged += OnCountersChanged;
+                LogIndex.Select(view);
                 LogStore.Show(grid.SelectedItems);
             } else {
                 LogStore.Show(new LogItem[0]);
             }
-            mainSplitter.Visible = logFile != null;
-            rightSplitter.Visible = logFile == null;
+            mainSplitter.Visible = CurrentLogFile != null;
+            rightSplitter.Visible = CurrentLogFile == null;
             UpdateStatus(null, null);
             RefreshActions();
         }
 
+        private Filter currentFilter;
+
+        /// <summary>
+        /// The current view: a filter, the current log file, or null.</summary>
+        private object CurrentView => (object)currentFilter ?? CurrentLogFile;
+
+        /// <summary>
+        /// The items of the current view, or null.</summary>
+        private List<LogItem> CurrentItems => currentFilter?.Items ?? CurrentLogFile?.Items;
+
+        private Counting.LogCounters CurrentCounters => currentFilter?.Counters ?? CurrentLogFile?.Counters;
+
         private Controls.LogGrid.LogItemGrid CurrentGrid =>
-            CurrentLogFile != null && logGrids.TryGetValue(CurrentLogFile, out var grid) ? grid : null;
+            currentFilter != null ? (filterGrids.TryGetValue(currentFilter, out var filterGrid) ? filterGrid : null)
+            : CurrentLogFile != null && logGrids.TryGetValue(CurrentLogFile, out var grid) ? grid : null;
 
         private void OnCountersChanged(object sender, PropertyChangedEventArgs e) {
             if (e.PropertyName == nameof(Counting.LogCounters.Records)) {
@@ -118,7 +143,177 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
 
-        private void ViewAll(LogLevel level, bool merged) => throw new NotImplementedException();
+        /// <summary>
+        /// A filter of the current view on the level.</summary>
+        private void ViewAll(LogLevel level, bool merged) {
+            AddLevelFilter(level);
+        }
+
+        #region Filters
+
+        /// <summary>
+        /// Puts the filters below the current view; the last one becomes the current view.</summary>
+        private void AddFilters(params Filter[] filters) {
+            var parent = CurrentView;
+            if (parent == null) {
+                return;
+            }
+            foreach (var filter in filters) {
+                Controller.AddFilter(parent, filter);
+            }
+        }
+
+        private void AddLevelFilter(params LogLevel[] levels) {
+            var filter = new LogFilter();
+            filter.Configure(FilterQuery.Join(levels.Select(l => l.ToString())), true, FilterType.LogLevelFilter, nameof(LogItem.LogLevel));
+            AddFilters(filter.GetFilter());
+        }
+
+        /// <summary>
+        /// Lets the user pick values of the field among those of the current view's entries,
+        /// starting with the selected entry's; the filters made there are added.</summary>
+        private void ShowListFilter(FilterType type, string field) {
+            var items = CurrentItems;
+            if (items == null) {
+                return;
+            }
+            var filter = new LogFilter();
+            filter.Configure(string.Empty, true, type, field);
+            var values = items.Select(i => i.ValueOf(field)).Where(v => !string.IsNullOrEmpty(v)).Distinct().ToList();
+            using (var form = new CreateListFilter()) {
+                form.ConfigureForFilter(false, filter, CurrentGrid.SelectedItems.FirstOrDefault()?.ValueOf(field), field, values);
+                if (form.ShowDialog(this) == DialogResult.OK) {
+                    AddFilters((form.CreateMultipleFilters ? form.createdFilters : new List<LogFilter> { filter }).Select(f => f.GetFilter()).ToArray());
+                }
+            }
+        }
+
+        /// <summary>
+        /// A filter on the value of the field in the focused entry, with no further input.</summary>
+        private void AddInstantFilter(string field) {
+            var grid = CurrentGrid;
+            if (grid?.CurrentCell == null || !(grid.MainView.GetRow(grid.CurrentCell.RowIndex) is LogItem item)) {
+                return;
+            }
+            var filter = new LogFilter();
+            filter.Configure(item.ValueOf(field), true, FilterType.ByValueFilter, field);
+            AddFilters(filter.GetFilter());
+        }
+
+        /// <summary>
+        /// Fills the menu with one item for each column of the current grid.</summary>
+        private void FillColumnMenu(BarSubItem menu, Action<string> run) {
+            menu.ItemLinks.Clear();
+            foreach (var column in CurrentGrid?.MainView.Columns ?? new DevExpress.XtraGrid.Columns.GridColumnCollection()) {
+                var item = new BarButtonItem { Caption = column.Caption };
+                item.ItemClick += (s, e) => run(column.FieldName);
+                menu.ItemLinks.Add(item);
+            }
+        }
+
+        private void btnFilterDebug_ItemClick(object sender, ItemClickEventArgs e) {
+            ViewAll(LogLevel.Debug, false);
+        }
+
+        private void btnFilterInfo_ItemClick(object sender, ItemClickEventArgs e) {
+            ViewAll(LogLevel.Info, false);
+        }
+
+        private void btnFilterWarn_ItemClick(object sender, ItemClickEventArgs e) {
+            ViewAll(LogLevel.Warn, false);
+        }
+
+        private void btnFilterError_ItemClick(object sender, ItemClickEventArgs e) {
+            ViewAll(LogLevel.Error, false);
+        }
+
+        private void btnFilterFatal_ItemClick(object sender, ItemClickEventArgs e) {
+            ViewAll(LogLevel.Fatal, false);
+        }
+
+        /// <summary>
+        /// All Issues Filter: warnings, errors and fatal errors.</summary>
+        private void btnAllErrors_ItemClick(object sender, ItemClickEventArgs e) {
+            AddLevelFilter(LogLevel.Warn, LogLevel.Error, LogLevel.Fatal);
+        }
+
+        private void btnFilterByLogLevel_ItemClick(object sender, ItemClickEventArgs e) {
+            ShowListFilter(FilterType.ByValueFilter, "Level");
+        }
+
+        private void btnFilterByThread_ItemClick(object sender, ItemClickEventArgs e) {
+            ShowListFilter(FilterType.ThreadFilter, "Thread");
+        }
+
+        private void btnFilterByLogger_ItemClick(object sender, ItemClickEventArgs e) {
+            ShowListFilter(FilterType.LoggerFilter, "Logger");
+        }
+
+        /// <summary>
+        /// Date Time Filter: the range of the current view, the tail from the selected entry to
+        /// its end, or the time of the selected entry.</summary>
+        private void btnFilterByTime_ItemClick(object sender, ItemClickEventArgs e) {
+            var items = CurrentItems;
+            if (items == null || items.Count == 0) {
+                return;
+            }
+            var first = items.Min(i => i.Date);
+            var last = items.Max(i => i.Date);
+            var selected = CurrentGrid.SelectedItems.FirstOrDefault()?.Date ?? first;
+            var range = new RangeFilterTarget();
+            range.SetStartDateEnd(first, last);
+            var tail = new TimeFilterTarget(last);
+            tail.SetTime(last - selected);
+            using (var form = new DateFilterForm()) {
+                form.Populate(false, range, tail, new TimeFilterTarget(selected), ViewMode.Range);
+                if (form.ShowDialog(this) == DialogResult.OK) {
+                    AddFilters(form.GetFilter());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Text Filter: the text is searched in the column chosen or the whole entry.</summary>
+        private void btnFilterBySearch_ItemClick(object sender, ItemClickEventArgs e) {
+            var grid = CurrentGrid;
+            if (grid == null) {
+                return;
+            }
+            var definition = new FilterDefinition();
+            using (var form = new TextFilterForm()) {
+                form.LoadFilter(false, grid.MainView.Columns.Select(c => c.FieldName).ToList(), definition);
+                if (form.ShowDialog(this) == DialogResult.OK) {
+                    appSettings.Save();
+                    AddFilters(definition.GetFilter());
+                }
+            }
+        }
+
+        private void btnInstantFilter_ItemClick(object sender, ItemClickEventArgs e) {
+            AddInstantFilter(CurrentGrid?.CurrentCell?.OwningColumn.Name);
+        }
+
+        /// <summary>
+        /// Exclude This: the entries holding the text selected in the entry text box go.</summary>
+        private void btnExcludeThis_ItemClick(object sender, ItemClickEventArgs e) {
+            var text = skinTonePalette.SelectedText;
+            if (string.IsNullOrEmpty(text)) {
+                return;
+            }
+            var definition = new FilterDefinition { Include = false };
+            definition.__n1262e87640daa030bfc92beb(new PatternMatcher(text, false, false, false, null));
+            AddFilters(definition.GetFilter());
+        }
+
+        /// <summary>
+        /// Auto Filter: the grids show their filter row while it is checked.</summary>
+        private void btnFindColumn_CheckedChanged(object sender, ItemClickEventArgs e) {
+            foreach (var grid in logGrids.Values.Concat(filterGrids.Values)) {
+                grid.MainView.OptionsView.ShowAutoFilterRow = compactModeItem.Checked;
+            }
+        }
+
+        #endregion
 
         private void OnTailClick(object sender, EventArgs e) => throw new NotImplementedException();
 
@@ -134,10 +329,14 @@ namespace Veltevik.LogViewer.Viewer {
             RefreshGrid(logFile);
         }
 
+        /// <summary>
+        /// Shows the rows that the log's grid and its filters' grids hold now.</summary>
         private void RefreshGrid(LogFile logFile) {
-            if (logGrids.TryGetValue(logFile, out var grid)) {
+            var grids = logGrids.Where(p => p.Key == logFile).Select(p => p.Value)
+                .Concat(filterGrids.Where(p => p.Key.LogFile == logFile).Select(p => p.Value));
+            foreach (var grid in grids.ToList()) {
                 if (grid.MainView.Columns.Count == 0 && logFile.Columns.Count > 0) {
-                    grid.Show(logFile);
+                    grid.Show(logFile, grid.DataSource as List<LogItem>);
                 }
                 grid.RefreshRows();
             }
@@ -166,7 +365,7 @@ namespace Veltevik.LogViewer.Viewer {
             if (logFile == CurrentLogFile) {
                 CurrentLogFile = null;
                 var children = Controller.TreeNodes.Children;
-                ShowLog(children.Count == 0 ? null : children[children.Count - 1]);
+                Controller.Select(children.Count == 0 ? null : children[children.Count - 1]);
             }
         }
 
@@ -179,11 +378,23 @@ namespace Veltevik.LogViewer.Viewer {
             zoomEditItem.EditValue = length == 0 ? 100 : (int)Math.Min(100, position * 100 / length);
         }
 
-        private void OnLogSelectionChanged(LogFile logFile, bool selected) => throw new NotImplementedException();
+        /// <summary>
+        /// The controller's selection becomes the view shown.</summary>
+        private void OnLogSelectionChanged(LogFile logFile, bool selected) {
+            ShowLog(Controller.Selection);
+        }
 
-        private void OnFilterAdded(Filter filter) => throw new NotImplementedException();
+        private void OnFilterAdded(Filter filter) {
+            LogIndex.RefreshNode(filter.LogFile);
+        }
 
-        private void OnFilterRemoved(Filter filter) => throw new NotImplementedException();
+        private void OnFilterRemoved(Filter filter) {
+            if (filterGrids.TryGetValue(filter, out var grid)) {
+                filterGrids.Remove(filter);
+                grid.Dispose();
+            }
+            LogIndex.RefreshNode(filter.LogFile);
+        }
 
         private void OnRollDetected(FileInfo file) => throw new NotImplementedException();
 
@@ -260,7 +471,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Shows the current view's counts and the number of open files.</summary>
         private void UpdateStatus(object sender, EventArgs e) {
-            statusLabelItem.Caption = CurrentLogFile?.Counters.ToString() ?? string.Empty;
+            statusLabelItem.Caption = CurrentCounters?.ToString() ?? string.Empty;
             var files = Controller?.TreeNodes.Children.Count ?? 0;
             fileCountItem.Caption = files == 0 ? string.Empty : files == 1 ? "1 file" : files + " files";
         }
@@ -373,7 +584,6 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnAllErrors_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnArchive_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnAutoScroll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnBack_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -457,7 +667,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnDateElapsed_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDeleteFile_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnEditFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnExcludeThis_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExpandAll_ItemClick(object sender, ItemClickEventArgs e) {
             treeList.ExpandAll();
         }
@@ -465,17 +674,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnExportBookmarks_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExport_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnFileFromClipboard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterByLogLevel_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterByLogger_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterBySearch_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterByThread_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterByTime_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterDebug_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterError_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterFatal_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterInfo_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFilterWarn_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFindColumn_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnForward_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnFullScreen_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnGotoParent_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -484,7 +682,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnHelp_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHighLightOn_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnInstantFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnInvertFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Copy: the text selected in the entry text box, else all of it.</summary>
@@ -682,12 +879,11 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// Focusing a log file or filter node shows its log.</summary>
+        /// Focusing a log file or filter node makes it the current view.</summary>
         private void TreeLogFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e) {
             var node = e.Node?.GetValue(TreeColumnSecond);
-            var logFile = node as LogFile ?? (node as Filter)?.LogFile;
-            if (logFile != null && logFile != CurrentLogFile) {
-                ShowLog(logFile);
+            if (node is LogFile || node is Filter) {
+                Controller.Select(node);
             }
         }
 

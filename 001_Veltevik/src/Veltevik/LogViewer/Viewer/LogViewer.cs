@@ -598,6 +598,8 @@ namespace Veltevik.LogViewer.Viewer {
 			recentWorkspacesMenu.GetItemData += RecentWorkspacesMenu_GetItemData;
 			recentFoldersMenu.GetItemData += RecentFoldersMenu_GetItemData;
 			pluginsMenu.GetItemData += PluginsMenu_GetItemData;
+			exportMenu.GetItemData += (s, e) => FillColumnMenu(exportMenu, AddInstantFilter);
+			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => ShowListFilter(FilterType.ByValueFilter, field));
 
 			ribbonControl.Manager.ShortcutItemClick += Ribbon_ShortcutItemClick;
 

@@ -51,6 +51,11 @@ namespace Veltevik.LogViewer.Viewer
 		public bool Disposed { get; private set; }
 
 		/// <summary>
+		/// The view the user works on: a log file, a filter, or null.
+		/// </summary>
+		public object Selection { get; private set; }
+
+		/// <summary>
 		/// Starts the worker thread that the controller's work runs on.
 		/// </summary>
 		public void Start()
@@ -108,6 +113,7 @@ namespace Veltevik.LogViewer.Viewer
 		{
 			logFile.Items.Clear();
 			logFile.Counters.Reset();
+			logFile.Filters.ForEach(f => f.Clear());
 			BeginGridReload?.Invoke(logFile);
 			Load(logFile, true);
 		}
@@ -119,6 +125,7 @@ namespace Veltevik.LogViewer.Viewer
 		{
 			logFile.Items.Clear();
 			logFile.Counters.Reset();
+			logFile.Filters.ForEach(f => f.Clear());
 			BeginGridReload?.Invoke(logFile);
 			EndGridReload?.Invoke(logFile);
 		}
@@ -128,9 +135,37 @@ namespace Veltevik.LogViewer.Viewer
 			if (!TreeNodes.Children.Remove(logFile))
 				return;
 			logFile.Closed = true;
+			logFile.Filters.ForEach(RaiseFilterRemoved);
 			CloseGrid?.Invoke(logFile);
 			LogClosed?.Invoke(logFile);
 			LogFileCountChanged?.Invoke();
+		}
+
+		/// <summary>
+		/// Puts the filter below its parent view, a log file or a filter, and selects it.
+		/// </summary>
+		public void AddFilter(object parent, Filter filter)
+		{
+			filter.Attach(parent);
+			FilterAdded?.Invoke(filter);
+			Select(filter);
+		}
+
+		private void RaiseFilterRemoved(Filter filter)
+		{
+			filter.Filters.ForEach(RaiseFilterRemoved);
+			FilterRemoved?.Invoke(filter);
+		}
+
+		/// <summary>
+		/// Makes the view, a log file or a filter, the one the user works on.
+		/// </summary>
+		public void Select(object view)
+		{
+			if (Equals(view, Selection))
+				return;
+			Selection = view;
+			LogSelectionChanged?.Invoke(view as LogFile ?? (view as Filter)?.LogFile, view != null);
 		}
 
 		/// <summary>
@@ -231,6 +266,7 @@ namespace Veltevik.LogViewer.Viewer
 				items.Add(new LogItem(entry, logFile.Items.Count + items.Count));
 			logFile.Items.AddRange(items);
 			logFile.Counters.Count(items);
+			logFile.Filters.ForEach(f => f.Add(items));
 			if (items.Count > 0)
 				BatchAdded?.Invoke(logFile, items);
 			LoadProgress?.Invoke(logFile, position, length);

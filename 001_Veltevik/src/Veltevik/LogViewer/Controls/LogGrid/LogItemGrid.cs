@@ -74,9 +74,10 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 		internal string FocusedCellText => CurrentCell?.FormattedValue?.ToString();
 
 		/// <summary>
-		/// Shows the log's items with a column for each field its parser fills.
+		/// Shows the log's items, or those of its view given, with a column for each field its
+		/// parser fills.
 		/// </summary>
-		internal void Show(LogFile logFile)
+		internal void Show(LogFile logFile, List<LogItem> items = null)
 		{
 			LogFile = logFile;
 			var view = MainView;
@@ -87,7 +88,7 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 					continue;
 				var gridColumn = new GridColumn { FieldName = field.Item1, Caption = column.Caption ?? field.Item1, Visible = column.Visible, VisibleIndex = view.Columns.Count, Width = column.GetWidth(field.Item2) };
 				if (column.IsDate())
-					gridColumn.DisplayFormat.FormatString = "yyyy-MM-dd " + AppSettings.dnv;
+					gridColumn.DisplayFormat.FormatString = LogItem.DateFormat;
 				view.Columns.Add(gridColumn);
 			}
 			view.PreviewFieldName = "Message";
@@ -99,7 +100,7 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 				painter = new RowStylePainter(view, styleSource, AppSettings.Current.ColorSet);
 			else
 				view.LayoutChanged();
-			DataSource = logFile.Items;
+			DataSource = items ?? logFile.Items;
 			RefreshRows();
 		}
 

@@ -1,0 +1,56 @@
+using System;
+using Veltevik.LogViewer.Log;
+
+namespace Properties2
+{
+	/// <summary>
+	/// The definition of a filter: which entries it keeps and what its node is called. Include
+	/// false turns it into an exclude filter, which keeps the entries that do not match.
+	/// </summary>
+	public abstract class FilterSettings : IFilterSettings, INamed
+	{
+		private Veltevik.LogViewer.Settings.Notification.Notification notification;
+
+		public bool Include { get; set; } = true;
+
+		public string Notes { get; set; }
+
+		public bool ShowInSearchResults { get; set; }
+
+		Veltevik.LogViewer.Settings.Notification.Notification IFilterSettings.Notification
+		{
+			get { return notification; }
+			set { notification = value; }
+		}
+
+		/// <summary>
+		/// Whether the entry matches the definition, before Include is applied.
+		/// </summary>
+		internal abstract bool Matches(LogItem item);
+
+		internal abstract string Name { get; }
+
+		/// <summary>
+		/// A new filter node of this definition, not yet below a view.
+		/// </summary>
+		internal Filter GetFilter()
+		{
+			return ((IFilterSettings)this).CreateFilter();
+		}
+
+		Filter IFilterSettings.CreateFilter(bool? enabled)
+		{
+			return new Filter(this);
+		}
+
+		Predicate<LogItem> IFilterSettings.GetPredicate()
+		{
+			return item => Matches(item) == Include;
+		}
+
+		string INamed.GetName()
+		{
+			return (Include ? string.Empty : "Not ") + Name;
+		}
+	}
+}
