@@ -11,17 +11,16 @@ using Xunit;
 namespace Veltevik.Tests
 {
     /// <summary>
-    /// Opening and viewing logs through the main window, as the user does it: files are opened
-    /// the way the command line and drag and drop open them, and commands run by clicking their
-    /// ribbon items.
+    /// A main window for each test, and what a user does with it: files are opened the way the
+    /// command line and drag and drop open them, commands run by clicking their ribbon items,
+    /// and dialogs are answered as they open.
     /// </summary>
-    [Collection("Main window")]
-    public class ViewerTests : IDisposable
+    public abstract class MainWindowTests : IDisposable
     {
-        private readonly LogViewer.Viewer.LogViewer viewer;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "vlv-" + Guid.NewGuid().ToString("N"));
+        internal readonly LogViewer.Viewer.LogViewer viewer;
+        protected readonly string folder = Path.Combine(Path.GetTempPath(), "vlv-" + Guid.NewGuid().ToString("N"));
 
-        public ViewerTests()
+        protected MainWindowTests()
         {
             Directory.CreateDirectory(folder);
             viewer = MainWindowCollection.StartViewer();
@@ -35,22 +34,22 @@ namespace Veltevik.Tests
             Directory.Delete(folder, true);
         }
 
-        private static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        protected static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
 
-        private string Copy(string name)
+        protected string Copy(string name)
         {
             var path = Path.Combine(folder, name);
             File.Copy(Data("sample.log"), path);
             return path;
         }
 
-        private void Click(string name)
+        protected void Click(string name)
         {
             viewer.Controls.OfType<RibbonControl>().Single().Items.First(i => i.Name == name).PerformClick();
             Application.DoEvents();
         }
 
-        private static void WaitFor(Func<bool> done)
+        protected static void WaitFor(Func<bool> done)
         {
             var until = DateTime.Now.AddSeconds(20);
             while (!done() && DateTime.Now < until)
@@ -61,7 +60,7 @@ namespace Veltevik.Tests
             Assert.True(done());
         }
 
-        private LogFile Open(string path)
+        internal LogFile Open(string path)
         {
             viewer.OpenFilesAndDirectories(new[] { path }, true);
             var logFile = viewer.CurrentLogFile;
@@ -69,13 +68,37 @@ namespace Veltevik.Tests
             return logFile;
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
+        protected static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-        private LogItemGrid Grid => All(viewer).OfType<LogItemGrid>().Single(g => g.LogFile == viewer.CurrentLogFile);
+        internal LogItemGrid Grid => viewer.CurrentGrid;
 
-        private string StatusText => ((BarStaticItem)viewer.Controls.OfType<RibbonControl>().Single().Items.First(i => i.Name == "barStatusText")).Caption;
+        protected string StatusText => ((BarStaticItem)viewer.Controls.OfType<RibbonControl>().Single().Items.First(i => i.Name == "barStatusText")).Caption;
 
+        /// <summary>
+        /// Answers the dialog of type T that opened last, once, from within the message loop that
+        /// shows it.
+        /// </summary>
+        protected void Answer<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().LastOrDefault(f => f != viewer && f.Visible);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        protected static T Named<T>(Control parent, string name) where T : Control => All(parent).OfType<T>().Single(c => c.Name == name);
+    }
+
+    [Collection("Main window")]
+    public class ViewerTests : MainWindowTests
+    {
         [Fact]
         public void OpeningAFileShowsItsEntriesNodeAndCounts()
         {

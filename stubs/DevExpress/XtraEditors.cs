@@ -459,9 +459,12 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         public IStyleController StyleController { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public void SelectAll()
         {

@@ -176,7 +176,7 @@ namespace DevExpress.XtraGrid
             if (show)
             {
                 ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
-                ColumnHeadersHeight = 2 * (Font.Height + 8);
+                ColumnHeadersHeight = 3 * Font.Height + 16;
                 foreach (DataGridViewColumn column in Columns)
                 {
                     var box = new TextBox { Tag = column.Tag, BorderStyle = BorderStyle.FixedSingle };
@@ -194,7 +194,7 @@ namespace DevExpress.XtraGrid
             for (var i = 0; i < filterBoxes.Count; i++)
             {
                 var cell = GetColumnDisplayRectangle(i, false);
-                filterBoxes[i].Bounds = new Rectangle(cell.X, ColumnHeadersHeight / 2, cell.Width, ColumnHeadersHeight / 2);
+                filterBoxes[i].Bounds = new Rectangle(cell.X, ColumnHeadersHeight - Font.Height - 8, cell.Width, Font.Height + 8);
                 filterBoxes[i].Visible = cell.Width > 0;
             }
         }

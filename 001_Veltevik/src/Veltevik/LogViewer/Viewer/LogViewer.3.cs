@@ -133,7 +133,7 @@ namespace Veltevik.LogViewer.Viewer {
 
         private Counting.LogCounters CurrentCounters => currentFilter?.Counters ?? CurrentLogFile?.Counters;
 
-        private Controls.LogGrid.LogItemGrid CurrentGrid =>
+        internal Controls.LogGrid.LogItemGrid CurrentGrid =>
             currentFilter != null ? (filterGrids.TryGetValue(currentFilter, out var filterGrid) ? filterGrid : null)
             : CurrentLogFile != null && logGrids.TryGetValue(CurrentLogFile, out var grid) ? grid : null;
 

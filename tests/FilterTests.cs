@@ -1,0 +1,217 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using App.TextFilters;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraTab;
+using Veltevik.LogViewer.Controls.LogGrid;
+using Veltevik.LogViewer.Filters;
+using Veltevik.LogViewer.Log;
+using Xunit;
+
+namespace Veltevik.Tests
+{
+    /// <summary>
+    /// Filters made with the Filter tab's commands and their dialogs, on the sample log: six
+    /// entries of threads 1, 1, 4, 4, 7, 1 at 10:00:00, :00.25, :01, :02.5, :03 and :04.
+    /// </summary>
+    [Collection("Main window")]
+    public class FilterTests : MainWindowTests
+    {
+        private Filter Current => (Filter)viewer.Controller.Selection;
+
+        private static DateTime At(double seconds) => new DateTime(2026, 12, 1, 10, 0, 0).AddSeconds(seconds);
+
+        private void Apply(Form form) => Named<SimpleButton>(form, "btnApply").PerformClick();
+
+        [Fact]
+        public void LevelFiltersAreNodesBelowTheSelectedViewAndFollowTheirLog()
+        {
+            var path = Copy("app.log");
+            var logFile = Open(path);
+
+            Click("btnFilterError");
+            var error = Current;
+            Assert.Equal("Error", error.Name);
+            Assert.Same(error, logFile.Filters.Single());
+            Assert.Same(error, viewer.LogIndex.FocusedValue);
+            Assert.Equal(1, Grid.RowCount);
+            Assert.StartsWith("Records: 1   Debug: 0   Info: 0   Warn: 0   Error: 1", StatusText);
+
+            Click("btnAllErrors");
+            Assert.Same(error, Current.Parent);
+            Assert.Equal("Warn | Error | Fatal", Current.Name);
+            Assert.Single(Current.Items);
+
+            viewer.Controller.Select(logFile);
+            Click("btnAllErrors");
+            Assert.Equal(new[] { "WARN", "ERROR", "FATAL" }, Current.Items.Select(i => i.Level));
+
+            File.AppendAllText(path, "2026-12-01 10:00:05,000 [9] ERROR App.Main - Stopped" + Environment.NewLine);
+            Click("btnReload");
+            WaitFor(() => !logFile.Loading);
+            Assert.Equal(2, error.Items.Count);
+            Assert.Equal(2, error.Filters.Single().Items.Count);
+            Assert.Equal(4, Grid.RowCount);
+
+            Click("btnClose");
+            Assert.DoesNotContain(All(viewer).OfType<LogItemGrid>(), g => g.LogFile == logFile);
+        }
+
+        [Fact]
+        public void ListFiltersKeepTheValuesOfTheirQueryAsExcludeOrSeparateFilters()
+        {
+            var logFile = Open(Copy("app.log"));
+
+            Answer<CreateListFilter>(form =>
+            {
+                Named<TextEdit>(form, "txtSearch").Text = "4";
+                Apply(form);
+            });
+            Click("btnFilterByThread");
+            Assert.Equal("Thread: 4", Current.Name);
+            Assert.Equal(2, Current.Items.Count);
+
+            viewer.Controller.Select(logFile);
+            Answer<CreateListFilter>(form =>
+            {
+                Named<TextEdit>(form, "txtSearch").Text = "app.w*";
+                Named<CheckEdit>(form, "chkExclude").Checked = true;
+                Apply(form);
+            });
+            Click("btnFilterByLogger");
+            Assert.Equal("Not Logger: app.w*", Current.Name);
+            Assert.DoesNotContain(Current.Items, i => i.Logger == "App.Worker");
+            Assert.Equal(4, Current.Items.Count);
+
+            viewer.Controller.Select(logFile);
+            Answer<CreateListFilter>(form =>
+            {
+                Named<TextEdit>(form, "txtSearch").Text = "INFO | DEBUG";
+                Named<CheckEdit>(form, "chkSeparate").Checked = true;
+                Apply(form);
+            });
+            Click("btnFilterByLogLevel");
+            Assert.Equal(new[] { "Level: INFO", "Level: DEBUG" }, logFile.Filters.Skip(2).Select(f => f.Name));
+            Assert.Equal(new[] { 2, 1 }, logFile.Filters.Skip(2).Select(f => f.Items.Count));
+        }
+
+        [Fact]
+        public void DateFiltersKeepARangeATailOrAPointAndRefuseAnEndBeforeTheStart()
+        {
+            var logFile = Open(Copy("app.log"));
+            var refused = false;
+            Answer<DateFilterForm>(form =>
+            {
+                All(form).OfType<g.RangeTimeEditor>().Single().SetRange(At(3), At(1));
+                Apply(form);
+                refused = form.Visible;
+                All(form).OfType<g.RangeTimeEditor>().Single().SetRange(At(1), At(3));
+                Apply(form);
+            });
+            Click("btnFilterByTime");
+            Assert.True(refused);
+            Assert.Equal(new[] { At(1), At(2.5), At(3) }, Current.Items.Select(i => i.Date));
+
+            viewer.Controller.Select(logFile);
+            Answer<DateFilterForm>(form =>
+            {
+                Named<XtraTabControl>(form, "tabFilterType").SelectedTabPageIndex = 1;
+                All(form).OfType<g.TailTimeEditor>().Single().SetValue(TimeSpan.FromSeconds(1));
+                Apply(form);
+            });
+            Click("btnFilterByTime");
+            Assert.Equal(new[] { At(3), At(4) }, Current.Items.Select(i => i.Date));
+
+            viewer.Controller.Select(logFile);
+            Answer<DateFilterForm>(form =>
+            {
+                Named<XtraTabControl>(form, "tabFilterType").SelectedTabPageIndex = 2;
+                All(form).OfType<g.PointInTimeEditor>().Single().SetDateTime(At(0.25), true, true);
+                Apply(form);
+            });
+            Click("btnFilterByTime");
+            Assert.Equal(new[] { At(0), At(0.25) }, Current.Items.Select(i => i.Date));
+            Assert.Equal(3, logFile.Filters.Count);
+        }
+
+        [Fact]
+        public void TextFiltersSearchTheirColumnAndAnInvalidExpressionCreatesNothing()
+        {
+            var logFile = Open(Copy("app.log"));
+            var messages = 0;
+            var stayedOpen = false;
+            Answer<TextFilterForm>(form =>
+            {
+                Named<ComboBoxEdit>(form, "cboSearch").Text = "job (";
+                Named<CheckEdit>(form, "chkIsRegex").Checked = true;
+                Answer<Form>(box => { messages++; box.Close(); });
+                Apply(form);
+                stayedOpen = form.Visible;
+                form.Close();
+            });
+            Click("btnFilterBySearch");
+            Assert.Equal(1, messages);
+            Assert.True(stayedOpen);
+            Assert.Empty(logFile.Filters);
+
+            Answer<TextFilterForm>(form =>
+            {
+                Named<ComboBoxEdit>(form, "cboSearch").Text = @"job \d+";
+                Named<CheckEdit>(form, "chkIsRegex").Checked = true;
+                Named<ComboBoxEdit>(form, "cboColumn").SelectedItem = "Message";
+                Apply(form);
+            });
+            Click("btnFilterBySearch");
+            Assert.Equal(@"Message: job \d+", Current.Name);
+            Assert.Equal("ERROR", Current.Items.Single().Level);
+            Assert.Equal(@"job \d+", LogViewer.Settings.AppSettings.Current.dop.Last().Text);
+        }
+
+        [Fact]
+        public void InstantExcludeAndAutoFiltersNeedNoDialog()
+        {
+            var logFile = Open(Copy("app.log"));
+            Grid.CurrentCell = Grid[1, 3];
+            Application.DoEvents();
+            Click("btnInstantFilter");
+            Assert.Equal("Thread: 4", Current.Name);
+            Assert.Equal(2, Current.Items.Count);
+
+            viewer.Controller.Select(logFile);
+            Grid.CurrentCell = Grid[4, 3];
+            Application.DoEvents();
+            var text = All(viewer).OfType<Selection.LogItemTextBox>().Single();
+            text.Select(text.Text.IndexOf("Job 42"), "Job 42".Length);
+            Click("btnExcludeThis");
+            Assert.Equal("Not Job 42", Current.Name);
+            Assert.Equal(5, Current.Items.Count);
+
+            Click("btnFindColumn");
+            All(Grid).OfType<TextBox>().Single(b => ((GridColumn)b.Tag).FieldName == "Logger").Text = "app.m";
+            Assert.Equal(2, Grid.RowCount);
+            Click("btnFindColumn");
+            Assert.Empty(All(Grid).OfType<TextBox>());
+            Assert.Equal(5, Grid.RowCount);
+        }
+
+        [Fact]
+        public void QueriesAndPatternsMatchAsTheirOptionsSay()
+        {
+            var query = FilterQuery.Parse("main | app.w*");
+            Assert.True(query.IsMatch("Main"));
+            Assert.True(query.IsMatch("App.Worker"));
+            Assert.False(query.IsMatch("App.Main"));
+            Assert.Equal("!app.w*", FilterQuery.ExtractPatterns(" !main | app.w*", true));
+            Assert.False(FilterQuery.HasMultipleTerms("main | "));
+
+            Assert.True(new cs.PatternMatcher("JOB", false, true, false, null).IsMatch("a job failed"));
+            Assert.False(new cs.PatternMatcher("JOB", true, false, false, null).IsMatch("a job failed"));
+            Assert.False(new cs.PatternMatcher("job", false, true, false, null).IsMatch("jobs"));
+            Assert.True(Properties2.FilterDefinition.jba("j?b*d", false, false, null).IsMatch("the job failed"));
+            Assert.False(new cs.PatternMatcher("a.c", false, false, false, null).IsMatch("abc"));
+        }
+    }
+}
