@@ -60,40 +60,35 @@ namespace Veltevik.Tests
             Assert.DoesNotContain(All(viewer).OfType<LogItemGrid>(), g => g.LogFile == logFile);
         }
 
+        private void MakeListFilter(string button, string query, string check = null)
+        {
+            Answer<CreateListFilter>(form =>
+            {
+                Named<TextEdit>(form, "txtSearch").Text = query;
+                if (check != null)
+                    Named<CheckEdit>(form, check).Checked = true;
+                Apply(form);
+            });
+            Click(button);
+        }
+
         [Fact]
         public void ListFiltersKeepTheValuesOfTheirQueryAsExcludeOrSeparateFilters()
         {
             var logFile = Open(Copy("app.log"));
 
-            Answer<CreateListFilter>(form =>
-            {
-                Named<TextEdit>(form, "txtSearch").Text = "4";
-                Apply(form);
-            });
-            Click("btnFilterByThread");
+            MakeListFilter("btnFilterByThread", "4");
             Assert.Equal("Thread: 4", Current.Name);
             Assert.Equal(2, Current.Items.Count);
 
             viewer.Controller.Select(logFile);
-            Answer<CreateListFilter>(form =>
-            {
-                Named<TextEdit>(form, "txtSearch").Text = "app.w*";
-                Named<CheckEdit>(form, "chkExclude").Checked = true;
-                Apply(form);
-            });
-            Click("btnFilterByLogger");
+            MakeListFilter("btnFilterByLogger", "app.w*", "chkExclude");
             Assert.Equal("Not Logger: app.w*", Current.Name);
             Assert.DoesNotContain(Current.Items, i => i.Logger == "App.Worker");
             Assert.Equal(4, Current.Items.Count);
 
             viewer.Controller.Select(logFile);
-            Answer<CreateListFilter>(form =>
-            {
-                Named<TextEdit>(form, "txtSearch").Text = "INFO | DEBUG";
-                Named<CheckEdit>(form, "chkSeparate").Checked = true;
-                Apply(form);
-            });
-            Click("btnFilterByLogLevel");
+            MakeListFilter("btnFilterByLogLevel", "INFO | DEBUG", "chkSeparate");
             Assert.Equal(new[] { "Level: INFO", "Level: DEBUG" }, logFile.Filters.Skip(2).Select(f => f.Name));
             Assert.Equal(new[] { 2, 1 }, logFile.Filters.Skip(2).Select(f => f.Items.Count));
         }
