@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using App.TextFilters;
 using DevExpress.XtraEditors;
@@ -56,6 +57,7 @@ namespace Veltevik.Tests
             Assert.Equal(2, error.Filters.Single().Items.Count);
             Assert.Equal(4, Grid.RowCount);
 
+            viewer.Controller.Select(logFile);
             Click("btnClose");
             Assert.DoesNotContain(All(viewer).OfType<LogItemGrid>(), g => g.LogFile == logFile);
         }
@@ -190,6 +192,155 @@ namespace Veltevik.Tests
             Click("btnFindColumn");
             Assert.Empty(All(Grid).OfType<TextBox>());
             Assert.Equal(5, Grid.RowCount);
+        }
+
+        /// <summary>
+        /// The text of the message box that the command shows, which is then closed.
+        /// </summary>
+        private string MessageOf(string command)
+        {
+            string text = null;
+            Answer<Form>(box =>
+            {
+                text = string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+                box.Close();
+            });
+            Click(command);
+            return text;
+        }
+
+        [Fact]
+        public void EditAndInvertChangeTheRuleAndTheEntriesOfAFilter()
+        {
+            var logFile = Open(Copy("app.log"));
+            Click("btnFilterError");
+            MakeListFilter("btnEditFilter", "Error | Fatal");
+            Assert.Equal("Error | Fatal", logFile.Filters.Single().Name);
+            Assert.Equal(2, Grid.RowCount);
+
+            Click("btnInvertFilter");
+            Assert.Equal("Not Error | Fatal", Current.Name);
+            Assert.Equal(4, Current.Items.Count);
+            Assert.StartsWith("Records: 4", StatusText);
+        }
+
+        [Fact]
+        public void ClosingAFilterClosesThoseBelowItAndCloseAllFiltersKeepsTheFiles()
+        {
+            var one = Open(Copy("one.log"));
+            Click("btnAllErrors");
+            var issues = Current;
+            Click("btnFilterError");
+            viewer.Controller.Select(issues);
+            Click("btnClose");
+            Assert.Empty(one.Filters);
+            Assert.Same(one, viewer.Controller.Selection);
+            Assert.Single(All(viewer).OfType<LogItemGrid>(), g => g.LogFile == one);
+
+            var two = Open(Copy("two.log"));
+            Click("btnFilterInfo");
+            viewer.Controller.Select(one);
+            Click("btnFilterInfo");
+            Click("btnCloseFilters");
+            Assert.Empty(one.Filters.Concat(two.Filters));
+            Assert.Equal(new[] { one, two }, viewer.Controller.TreeNodes.Children);
+        }
+
+        [Fact]
+        public void PasteMakesTheCopiedOrCutFilterTreeAgainBelowAnotherView()
+        {
+            var one = Open(Copy("one.log"));
+            Click("btnPasteFilter");
+            Assert.Empty(one.Filters);
+
+            Click("btnAllErrors");
+            var issues = Current;
+            Click("btnFilterError");
+            viewer.Controller.Select(issues);
+            Click("btnCopyFilter");
+            var path = Copy("two.log");
+            File.AppendAllText(path, "2026-12-01 10:00:05,000 [9] ERROR App.Main - Stopped" + Environment.NewLine);
+            var two = Open(path);
+            Click("btnPasteFilter");
+            var pasted = two.Filters.Single();
+            Assert.Same(pasted, Current);
+            Assert.Equal(4, pasted.Items.Count);
+            Assert.Equal(2, pasted.Filters.Single(f => f.Name == "Error").Items.Count);
+
+            Click("btnCutFilter");
+            Assert.Empty(two.Filters);
+            viewer.Controller.Select(one);
+            Click("btnPasteFilter");
+            Assert.Equal(new[] { "Warn | Error | Fatal", "Warn | Error | Fatal" }, one.Filters.Select(f => f.Name));
+        }
+
+        [Fact]
+        public void BackForwardFindInParentAndTheNavigationBarWalkTheViews()
+        {
+            var logFile = Open(Copy("app.log"));
+            Click("btnAllErrors");
+            var issues = Current;
+            Click("btnFilterError");
+            var error = Current;
+            Grid.CurrentCell = Grid[0, 0];
+            Click("btnGotoParent");
+            Assert.Same(issues, viewer.Controller.Selection);
+            Assert.Equal("ERROR", Grid.SelectedItems.Single().Level);
+            Click("btnGotoRoot");
+            Assert.Same(logFile, viewer.Controller.Selection);
+            Assert.Equal(3, Grid.SelectedItems.Single().Index);
+
+            Click("btnBack");
+            Assert.Same(issues, viewer.Controller.Selection);
+            Click("btnBack");
+            Assert.Same(error, viewer.Controller.Selection);
+            Click("btnForward");
+            Assert.Same(issues, viewer.Controller.Selection);
+
+            var bar = All(viewer).OfType<cp.NavBarControl>().Single();
+            Action<int> clickZone = zone => typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, bar.Height * (2 * zone + 1) / 8, 0) });
+            clickZone(3);
+            Assert.Same(error, viewer.Controller.Selection);
+            clickZone(0);
+            Assert.Same(issues, viewer.Controller.Selection);
+            viewer.Controller.Select(logFile);
+            Grid.CurrentCell = Grid[0, 0];
+            clickZone(2);
+            Assert.Equal(2, Grid.SelectedItems.Single().Index);
+            clickZone(2);
+            Assert.Equal(3, Grid.SelectedItems.Single().Index);
+            clickZone(1);
+            Assert.Equal(2, Grid.SelectedItems.Single().Index);
+        }
+
+        [Fact]
+        public void DateCommandsFilterAroundTheSelectedEntriesAndTwoAreNeededForARange()
+        {
+            var logFile = Open(Copy("app.log"));
+            Grid.CurrentCell = Grid[0, 2];
+            Click("btnDateAfter");
+            Assert.Equal(new[] { At(1), At(2.5), At(3), At(4) }, Current.Items.Select(i => i.Date));
+            Answer<DateFilterForm>(form =>
+            {
+                All(form).OfType<g.PointInTimeEditor>().Single().SetDateTime(At(3), true, true);
+                Apply(form);
+            });
+            Click("btnEditFilter");
+            Assert.Equal(new[] { At(0), At(0.25), At(1), At(2.5), At(3) }, Current.Items.Select(i => i.Date));
+
+            viewer.Controller.Select(logFile);
+            Grid.ClearSelection();
+            Grid.Rows[1].Selected = true;
+            Assert.Contains("(1 selected)", MessageOf("btnDateBetween"));
+            Assert.Single(logFile.Filters);
+            Grid.Rows[4].Selected = true;
+            Assert.Contains("Elapsed time: 00:00:02.7500000", MessageOf("btnDateElapsed"));
+            Click("btnDateBetween");
+            Assert.Equal(new[] { At(0.25), At(1), At(2.5), At(3) }, Current.Items.Select(i => i.Date));
+            Click("btnDateBefore");
+            Assert.Equal(new[] { At(0.25) }, Current.Items.Select(i => i.Date));
         }
 
         [Fact]

@@ -27,8 +27,11 @@ namespace Veltevik.Tests
             viewer.Show();
         }
 
+        private readonly System.Collections.Generic.List<Timer> answers = new System.Collections.Generic.List<Timer>();
+
         public void Dispose()
         {
+            answers.ForEach(t => t.Dispose());
             viewer.Close();
             viewer.Dispose();
             Directory.Delete(folder, true);
@@ -82,6 +85,7 @@ namespace Veltevik.Tests
         protected void Answer<T>(Action<T> answer) where T : Form
         {
             var timer = new Timer { Interval = 50 };
+            answers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 var form = Application.OpenForms.OfType<T>().LastOrDefault(f => f != viewer && f.Visible);

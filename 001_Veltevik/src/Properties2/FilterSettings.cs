@@ -31,6 +31,14 @@ namespace Properties2
 		internal abstract string Name { get; }
 
 		/// <summary>
+		/// A copy of the definition that can be changed apart from it.
+		/// </summary>
+		internal FilterSettings Copy()
+		{
+			return (FilterSettings)MemberwiseClone();
+		}
+
+		/// <summary>
 		/// A new filter node of this definition, not yet below a view.
 		/// </summary>
 		internal Filter GetFilter()

@@ -12,12 +12,14 @@ namespace Veltevik.LogViewer.Log
 	/// </summary>
 	internal sealed class Filter : TreeList.IVirtualTreeListData
 	{
+		private string name;
+
 		internal Filter(IFilterSettings settings)
 		{
 			Settings = settings;
 		}
 
-		public IFilterSettings Settings { get; }
+		public IFilterSettings Settings { get; internal set; }
 
 		public LogFile LogFile { get; private set; }
 
@@ -26,7 +28,10 @@ namespace Veltevik.LogViewer.Log
 		/// </summary>
 		public Filter Parent { get; private set; }
 
-		public string Name => ((INamed)Settings).GetName();
+		/// <summary>
+		/// The name the user gave the node, or else its settings' name.
+		/// </summary>
+		public string Name => name ?? ((INamed)Settings).GetName();
 
 		/// <summary>
 		/// The items the filter keeps, in their order.
@@ -46,6 +51,15 @@ namespace Veltevik.LogViewer.Log
 			Parent = parent as Filter;
 			LogFile = Parent?.LogFile ?? (LogFile)parent;
 			(Parent?.Filters ?? LogFile.Filters).Add(this);
+			Refresh();
+		}
+
+		/// <summary>
+		/// Takes again the parent's items that the settings keep now.
+		/// </summary>
+		internal void Refresh()
+		{
+			Clear();
 			Add(Parent?.Items ?? LogFile.Items);
 		}
 
@@ -88,6 +102,8 @@ namespace Veltevik.LogViewer.Log
 
 		void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info)
 		{
+			if (info.Column.FieldName == TreeNodeRoot.NameField && !string.IsNullOrWhiteSpace(info.NewCellData as string))
+				name = (string)info.NewCellData;
 		}
 	}
 }

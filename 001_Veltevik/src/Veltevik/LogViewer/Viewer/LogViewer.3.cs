@@ -112,6 +112,7 @@ namespace Veltevik.LogViewer.Viewer {
                 CurrentCounters.PropertyChanged += OnCountersChanged;
                 LogIndex.Select(view);
                 LogStore.Show(grid.SelectedItems);
+                Filters.Visited(view);
             } else {
                 LogStore.Show(new LogItem[0]);
             }
@@ -125,7 +126,7 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// The current view: a filter, the current log file, or null.</summary>
-        private object CurrentView => (object)currentFilter ?? CurrentLogFile;
+        internal object CurrentView => (object)currentFilter ?? CurrentLogFile;
 
         /// <summary>
         /// The items of the current view, or null.</summary>
@@ -170,22 +171,74 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// Lets the user pick values of the field among those of the current view's entries,
-        /// starting with the selected entry's; the filters made there are added.</summary>
-        private void ShowListFilter(FilterType type, string field) {
-            var items = CurrentItems;
-            if (items == null) {
+        /// Lets the user pick values of the filter's field among those of the items, starting
+        /// with the selected entry's or, editing, with the filter's own query; gives the filters
+        /// made there, or null when the dialog is cancelled.</summary>
+        private List<LogFilter> ShowListFilter(LogFilter filter, bool isEdit, List<LogItem> items) {
+            var values = items.Select(i => i.ValueOf(filter.Target)).Where(v => !string.IsNullOrEmpty(v)).Distinct().ToList();
+            var initial = isEdit ? filter.Text : CurrentGrid.SelectedItems.FirstOrDefault()?.ValueOf(filter.Target);
+            // A level filter is shown as a value filter on its field, which the dialog knows.
+            var shown = new LogFilter();
+            shown.Configure(filter.Text, filter.Include, filter.FilterType == FilterType.LogLevelFilter ? FilterType.ByValueFilter : filter.FilterType, filter.Target);
+            using (var form = new CreateListFilter()) {
+                form.ConfigureForFilter(isEdit, shown, initial, filter.Target, values);
+                if (form.ShowDialog(this) != DialogResult.OK) {
+                    return null;
+                }
+                filter.Configure(shown.Text, shown.Include, filter.FilterType, filter.Target);
+                return form.CreateMultipleFilters ? form.createdFilters : new List<LogFilter> { filter };
+            }
+        }
+
+        private void AddListFilter(FilterType type, string field) {
+            if (CurrentItems == null) {
                 return;
             }
             var filter = new LogFilter();
             filter.Configure(string.Empty, true, type, field);
-            var values = items.Select(i => i.ValueOf(field)).Where(v => !string.IsNullOrEmpty(v)).Distinct().ToList();
-            using (var form = new CreateListFilter()) {
-                form.ConfigureForFilter(false, filter, CurrentGrid.SelectedItems.FirstOrDefault()?.ValueOf(field), field, values);
-                if (form.ShowDialog(this) == DialogResult.OK) {
-                    AddFilters((form.CreateMultipleFilters ? form.createdFilters : new List<LogFilter> { filter }).Select(f => f.GetFilter()).ToArray());
+            var made = ShowListFilter(filter, false, CurrentItems);
+            if (made != null) {
+                AddFilters(made.Select(f => f.GetFilter()).ToArray());
+            }
+        }
+
+        /// <summary>
+        /// Lets the user choose a date range, a tail or a point in time, starting with the
+        /// settings edited or else with the items' range, the tail from the selected entry to
+        /// their end and the selected entry's time; gives the settings chosen, or null when the
+        /// dialog is cancelled.</summary>
+        private FilterSettings ShowDateFilter(FilterSettings edited, List<LogItem> items) {
+            var first = items.Select(i => i.Date).DefaultIfEmpty().Min();
+            var last = items.Select(i => i.Date).DefaultIfEmpty().Max();
+            var selected = CurrentGrid.SelectedItems.FirstOrDefault()?.Date ?? first;
+            var range = edited as RangeFilterTarget;
+            if (range == null) {
+                range = new RangeFilterTarget();
+                range.SetStartDateEnd(first, last);
+            }
+            var time = edited as TimeFilterTarget;
+            var tail = time ?? new TimeFilterTarget(last);
+            if (time == null) {
+                tail.SetTime(last - selected);
+            }
+            var mode = time == null ? ViewMode.Range : time.IsPointInTime ? ViewMode.PointInTime : ViewMode.Tail;
+            using (var form = new DateFilterForm()) {
+                form.Populate(edited != null, range, tail, time != null && time.IsPointInTime ? time : new TimeFilterTarget(selected), mode);
+                return form.ShowDialog(this) == DialogResult.OK ? (FilterSettings)form.GetFilter().Settings : null;
+            }
+        }
+
+        /// <summary>
+        /// Lets the user set the text filter's search; true when it was applied.</summary>
+        private bool ShowTextFilter(FilterDefinition definition, bool isEdit) {
+            using (var form = new TextFilterForm()) {
+                form.LoadFilter(isEdit, CurrentGrid.MainView.Columns.Select(c => c.FieldName).ToList(), definition);
+                if (form.ShowDialog(this) != DialogResult.OK) {
+                    return false;
                 }
             }
+            appSettings.Save();
+            return true;
         }
 
         /// <summary>
@@ -238,55 +291,200 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnFilterByLogLevel_ItemClick(object sender, ItemClickEventArgs e) {
-            ShowListFilter(FilterType.ByValueFilter, "Level");
+            AddListFilter(FilterType.ByValueFilter, "Level");
         }
 
         private void btnFilterByThread_ItemClick(object sender, ItemClickEventArgs e) {
-            ShowListFilter(FilterType.ThreadFilter, "Thread");
+            AddListFilter(FilterType.ThreadFilter, "Thread");
         }
 
         private void btnFilterByLogger_ItemClick(object sender, ItemClickEventArgs e) {
-            ShowListFilter(FilterType.LoggerFilter, "Logger");
+            AddListFilter(FilterType.LoggerFilter, "Logger");
         }
 
         /// <summary>
         /// Date Time Filter: the range of the current view, the tail from the selected entry to
         /// its end, or the time of the selected entry.</summary>
         private void btnFilterByTime_ItemClick(object sender, ItemClickEventArgs e) {
-            var items = CurrentItems;
-            if (items == null || items.Count == 0) {
-                return;
-            }
-            var first = items.Min(i => i.Date);
-            var last = items.Max(i => i.Date);
-            var selected = CurrentGrid.SelectedItems.FirstOrDefault()?.Date ?? first;
-            var range = new RangeFilterTarget();
-            range.SetStartDateEnd(first, last);
-            var tail = new TimeFilterTarget(last);
-            tail.SetTime(last - selected);
-            using (var form = new DateFilterForm()) {
-                form.Populate(false, range, tail, new TimeFilterTarget(selected), ViewMode.Range);
-                if (form.ShowDialog(this) == DialogResult.OK) {
-                    AddFilters(form.GetFilter());
-                }
+            if (CurrentItems?.Count > 0 && ShowDateFilter(null, CurrentItems) is FilterSettings settings) {
+                AddFilters(settings.GetFilter());
             }
         }
 
         /// <summary>
         /// Text Filter: the text is searched in the column chosen or the whole entry.</summary>
         private void btnFilterBySearch_ItemClick(object sender, ItemClickEventArgs e) {
-            var grid = CurrentGrid;
-            if (grid == null) {
+            var definition = new FilterDefinition();
+            if (CurrentGrid != null && ShowTextFilter(definition, false)) {
+                AddFilters(definition.GetFilter());
+            }
+        }
+
+        /// <summary>
+        /// Edit Filter: the selected filter's own dialog changes its rule, and it keeps the
+        /// entries of the new rule.</summary>
+        private void btnEditFilter_ItemClick(object sender, ItemClickEventArgs e) {
+            var filter = currentFilter;
+            if (filter == null) {
                 return;
             }
-            var definition = new FilterDefinition();
-            using (var form = new TextFilterForm()) {
-                form.LoadFilter(false, grid.MainView.Columns.Select(c => c.FieldName).ToList(), definition);
-                if (form.ShowDialog(this) == DialogResult.OK) {
-                    appSettings.Save();
-                    AddFilters(definition.GetFilter());
+            var items = filter.Parent?.Items ?? filter.LogFile.Items;
+            var edited = false;
+            if (filter.Settings is LogFilter list) {
+                edited = ShowListFilter(list, true, items) != null;
+            } else if (filter.Settings is FilterDefinition text) {
+                edited = ShowTextFilter(text, true);
+            } else if (ShowDateFilter((FilterSettings)filter.Settings, items) is FilterSettings date) {
+                filter.Settings = date;
+                edited = true;
+            }
+            if (edited) {
+                RefreshFilter(filter);
+            }
+        }
+
+        /// <summary>
+        /// Invert Filter: an include filter becomes an exclude filter and back.</summary>
+        private void btnInvertFilter_ItemClick(object sender, ItemClickEventArgs e) {
+            if (currentFilter?.Settings is FilterSettings settings) {
+                settings.Include = !settings.Include;
+                RefreshFilter(currentFilter);
+            }
+        }
+
+        /// <summary>
+        /// Takes again the entries of a filter whose rule changed, and shows it anew.</summary>
+        private void RefreshFilter(Filter filter) {
+            filter.Refresh();
+            LogIndex.RefreshNode(filter.LogFile);
+            RefreshGrid(filter.LogFile);
+            UpdateStatus(null, null);
+        }
+
+        private void btnCloseFilters_ItemClick(object sender, ItemClickEventArgs e) {
+            foreach (var filter in Controller.TreeNodes.Children.SelectMany(l => l.Filters).ToList()) {
+                Controller.RemoveFilter(filter);
+            }
+        }
+
+        private Filter copiedFilter;
+
+        private void btnCopyFilter_ItemClick(object sender, ItemClickEventArgs e) {
+            copiedFilter = currentFilter ?? copiedFilter;
+        }
+
+        private void btnCutFilter_ItemClick(object sender, ItemClickEventArgs e) {
+            if (currentFilter != null) {
+                copiedFilter = currentFilter;
+                Controller.RemoveFilter(currentFilter);
+            }
+        }
+
+        /// <summary>
+        /// Paste: the filter copied or cut, with those below it, is made again below the current
+        /// view.</summary>
+        private void btnPasteFilter_ItemClick(object sender, ItemClickEventArgs e) {
+            if (copiedFilter != null && CurrentView != null) {
+                Controller.Select(Paste(CurrentView, copiedFilter));
+            }
+        }
+
+        private Filter Paste(object parent, Filter template) {
+            var filter = ((FilterSettings)template.Settings).Copy().GetFilter();
+            Controller.AddFilter(parent, filter);
+            template.Filters.ToList().ForEach(f => Paste(filter, f));
+            return filter;
+        }
+
+        private void btnBack_ItemClick(object sender, ItemClickEventArgs e) {
+            Filters.Move(-1);
+        }
+
+        private void btnForward_ItemClick(object sender, ItemClickEventArgs e) {
+            Filters.Move(1);
+        }
+
+        private void btnGotoParent_ItemClick(object sender, ItemClickEventArgs e) {
+            ShowInView(currentFilter?.Parent ?? (object)CurrentLogFile);
+        }
+
+        private void btnGotoRoot_ItemClick(object sender, ItemClickEventArgs e) {
+            ShowInView(CurrentLogFile);
+        }
+
+        /// <summary>
+        /// Selects the view and, in its grid, the entry selected now.</summary>
+        private void ShowInView(object view) {
+            var item = CurrentGrid?.SelectedItems.FirstOrDefault();
+            if (view != null) {
+                Controller.Select(view);
+                if (item != null) {
+                    CurrentGrid.SelectItem(item);
                 }
             }
+        }
+
+        /// <summary>
+        /// The two entries given, in time order; for another number the program says that two
+        /// are needed and gives null.</summary>
+        private LogItem[] TwoEntries(List<LogItem> items) {
+            if (items.Count == 2) {
+                return items.OrderBy(i => i.Date).ToArray();
+            }
+            Masks.MessageDialog.Show(this, "Select two log entries (" + items.Count + " selected).", "Two Log Entries Needed",
+                MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return null;
+        }
+
+        /// <summary>
+        /// A filter of the entries written from the first entry given on, or up to it.</summary>
+        private void FilterFrom(List<LogItem> items, bool backward) {
+            if (items.Count > 0) {
+                var point = new TimeFilterTarget();
+                point.SetTime(items[0].Date, backward);
+                AddFilters(point.GetFilter());
+            }
+        }
+
+        /// <summary>
+        /// A filter below the view of the entries written between the two entries given.</summary>
+        private void FilterBetween(List<LogItem> items, object view) {
+            var two = TwoEntries(items);
+            if (two != null && view != null) {
+                var range = new RangeFilterTarget();
+                range.SetStartDateEnd(two[0].Date, two[1].Date);
+                Controller.AddFilter(view, range.GetFilter());
+            }
+        }
+
+        private void ShowElapsed(List<LogItem> items) {
+            var two = TwoEntries(items);
+            if (two != null) {
+                Masks.MessageDialog.Show(this, "Elapsed time: " + (two[1].Date - two[0].Date), "Calculate Elapsed",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private List<LogItem> SelectedItems => CurrentGrid?.SelectedItems ?? new List<LogItem>();
+
+        private void btnDateAfter_ItemClick(object sender, ItemClickEventArgs e) {
+            FilterFrom(SelectedItems, false);
+        }
+
+        private void btnDateBefore_ItemClick(object sender, ItemClickEventArgs e) {
+            FilterFrom(SelectedItems, true);
+        }
+
+        private void btnDateBetween_ItemClick(object sender, ItemClickEventArgs e) {
+            FilterBetween(SelectedItems, CurrentView);
+        }
+
+        private void btnDateBetweenAll_ItemClick(object sender, ItemClickEventArgs e) {
+            FilterBetween(SelectedItems, CurrentLogFile);
+        }
+
+        private void btnDateElapsed_ItemClick(object sender, ItemClickEventArgs e) {
+            ShowElapsed(SelectedItems);
         }
 
         private void btnInstantFilter_ItemClick(object sender, ItemClickEventArgs e) {
@@ -483,7 +681,7 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// Enables the commands that need an open log file only while one is open.</summary>
+        /// Enables the commands that need an open log file, or a filter, only while there is one.</summary>
         private void RefreshActions() {
             var hasLog = CurrentLogFile != null;
             saveButton.Enabled = hasLog;
@@ -494,6 +692,9 @@ namespace Veltevik.LogViewer.Viewer {
             toolsGroup.Enabled = hasLog;
             helpGroup.Enabled = hasLog;
             panelGroup.Enabled = hasLog;
+            // Previous and Next Filter, Find in Parent and Find in Log File.
+            exportCsvItem.Enabled = printItem.Enabled = hasLog;
+            printPreviewItem.Enabled = zoomInItem.Enabled = currentFilter != null;
         }
 
         private void ShowWorkspacePanel() => throw new NotImplementedException();
@@ -586,7 +787,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnArchive_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnAutoScroll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnBack_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnBookmarkDelete_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnBookmarkFindInSource_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnBookmarkFind_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -613,12 +813,13 @@ namespace Veltevik.LogViewer.Viewer {
                 Controller.Close(logFile);
             }
         }
-        private void btnCloseFilters_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCloseSourceLogs_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
-        /// Close View: closes the current log.</summary>
+        /// Close View: closes the current filter, with those below it, or the current log.</summary>
         private void btnClose_ItemClick(object sender, ItemClickEventArgs e) {
-            if (CurrentLogFile != null) {
+            if (currentFilter != null) {
+                Controller.RemoveFilter(currentFilter);
+            } else if (CurrentLogFile != null) {
                 Controller.Close(CurrentLogFile);
             }
         }
@@ -631,7 +832,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnCopyCell_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(CurrentGrid?.FocusedCellText);
         }
-        private void btnCopyFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCopyGridRowsBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Copy Log Entries: the whole text of the selected entries.</summary>
@@ -655,18 +855,11 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnCopyPath_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(CurrentLogFile?.File.FullName);
         }
-        private void btnCutFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDateAfterBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateAfter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDateBeforeBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateBefore_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateBetweenAll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDateBetweenBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateBetween_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDateElapsedBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateElapsed_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDeleteFile_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnEditFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExpandAll_ItemClick(object sender, ItemClickEventArgs e) {
             treeList.ExpandAll();
         }
@@ -674,15 +867,11 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnExportBookmarks_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExport_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnFileFromClipboard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnForward_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnFullScreen_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnGotoParent_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnGotoRoot_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnGraph_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHelp_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHighLightOn_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnInvertFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Copy: the text selected in the entry text box, else all of it.</summary>
         private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) {
@@ -710,7 +899,6 @@ namespace Veltevik.LogViewer.Viewer {
         }
         private void btnParserEdit_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnParserWizard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnPasteFilter_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPrettyJson_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPrettyNumbers_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPrettyUnformatted_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -748,7 +936,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Rename: the focused log's node is edited in place.</summary>
         private void btnRename_ItemClick(object sender, ItemClickEventArgs e) {
-            if (LogIndex.FocusedValue is LogFile) {
+            if (LogIndex.FocusedValue is LogFile || LogIndex.FocusedValue is Filter) {
                 treeList.OptionsBehavior.Editable = true;
                 treeList.ShowEditor();
             }

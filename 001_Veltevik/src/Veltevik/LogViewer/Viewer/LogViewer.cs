@@ -599,7 +599,7 @@ namespace Veltevik.LogViewer.Viewer {
 			recentFoldersMenu.GetItemData += RecentFoldersMenu_GetItemData;
 			pluginsMenu.GetItemData += PluginsMenu_GetItemData;
 			exportMenu.GetItemData += (s, e) => FillColumnMenu(exportMenu, AddInstantFilter);
-			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => ShowListFilter(FilterType.ByValueFilter, field));
+			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => AddListFilter(FilterType.ByValueFilter, field));
 
 			ribbonControl.Manager.ShortcutItemClick += Ribbon_ShortcutItemClick;
 

@@ -151,6 +151,32 @@ namespace Veltevik.LogViewer.Viewer
 			Select(filter);
 		}
 
+		/// <summary>
+		/// Takes the filter, and those below it, out of the tree; when one of them was selected,
+		/// the view it filtered is selected.
+		/// </summary>
+		public void RemoveFilter(Filter filter)
+		{
+			var parent = filter.Parent ?? (object)filter.LogFile;
+			var selected = false;
+			for (var view = Selection as Filter; view != null; view = view.Parent)
+				selected |= view == filter;
+			(filter.Parent?.Filters ?? filter.LogFile.Filters).Remove(filter);
+			RaiseFilterRemoved(filter);
+			if (selected)
+				Select(parent);
+		}
+
+		/// <summary>
+		/// Whether the view, a log file or a filter, is still in the tree.
+		/// </summary>
+		public bool IsOpen(object view)
+		{
+			return view is Filter filter
+				? (filter.Parent?.Filters ?? filter.LogFile.Filters).Contains(filter) && IsOpen(filter.Parent ?? (object)filter.LogFile)
+				: TreeNodes.Children.Contains(view as LogFile);
+		}
+
 		private void RaiseFilterRemoved(Filter filter)
 		{
 			filter.Filters.ForEach(RaiseFilterRemoved);

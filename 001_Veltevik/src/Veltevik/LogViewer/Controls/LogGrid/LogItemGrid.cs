@@ -128,6 +128,22 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 			Invalidate();
 		}
 
+		/// <summary>
+		/// Selects and shows the row of the item, when the grid shows it.
+		/// </summary>
+		internal void SelectItem(LogItem item)
+		{
+			for (var row = 0; row < MainView.RowCount; row++)
+			{
+				if (MainView.GetRow(row) == item && ColumnCount > 0)
+				{
+					ClearSelection();
+					CurrentCell = this[0, row];
+					return;
+				}
+			}
+		}
+
 		protected override void OnSelectionChanged(EventArgs e)
 		{
 			base.OnSelectionChanged(e);
