@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Docking
@@ -108,6 +109,15 @@ namespace DevExpress.XtraBars.Docking
                     return;
                 visibility = value;
                 Visible = value != DockVisibility.Hidden;
+                // A panel shown for the first time takes the size it was designed with, and its
+                // edge of the form before the control that fills the rest.
+                if (Visible && (Width <= 1 || Height <= 1))
+                {
+                    Size = OriginalSize;
+                    var fill = Parent?.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill);
+                    if (fill != null)
+                        Parent.Controls.SetChildIndex(this, Parent.Controls.GetChildIndex(fill) + 1);
+                }
                 var args = new VisibilityChangedEventArgs(this);
                 VisibilityChanged?.Invoke(this, args);
                 Manager?.OnVisibilityChanged(args);

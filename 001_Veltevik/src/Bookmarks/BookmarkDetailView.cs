@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Columns;
+using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.Controls.LogGrid;
 
 namespace Bookmarks
@@ -18,6 +21,22 @@ namespace Bookmarks
 		}
 
 		internal LogItemGrid Grid { get; }
+
+		/// <summary>
+		/// Shows the bookmarked items, with their notes and the logs they come from.
+		/// </summary>
+		internal void ShowBookmarks(List<LogItem> items)
+		{
+			var view = Grid.MainView;
+			if (view.Columns.Count == 0)
+			{
+				foreach (var field in new[] { "Date", "Level", "Message", "Note", "Log" })
+					view.Columns.Add(new GridColumn { FieldName = field, Caption = field, Visible = true, VisibleIndex = view.Columns.Count, Width = field == "Message" ? 300 : 150 });
+				view.Columns[0].DisplayFormat.FormatString = LogItem.DateFormat;
+				view.LayoutChanged();
+			}
+			Grid.DataSource = items;
+		}
 
 		/// <summary>
 		/// Sets the controller that gives the panel's bars their look.

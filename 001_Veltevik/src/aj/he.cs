@@ -11,5 +11,10 @@ namespace aj
 		/// Raised with true when the user can act on the workspace's bookmarks, false when not.
 		/// </summary>
 		public event Action<bool> WorkspaceUserActionChange;
+
+		internal void OnWorkspaceUserActionChange(bool canAct)
+		{
+			WorkspaceUserActionChange?.Invoke(canAct);
+		}
 	}
 }

@@ -18,11 +18,22 @@ namespace aj
 		}
 
 		/// <summary>
-		/// Shows the bookmarked item in its log.
+		/// Shows the bookmarked item in the current view or, when that does not hold it, in its
+		/// log.
 		/// </summary>
 		internal void dji(LogItem item)
 		{
-			throw new NotImplementedException();
+			if (viewer.CurrentGrid?.SelectItem(item) != true)
+				ShowInOrigin(item);
+		}
+
+		/// <summary>
+		/// Shows the item in the log it was read from.
+		/// </summary>
+		internal void ShowInOrigin(LogItem item)
+		{
+			viewer.Controller.Select(item.LogFile);
+			viewer.CurrentGrid?.SelectItem(item);
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using System;
 using DevExpress.XtraTreeList.Columns;
 
 namespace aj
@@ -24,7 +23,7 @@ namespace aj
 		/// </summary>
 		internal void dlf()
 		{
-			throw new NotImplementedException();
+			viewer.ShowBookmarks();
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Veltevik.LogViewer.Common;
 using Veltevik.LogViewer.Controls.LogGrid;
@@ -21,18 +22,30 @@ namespace Veltevik.LogViewer.Controls
 		private Action reset;
 		private Func<IReadOnlyList<LogFile>> openFiles;
 
-		public WorkspaceSettings()
-		{
-			Controls.Add(new Label { Text = "Workspace", Dock = DockStyle.Top, Padding = new Padding(6), AutoSize = true });
-		}
-
 		public event Action<List<SearchHighlightCriteria>> SetHighLights;
 		public event Action WorkspaceViewChanged;
 		public event Action NotesRefresh;
 
+		public WorkspaceSettings()
+		{
+			Controls.Add(new Label { Text = "Workspace", Dock = DockStyle.Top, Padding = new Padding(6), AutoSize = true });
+			Bookmarks = new WorkspaceBookmarks(WorkspaceLogTracker);
+		}
+
 		public WorkspaceLogTracker WorkspaceLogTracker { get; } = new WorkspaceLogTracker();
 
-		public WorkspaceBookmarks Bookmarks { get; } = new WorkspaceBookmarks();
+		public WorkspaceBookmarks Bookmarks { get; }
+
+		/// <summary>
+		/// Gives the note to the item, bookmarking it, and raises NotesRefresh.
+		/// </summary>
+		internal void SetNote(LogItem item, string note)
+		{
+			if (!item.Bookmarked)
+				Bookmarks.Toggle(new[] { item });
+			item.Note = note;
+			NotesRefresh?.Invoke();
+		}
 
 		/// <summary>
 		/// Whether the panel takes part in the window; false takes it out of view.
@@ -68,16 +81,28 @@ namespace Veltevik.LogViewer.Controls
 	internal sealed class WorkspaceLogTracker
 	{
 		private readonly List<LogFile> logs = new List<LogFile>();
+		private WorkspaceBookmarks bookmarks;
 
 		public event Action BookmarksUpdated;
 		public event Func<string, LogFile> InMemoryFileLookup;
 
 		/// <summary>
-		/// A closed log no longer belongs to the workspace.
+		/// A closed log no longer belongs to the workspace, nor do its bookmarks.
 		/// </summary>
 		public void OnLogClosed(LogFile logFile)
 		{
 			logs.Remove(logFile);
+			bookmarks.Remove(bookmarks.Items.FindAll(i => i.LogFile == logFile));
+		}
+
+		internal void Track(WorkspaceBookmarks workspaceBookmarks)
+		{
+			bookmarks = workspaceBookmarks;
+		}
+
+		internal void OnBookmarksUpdated()
+		{
+			BookmarksUpdated?.Invoke();
 		}
 	}
 
@@ -87,7 +112,51 @@ namespace Veltevik.LogViewer.Controls
 	/// </summary>
 	internal sealed class WorkspaceBookmarks
 	{
+		private readonly WorkspaceLogTracker tracker;
+
+		internal WorkspaceBookmarks(WorkspaceLogTracker tracker)
+		{
+			this.tracker = tracker;
+			tracker.Track(this);
+		}
+
 		public event Action<LogItem> FindBookmark;
 		public event Action<Control, Point, LogItem> ShowPopup;
+
+		/// <summary>
+		/// The bookmarked items, in the order they were written.
+		/// </summary>
+		public List<LogItem> Items { get; } = new List<LogItem>();
+
+		/// <summary>
+		/// Bookmarks each item, or takes its bookmark and note away.
+		/// </summary>
+		internal void Toggle(IEnumerable<LogItem> items)
+		{
+			foreach (var item in items)
+			{
+				item.Bookmarked = !item.Bookmarked;
+				item.Note = null;
+				if (item.Bookmarked)
+					Items.Add(item);
+				else
+					Items.Remove(item);
+			}
+			Items.Sort((a, b) => a.Date != b.Date ? a.Date.CompareTo(b.Date) : a.Index.CompareTo(b.Index));
+			tracker.OnBookmarksUpdated();
+		}
+
+		internal void Remove(IEnumerable<LogItem> items)
+		{
+			Toggle(Items.Intersect(items).ToList());
+		}
+
+		/// <summary>
+		/// Asks for the bookmarked item to be found.
+		/// </summary>
+		internal void Find(LogItem item)
+		{
+			FindBookmark?.Invoke(item);
+		}
 	}
 }

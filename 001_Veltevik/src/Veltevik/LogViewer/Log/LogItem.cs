@@ -19,6 +19,23 @@ namespace Veltevik.LogViewer.Log
 		public LogEntry Entry { get; }
 
 		/// <summary>
+		/// The log the item was read from.
+		/// </summary>
+		public LogFile LogFile { get; internal set; }
+
+		/// <summary>
+		/// The name of the log the item was read from.
+		/// </summary>
+		public string Log => LogFile?.Name;
+
+		public bool Bookmarked { get; internal set; }
+
+		/// <summary>
+		/// The user's note on the bookmarked item, or null.
+		/// </summary>
+		public string Note { get; internal set; }
+
+		/// <summary>
 		/// The item's place in its log file, from 0.
 		/// </summary>
 		public int Index { get; }

@@ -684,6 +684,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Enables the commands that need an open log file, or a filter, only while there is one.</summary>
         private void RefreshActions() {
             var hasLog = CurrentLogFile != null;
+            workspaceEvents.OnWorkspaceUserActionChange(hasLog);
             saveButton.Enabled = hasLog;
             aboutItem.Enabled = hasLog;
             nextBookmarkItem.Enabled = hasLog;
@@ -692,7 +693,9 @@ namespace Veltevik.LogViewer.Viewer {
             toolsGroup.Enabled = hasLog;
             helpGroup.Enabled = hasLog;
             panelGroup.Enabled = hasLog;
-            // Previous and Next Filter, Find in Parent and Find in Log File.
+            // Find Next and Previous Bookmark; Previous and Next Filter, Find in Parent and Find in
+            // Log File.
+            saveWorkspaceItem.Enabled = newWorkspaceItem.Enabled = hasLog && Workspace.Bookmarks.Items.Count > 0;
             exportCsvItem.Enabled = printItem.Enabled = hasLog;
             printPreviewItem.Enabled = zoomInItem.Enabled = currentFilter != null;
         }
@@ -707,9 +710,116 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void OnWorkspaceViewChanged() => throw new NotImplementedException();
 
-        private void OnBookmarksUpdated() => throw new NotImplementedException();
+        #region Bookmarks
 
-        private void ShowBookmarkPopup(Control owner, Point location, LogItem item) => throw new NotImplementedException();
+        /// <summary>
+        /// The bookmark panel and the grids show the bookmarks as they now are.</summary>
+        private void OnBookmarksUpdated() {
+            ShowBookmarks();
+            CurrentGrid?.Invalidate();
+            RefreshActions();
+        }
+
+        /// <summary>
+        /// Shows the bookmarks, with their notes, in the bookmark panel.</summary>
+        internal void ShowBookmarks() {
+            LogGridHost.ShowBookmarks(Workspace.Bookmarks.Items);
+        }
+
+        /// <summary>
+        /// The bookmark panel's menu, for the bookmark right-clicked.</summary>
+        private void ShowBookmarkPopup(Control owner, Point location, LogItem item) {
+            if (rowMenu.ItemLinks.Count == 0) {
+                foreach (var command in new BarItem[] { noteItem, removeNoteItem, unmarkItem, redoItem, markItem, scrollTopItem, scrollBottomItem, pageUpItem, pageDownItem, zoomResetItem }) {
+                    rowMenu.ItemLinks.Add(command);
+                }
+            }
+            rowMenu.ShowPopup(owner.PointToScreen(location));
+        }
+
+        private List<LogItem> SelectedBookmarks => LogGridHost.Grid.SelectedItems;
+
+        /// <summary>
+        /// Lets the user write the note of the entry, which is bookmarked.</summary>
+        private void EditNote(LogItem item) {
+            var note = item == null ? null : Masks.InputDialog.Ask(this, "Bookmark Notes", item.Note, true);
+            if (note != null) {
+                Workspace.SetNote(item, note);
+            }
+        }
+
+        /// <summary>
+        /// Bookmark Log Entry: the selected entries are bookmarked, or lose their bookmarks.</summary>
+        private void btnBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            Workspace.Bookmarks.Toggle(SelectedItems);
+        }
+
+        private void btnNote_ItemClick(object sender, ItemClickEventArgs e) {
+            EditNote(SelectedItems.FirstOrDefault());
+        }
+
+        private void btnNoteBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            EditNote(SelectedBookmarks.FirstOrDefault());
+        }
+
+        private void btnNextBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            CurrentGrid?.SelectNext(i => i.Bookmarked, 1);
+        }
+
+        private void btnPreviousBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            CurrentGrid?.SelectNext(i => i.Bookmarked, -1);
+        }
+
+        private void btnBookmarkDelete_ItemClick(object sender, ItemClickEventArgs e) {
+            Workspace.Bookmarks.Remove(SelectedBookmarks);
+        }
+
+        private void btnBookmarkFind_ItemClick(object sender, ItemClickEventArgs e) {
+            SelectedBookmarks.Take(1).ToList().ForEach(Workspace.Bookmarks.Find);
+        }
+
+        private void btnBookmarkFindInSource_ItemClick(object sender, ItemClickEventArgs e) {
+            SelectedBookmarks.Take(1).ToList().ForEach(bookmarkHandler.ShowInOrigin);
+        }
+
+        private void btnCopyGridRowsBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            SetClipboard(string.Join(Environment.NewLine, SelectedBookmarks.Select(i => i.Entry.OriginalLogEntry)));
+        }
+
+        private void btnDateAfterBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            FilterFrom(SelectedBookmarks, false);
+        }
+
+        private void btnDateBeforeBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            FilterFrom(SelectedBookmarks, true);
+        }
+
+        private void btnDateBetweenBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            FilterBetween(SelectedBookmarks, CurrentLogFile);
+        }
+
+        private void btnDateElapsedBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            ShowElapsed(SelectedBookmarks);
+        }
+
+        private void btnExportBookmarks_ItemClick(object sender, ItemClickEventArgs e) {
+            ExportEntries(Workspace.Bookmarks.Items, @"Export Bookmarks");
+        }
+
+        /// <summary>
+        /// Writes the entries to a log file that the user names, and opens it.</summary>
+        private void ExportEntries(List<LogItem> items, string title) {
+            using (var dialog = new SaveFileDialog { Title = title, Filter = @"Log files (*.log)|*.log|All files (*.*)|*.*" }) {
+                if (items.Count == 0 || dialog.ShowDialog(this) != DialogResult.OK) {
+                    return;
+                }
+                File.WriteAllLines(dialog.FileName, items.Select(i => i.Entry.OriginalLogEntry));
+                OpenFile(new FileInfo(dialog.FileName));
+            }
+        }
+
+        #endregion
+
 
         private void HandleFloatingKeyDown(object sender, KeyEventArgs e) => throw new NotImplementedException();
 
@@ -787,10 +897,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnArchive_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnAutoScroll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnBookmarkDelete_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnBookmarkFindInSource_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnBookmarkFind_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnChkWordWrap_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) {
@@ -832,7 +938,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnCopyCell_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(CurrentGrid?.FocusedCellText);
         }
-        private void btnCopyGridRowsBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Copy Log Entries: the whole text of the selected entries.</summary>
         private void btnCopyGridRows_ItemClick(object sender, ItemClickEventArgs e) {
@@ -855,16 +960,11 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnCopyPath_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(CurrentLogFile?.File.FullName);
         }
-        private void btnDateAfterBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateBeforeBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateBetweenBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnDateElapsedBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnDeleteFile_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExpandAll_ItemClick(object sender, ItemClickEventArgs e) {
             treeList.ExpandAll();
         }
         private void btnExploreDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnExportBookmarks_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExport_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnFileFromClipboard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnFullScreen_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -880,10 +980,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnMergeFiles_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnMergeFilters_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnMerge_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnNextBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnNextHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnNoteBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnNote_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnNotifications_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenMessageInTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -903,7 +1000,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnPrettyNumbers_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPrettyUnformatted_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPrettyXml_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnPreviousBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPreviousHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Log File Properties: a new name given there renames the log; a deleted in-memory log is

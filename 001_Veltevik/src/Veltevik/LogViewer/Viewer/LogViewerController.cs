@@ -289,7 +289,7 @@ namespace Veltevik.LogViewer.Viewer
 				logFile.Columns = ((IColumnManagement)parser).GetSupportedTypes();
 			var items = new List<LogItem>(entries.Count);
 			foreach (var entry in entries)
-				items.Add(new LogItem(entry, logFile.Items.Count + items.Count));
+				items.Add(new LogItem(entry, logFile.Items.Count + items.Count) { LogFile = logFile });
 			logFile.Items.AddRange(items);
 			logFile.Counters.Count(items);
 			logFile.Filters.ForEach(f => f.Add(items));

@@ -129,9 +129,9 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 		}
 
 		/// <summary>
-		/// Selects and shows the row of the item, when the grid shows it.
+		/// Selects and shows the row of the item; false when the grid does not show it.
 		/// </summary>
-		internal void SelectItem(LogItem item)
+		internal bool SelectItem(LogItem item)
 		{
 			for (var row = 0; row < MainView.RowCount; row++)
 			{
@@ -139,9 +139,53 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 				{
 					ClearSelection();
 					CurrentCell = this[0, row];
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Selects the first row before (step -1) or after (step 1) the focused one whose item
+		/// matches.
+		/// </summary>
+		internal void SelectNext(Predicate<LogItem> match, int step)
+		{
+			for (var row = (CurrentCell?.RowIndex ?? -1) + step; row >= 0 && row < MainView.RowCount; row += step)
+			{
+				if (MainView.GetRow(row) is LogItem item && match(item))
+				{
+					SelectItem(item);
 					return;
 				}
 			}
+		}
+
+		/// <summary>
+		/// A double click asks for the entry to be found, a right click for its menu.
+		/// </summary>
+		protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
+		{
+			base.OnCellMouseClick(e);
+			if (e.Button == MouseButtons.Right && MainView.GetRow(e.RowIndex) is LogItem item)
+				ShowPopup?.Invoke(this, PointToClient(Cursor.Position), item);
+		}
+
+		protected override void OnCellMouseDoubleClick(DataGridViewCellMouseEventArgs e)
+		{
+			base.OnCellMouseDoubleClick(e);
+			if (MainView.GetRow(e.RowIndex) is LogItem item)
+				FindBookmark?.Invoke(item);
+		}
+
+		/// <summary>
+		/// A bookmarked row is marked at its left edge.
+		/// </summary>
+		protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+		{
+			base.OnRowPostPaint(e);
+			if (MainView.GetRow(e.RowIndex) is LogItem item && item.Bookmarked)
+				e.Graphics.FillRectangle(Brushes.RoyalBlue, e.RowBounds.X, e.RowBounds.Y, 5, e.RowBounds.Height);
 		}
 
 		protected override void OnSelectionChanged(EventArgs e)

@@ -105,14 +105,7 @@ namespace Veltevik.LogViewer.Viewer.Core
 			if (grid == null || filters == null)
 				return;
 			var kept = new HashSet<LogItem>(filters.SelectMany(f => f.Items));
-			for (var row = (grid.CurrentCell?.RowIndex ?? -1) + step; row >= 0 && row < grid.MainView.RowCount; row += step)
-			{
-				if (grid.MainView.GetRow(row) is LogItem item && kept.Contains(item))
-				{
-					grid.SelectItem(item);
-					return;
-				}
-			}
+			grid.SelectNext(kept.Contains, step);
 		}
 	}
 }
