@@ -194,22 +194,6 @@ namespace Veltevik.Tests
             Assert.Equal(5, Grid.RowCount);
         }
 
-        /// <summary>
-        /// The text of the message box that the command shows, which is then closed.
-        /// </summary>
-        private string MessageOf(string command)
-        {
-            string text = null;
-            Answer<Form>(box =>
-            {
-                text = string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
-                box.Close();
-            });
-            Click(command);
-            return text;
-        }
-
         [Fact]
         public void EditAndInvertChangeTheRuleAndTheEntriesOfAFilter()
         {

@@ -97,6 +97,30 @@ namespace Veltevik.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Reads the text of the next message box that opens, and closes it.
+        /// </summary>
+        protected void AnswerMessage(Action<string> read)
+        {
+            Answer<Form>(box =>
+            {
+                read(string.Join(" ", box.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
+                box.Close();
+            });
+        }
+
+        /// <summary>
+        /// The text of the message box that the command shows, which is then closed.
+        /// </summary>
+        protected string MessageOf(string command)
+        {
+            string text = null;
+            AnswerMessage(t => text = t);
+            Click(command);
+            return text;
+        }
+
         protected static T Named<T>(Control parent, string name) where T : Control => All(parent).OfType<T>().Single(c => c.Name == name);
     }
 

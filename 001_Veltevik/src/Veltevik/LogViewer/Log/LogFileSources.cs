@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 
 namespace Veltevik.LogViewer.Log
@@ -20,6 +21,11 @@ namespace Veltevik.LogViewer.Log
 		internal LogFileInMemory(FileInfo file) : base(file)
 		{
 		}
+
+		/// <summary>
+		/// For a merge, the log files or filters whose entries it holds in time order.
+		/// </summary>
+		public List<object> Sources { get; } = new List<object>();
 	}
 
 	/// <summary>

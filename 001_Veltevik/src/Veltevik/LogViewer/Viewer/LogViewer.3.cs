@@ -99,6 +99,12 @@ namespace Veltevik.LogViewer.Viewer {
                 if (grid == null) {
                     grid = new Controls.LogGrid.LogItemGrid { Dock = DockStyle.Fill };
                     grid.SelectedItemsChanged += () => LogStore.Show(grid.SelectedItems);
+                    // Ctrl+double-click in a merge finds the entry in the log it came from.
+                    grid.FindBookmark += item => {
+                        if (ModifierKeys == Keys.Control && CurrentMerge != null) {
+                            bookmarkHandler.ShowInOrigin(item);
+                        }
+                    };
                     grid.Show(CurrentLogFile, currentFilter?.Items);
                     grid.MainView.OptionsView.ShowAutoFilterRow = compactModeItem.Checked;
                     if (currentFilter == null) {
@@ -408,8 +414,15 @@ namespace Veltevik.LogViewer.Viewer {
             ShowInView(currentFilter?.Parent ?? (object)CurrentLogFile);
         }
 
+        /// <summary>
+        /// Find in Log File: the entry in the log file of the current view or, in a merge, in the
+        /// log it came from.</summary>
         private void btnGotoRoot_ItemClick(object sender, ItemClickEventArgs e) {
-            ShowInView(CurrentLogFile);
+            if (CurrentMerge != null) {
+                SelectedItems.Take(1).ToList().ForEach(bookmarkHandler.ShowInOrigin);
+            } else {
+                ShowInView(CurrentLogFile);
+            }
         }
 
         /// <summary>
@@ -697,7 +710,10 @@ namespace Veltevik.LogViewer.Viewer {
             // Log File.
             saveWorkspaceItem.Enabled = newWorkspaceItem.Enabled = hasLog && Workspace.Bookmarks.Items.Count > 0;
             exportCsvItem.Enabled = printItem.Enabled = hasLog;
-            printPreviewItem.Enabled = zoomInItem.Enabled = currentFilter != null;
+            printPreviewItem.Enabled = currentFilter != null;
+            zoomInItem.Enabled = currentFilter != null || CurrentMerge != null;
+            // Merge Log Files and Merge Filters.
+            copyItem.Enabled = resetLayoutItem.Enabled = hasLog;
         }
 
         private void ShowWorkspacePanel() => throw new NotImplementedException();
@@ -709,6 +725,70 @@ namespace Veltevik.LogViewer.Viewer {
         private void OnSetHighlights(List<SearchHighlightCriteria> criteria) => throw new NotImplementedException();
 
         private void OnWorkspaceViewChanged() => throw new NotImplementedException();
+
+        #region Merges
+
+        private LogFileInMemory CurrentMerge => CurrentLogFile is LogFileInMemory merge && merge.Sources.Count > 0 ? merge : null;
+
+        /// <summary>
+        /// Lets the user check the views to merge, starting with those checked; gives them, or
+        /// null when cancelled or fewer than two are checked, which the program says.</summary>
+        private List<object> ChooseSources(string caption, IEnumerable<object> views, ICollection<object> checkedViews) {
+            var chosen = Masks.ChoiceDialog.Ask(this, caption, views, checkedViews, v => v is Filter f ? f.LogFile.Name + " / " + f : v.ToString());
+            if (chosen != null && chosen.Count < 2) {
+                Masks.MessageDialog.Show(this, "Select at least two views to merge.", caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return null;
+            }
+            return chosen;
+        }
+
+        private void MergeLogs(ICollection<object> checkedLogs) {
+            var logs = Controller.TreeNodes.Children.Where(l => l != CurrentMerge).Cast<object>();
+            var chosen = ChooseSources(@"Merge Log Files", logs, checkedLogs);
+            if (chosen == null) {
+                return;
+            }
+            if (CurrentMerge != null && checkedLogs.Count > 0) {
+                CurrentMerge.Sources.Clear();
+                CurrentMerge.Sources.AddRange(chosen);
+                Controller.Reload(CurrentMerge);
+                UpdateStatus(null, null);
+            } else {
+                Controller.Select(Controller.Merge(chosen));
+            }
+        }
+
+        private void btnMerge_ItemClick(object sender, ItemClickEventArgs e) {
+            MergeLogs(new object[0]);
+        }
+
+        /// <summary>
+        /// Merge Log File: the selected merge's sources are chosen again, or a new merge made.</summary>
+        private void btnMergeFiles_ItemClick(object sender, ItemClickEventArgs e) {
+            MergeLogs(CurrentMerge?.Sources ?? new List<object>());
+        }
+
+        private void btnMergeFilters_ItemClick(object sender, ItemClickEventArgs e) {
+            var filters = Controller.TreeNodes.Children.SelectMany(l => l.Filters).Cast<object>();
+            var chosen = ChooseSources(@"Merge Filters", filters, new object[0]);
+            if (chosen != null) {
+                Controller.Select(Controller.Merge(chosen));
+            }
+        }
+
+        /// <summary>
+        /// Close Source Files: the logs the merge was made from close; the merge stays.</summary>
+        private void btnCloseSourceLogs_ItemClick(object sender, ItemClickEventArgs e) {
+            var merge = CurrentMerge;
+            foreach (var logFile in merge?.Sources.Select(s => (s as Filter)?.LogFile ?? (LogFile)s).Distinct().ToList() ?? new List<LogFile>()) {
+                Controller.Close(logFile);
+            }
+            if (merge != null) {
+                Controller.Select(merge);
+            }
+        }
+
+        #endregion
 
         #region Bookmarks
 
@@ -919,7 +999,6 @@ namespace Veltevik.LogViewer.Viewer {
                 Controller.Close(logFile);
             }
         }
-        private void btnCloseSourceLogs_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Close View: closes the current filter, with those below it, or the current log.</summary>
         private void btnClose_ItemClick(object sender, ItemClickEventArgs e) {
@@ -977,9 +1056,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
         }
-        private void btnMergeFiles_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnMergeFilters_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnMerge_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnNextHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnNotifications_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();

@@ -111,6 +111,13 @@ namespace Veltevik.LogViewer.Viewer
 		/// </summary>
 		public void Reload(LogFile logFile)
 		{
+			if (logFile is LogFileInMemory merge && merge.Sources.Count > 0)
+			{
+				BeginGridReload?.Invoke(logFile);
+				Remerge(merge);
+				EndGridReload?.Invoke(logFile);
+				return;
+			}
 			logFile.Items.Clear();
 			logFile.Counters.Reset();
 			logFile.Filters.ForEach(f => f.Clear());
@@ -139,6 +146,36 @@ namespace Veltevik.LogViewer.Viewer
 			CloseGrid?.Invoke(logFile);
 			LogClosed?.Invoke(logFile);
 			LogFileCountChanged?.Invoke();
+		}
+
+		/// <summary>
+		/// A new log of the entries of the sources, log files or filters, in time order.
+		/// </summary>
+		public LogFileInMemory Merge(IEnumerable<object> sources)
+		{
+			var merge = new LogFileInMemory(new FileInfo(Path.Combine(Path.GetTempPath(), "Merged Log " + ++merges)));
+			merge.Sources.AddRange(sources);
+			Remerge(merge);
+			TreeNodes.Children.Add(merge);
+			LogFileCountChanged?.Invoke();
+			return merge;
+		}
+
+		private int merges;
+
+		/// <summary>
+		/// Takes the entries of the merge's sources again; entries of the same time keep the
+		/// order of the sources.
+		/// </summary>
+		private static void Remerge(LogFileInMemory merge)
+		{
+			var items = merge.Sources.SelectMany(s => (s as Filter)?.Items ?? ((LogFile)s).Items).OrderBy(i => i.Date).ToList();
+			merge.Columns = ((merge.Sources[0] as Filter)?.LogFile ?? (LogFile)merge.Sources[0]).Columns;
+			merge.Items.Clear();
+			merge.Items.AddRange(items);
+			merge.Counters.Reset();
+			merge.Counters.Count(items);
+			merge.Filters.ForEach(f => f.Refresh());
 		}
 
 		/// <summary>

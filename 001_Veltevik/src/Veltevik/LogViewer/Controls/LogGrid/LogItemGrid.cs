@@ -53,18 +53,17 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 		internal LogFile LogFile { get; private set; }
 
 		/// <summary>
-		/// The selected items, in the log's order.
+		/// The selected items, in the grid's order.
 		/// </summary>
 		internal List<LogItem> SelectedItems
 		{
 			get
 			{
-				var items = new List<LogItem>();
+				var rows = new List<int>();
 				foreach (DataGridViewRow row in SelectedRows)
-					if (MainView.GetRow(row.Index) is LogItem item)
-						items.Add(item);
-				items.Sort((a, b) => a.Index.CompareTo(b.Index));
-				return items;
+					rows.Add(row.Index);
+				rows.Sort();
+				return rows.Select(MainView.GetRow).OfType<LogItem>().ToList();
 			}
 		}
 
@@ -82,6 +81,9 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 			LogFile = logFile;
 			var view = MainView;
 			view.Columns.Clear();
+			// A merge shows first where each entry came from.
+			if (logFile is LogFileInMemory merge && merge.Sources.Count > 0)
+				view.Columns.Add(new GridColumn { FieldName = "Log", Caption = "Log", Visible = true, VisibleIndex = 0, Width = 120 });
 			foreach (var column in logFile.Columns)
 			{
 				if (!Fields.TryGetValue(column.Type, out var field) || view.Columns[field.Item1] != null)
