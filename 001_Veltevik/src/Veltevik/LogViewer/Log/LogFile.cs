@@ -47,6 +47,21 @@ namespace Veltevik.LogViewer.Log
 		public bool Loading { get; internal set; }
 
 		/// <summary>
+		/// True while what is appended to the file is read as it comes.
+		/// </summary>
+		public bool Tailing { get; internal set; }
+
+		/// <summary>
+		/// The parser the file is read with, once it is chosen.
+		/// </summary>
+		internal ILogParser Parser { get; set; }
+
+		/// <summary>
+		/// The file position up to which the file has been read.
+		/// </summary>
+		internal long ReadPosition { get; set; }
+
+		/// <summary>
 		/// Set when the log is closed, so that a read in progress stops.
 		/// </summary>
 		internal bool Closed { get; set; }

@@ -93,12 +93,16 @@ namespace Veltevik.LogViewer.Viewer {
                 CurrentCounters.PropertyChanged -= OnCountersChanged;
             }
             currentFilter = view as Filter;
+            statusNote = null;
             CurrentLogFile = currentFilter?.LogFile ?? view as LogFile;
             if (CurrentLogFile != null) {
                 var grid = CurrentGrid;
                 if (grid == null) {
                     grid = new Controls.LogGrid.LogItemGrid { Dock = DockStyle.Fill };
                     grid.SelectedItemsChanged += () => LogStore.Show(grid.SelectedItems);
+                    // The user selecting the last row turns auto-scroll on, another row turns it off.
+                    grid.CellMouseClick += (s, e) => autoScroll = e.RowIndex == grid.RowCount - 1;
+                    grid.KeyUp += (s, e) => autoScroll = grid.CurrentCell?.RowIndex == grid.RowCount - 1;
                     // Ctrl+double-click in a merge finds the entry in the log it came from.
                     grid.FindBookmark += item => {
                         if (ModifierKeys == Keys.Control && CurrentMerge != null) {
@@ -526,9 +530,6 @@ namespace Veltevik.LogViewer.Viewer {
 
         #endregion
 
-        private void OnTailClick(object sender, EventArgs e) => throw new NotImplementedException();
-
-        private void OnMergedTailsClick(object sender, EventArgs e) => throw new NotImplementedException();
 
         #region Controller and reporter handlers
 
@@ -552,8 +553,6 @@ namespace Veltevik.LogViewer.Viewer {
                 grid.RefreshRows();
             }
         }
-
-        private void OnEndTailLoad(LogFile logFile, bool changed) => throw new NotImplementedException();
 
         /// <summary>
         /// A log that could not be read is closed again; its error is reported separately.</summary>
@@ -606,8 +605,6 @@ namespace Veltevik.LogViewer.Viewer {
             }
             LogIndex.RefreshNode(filter.LogFile);
         }
-
-        private void OnRollDetected(FileInfo file) => throw new NotImplementedException();
 
         private void OnLogFileCountChanged() {
             LogIndex.RefreshNode(null);
@@ -682,7 +679,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Shows the current view's counts and the number of open files.</summary>
         private void UpdateStatus(object sender, EventArgs e) {
-            statusLabelItem.Caption = CurrentCounters?.ToString() ?? string.Empty;
+            statusLabelItem.Caption = CurrentCounters == null ? string.Empty : CurrentCounters + (statusNote == null ? string.Empty : "   " + statusNote);
             var files = Controller?.TreeNodes.Children.Count ?? 0;
             fileCountItem.Caption = files == 0 ? string.Empty : files == 1 ? "1 file" : files + " files";
         }
@@ -712,6 +709,10 @@ namespace Veltevik.LogViewer.Viewer {
             exportCsvItem.Enabled = printItem.Enabled = hasLog;
             printPreviewItem.Enabled = currentFilter != null;
             zoomInItem.Enabled = currentFilter != null || CurrentMerge != null;
+            // Tail Log File, Set Auto-Scroll and Start Session.
+            wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
+            wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
+            ToolbarSync.Sync();
             // Merge Log Files and Merge Filters.
             copyItem.Enabled = resetLayoutItem.Enabled = hasLog;
         }
@@ -725,6 +726,66 @@ namespace Veltevik.LogViewer.Viewer {
         private void OnSetHighlights(List<SearchHighlightCriteria> criteria) => throw new NotImplementedException();
 
         private void OnWorkspaceViewChanged() => throw new NotImplementedException();
+
+        #region Tail
+
+        /// <summary>
+        /// Tail: the current log is tailed, or no longer.</summary>
+        private void OnTailClick(object sender, EventArgs e) {
+            wrapLinesItem.Checked = !wrapLinesItem.Checked;
+        }
+
+        /// <summary>
+        /// Merged tails: every open file is tailed, and one merge shows them all.</summary>
+        private void OnMergedTailsClick(object sender, EventArgs e) {
+            var logs = Controller.TreeNodes.Children.Where(l => !(l is LogFileInMemory)).ToList();
+            if (logs.Count > 0) {
+                logs.ForEach(l => Controller.SetTailing(l, true));
+                Controller.Select(Controller.Merge(logs));
+            }
+        }
+
+        private void btnTailChanges_CheckedChanged(object sender, ItemClickEventArgs e) {
+            if (CurrentLogFile != null && !(CurrentLogFile is LogFileInMemory)) {
+                Controller.SetTailing(CurrentLogFile, wrapLinesItem.Checked);
+            }
+        }
+
+        /// <summary>
+        /// Set Auto-Scroll: the grid follows the entries that arrive.</summary>
+        private void btnAutoScroll_ItemClick(object sender, ItemClickEventArgs e) {
+            autoScroll = true;
+            CurrentGrid?.SelectItem(CurrentItems.LastOrDefault());
+        }
+
+        private void btnSession_CheckedChanged(object sender, ItemClickEventArgs e) {
+            ToolbarSync.Toggle();
+        }
+
+        /// <summary>
+        /// What a tail read brought is shown; with auto-scroll, the grid goes to its last row.</summary>
+        private void OnEndTailLoad(LogFile logFile, bool changed) {
+            if (changed && autoScroll && logFile == CurrentLogFile) {
+                CurrentGrid?.SelectItem(CurrentItems.LastOrDefault());
+            }
+            UpdateStatus(null, null);
+        }
+
+        /// <summary>
+        /// A file rolled over is read again from its new start, and the status bar says so.</summary>
+        private void OnRollDetected(FileInfo file) {
+            foreach (var logFile in Controller.TreeNodes.Children.Where(l => l.File.FullName == file.FullName).ToList()) {
+                Controller.Reload(logFile);
+                statusNote = logFile.Name + " rolled over and was read again.";
+            }
+            UpdateStatus(null, null);
+        }
+
+        /// <summary>
+        /// A note that the status bar shows after the counts until another view is shown.</summary>
+        private string statusNote;
+
+        #endregion
 
         #region Merges
 
@@ -976,7 +1037,6 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnArchive_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnAutoScroll_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnChkWordWrap_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) {
@@ -1117,10 +1177,8 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnSaveTemplate_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSaveWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSearchResultsAdd_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnSession_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSetCategory_Popup(object sender, EventArgs e) => throw new NotImplementedException();
         private void btnSettings_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnTailChanges_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnTimeOffset_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnVideos_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
 
@@ -1150,7 +1208,7 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// Esc or Delete closes the current view, Ctrl+Delete every view, unless a text editor has
-        /// the key.</summary>
+        /// the key; Ctrl+F6 tails every file.</summary>
         private void LogViewerForm_KeyDown(object sender, KeyEventArgs e) {
             if (ActiveControl is TextBoxBase box && !box.ReadOnly) {
                 return;
@@ -1160,6 +1218,13 @@ namespace Veltevik.LogViewer.Viewer {
                 e.Handled = true;
             } else if (e.KeyCode == Keys.Delete && e.Modifiers == Keys.Control) {
                 btnCloseAll_ItemClick(this, null);
+                e.Handled = true;
+            } else if (e.KeyCode == Keys.F6 && e.Modifiers == Keys.Control) {
+                // Ctrl+F6 tails every file, or none when all are tailed.
+                var logs = Controller.TreeNodes.Children.Where(l => !(l is LogFileInMemory)).ToList();
+                var tail = logs.Any(l => !l.Tailing);
+                logs.ForEach(l => Controller.SetTailing(l, tail));
+                RefreshActions();
                 e.Handled = true;
             }
         }

@@ -86,6 +86,7 @@ namespace Veltevik.LogViewer.Viewer
 				return;
 			Stop();
 			work?.Dispose();
+			tailTimer?.Dispose();
 			Disposed = true;
 		}
 
@@ -255,24 +256,11 @@ namespace Veltevik.LogViewer.Viewer
 			{
 				if (!file.Exists)
 					throw new LogFileLoadException("The file " + file.FullName + " does not exist.", 0, new FileNotFoundException(null, file.FullName));
-				var parser = ChooseParser(file);
-				var found = false;
-				using (var reader = new TextLogReader(parser))
-				{
-					var batch = reader.InitializeRead(LogEntry.TemplateAlgorighm, file, 0, file.Length);
-					while (!logFile.Closed)
-					{
-						var entries = batch;
-						found |= entries.Count > 0;
-						var position = reader.ProgressPosition;
-						Raise(() => AddBatch(logFile, parser, entries, position, file.Length));
-						if (!reader.HasNextBatch(file.Length))
-							break;
-						batch = reader.NextBatch();
-					}
-					if (!found)
-						throw new LogFileLoadException(Describe(ParseFailureReason.NoEntriesFound, file), reader.LineNumber, null);
-				}
+				var length = file.Length;
+				logFile.Parser = ChooseParser(file);
+				if (!ReadRange(logFile, file, 0, length, out var lines))
+					throw new LogFileLoadException(Describe(ParseFailureReason.NoEntriesFound, file), lines, null);
+				logFile.ReadPosition = length;
 				Raise(() => Loaded(logFile, reload, null));
 			}
 			catch (Exception e) when (e is LogFileLoadException || e is IOException || e is UnauthorizedAccessException)
@@ -281,6 +269,87 @@ namespace Veltevik.LogViewer.Viewer
 					?? new LogFileLoadException(e is UnauthorizedAccessException ? Describe(ParseFailureReason.Security, file) : e.Message, 0, e);
 				Raise(() => Loaded(logFile, reload, error));
 			}
+		}
+
+		/// <summary>
+		/// Reads the file from start to stop through the log's parser and adds the entries to the
+		/// log, batch by batch; false when it found none. lines is the number of lines read.
+		/// </summary>
+		private bool ReadRange(LogFile logFile, FileInfo file, long start, long stop, out int lines)
+		{
+			var found = false;
+			using (var reader = new TextLogReader(logFile.Parser))
+			{
+				var batch = reader.InitializeRead(LogEntry.TemplateAlgorighm, file, start, stop);
+				while (!logFile.Closed)
+				{
+					var entries = batch;
+					found |= entries.Count > 0;
+					var position = reader.ProgressPosition;
+					Raise(() => AddBatch(logFile, logFile.Parser, entries, position, stop));
+					if (!reader.HasNextBatch(stop))
+						break;
+					batch = reader.NextBatch();
+				}
+				lines = reader.LineNumber;
+			}
+			return found;
+		}
+
+		/// <summary>
+		/// Turns tailing of the log on or off: while on, what is appended to its file is read
+		/// every half second.
+		/// </summary>
+		public void SetTailing(LogFile logFile, bool tailing)
+		{
+			logFile.Tailing = tailing;
+			if (tailTimer == null)
+			{
+				tailTimer = new System.Windows.Forms.Timer { Interval = 500 };
+				tailTimer.Tick += (s, e) => TailAll();
+				tailTimer.Start();
+			}
+		}
+
+		private System.Windows.Forms.Timer tailTimer;
+		private readonly HashSet<LogFile> tailReads = new HashSet<LogFile>();
+
+		private void TailAll()
+		{
+			foreach (var logFile in TreeNodes.Children.Where(l => l.Tailing && !l.Loading && tailReads.Add(l)).ToList())
+				work.Add(() => Tail(logFile));
+		}
+
+		/// <summary>
+		/// Reads what was appended to the log's file since the last read. A file that shrank was
+		/// rolled over; a file that is gone stops the tail.
+		/// </summary>
+		private void Tail(LogFile logFile)
+		{
+			var file = logFile.File;
+			file.Refresh();
+			var length = file.Exists ? file.Length : 0;
+			var changed = false;
+			if (file.Exists && length > logFile.ReadPosition)
+				changed = ReadRange(logFile, file, logFile.ReadPosition, length, out _);
+			Raise(() =>
+			{
+				tailReads.Remove(logFile);
+				if (logFile.Closed)
+					return;
+				if (!file.Exists)
+				{
+					logFile.Tailing = false;
+					ReportException?.Invoke(new LogFileLoadException("The file " + file.FullName + " was deleted, so it is no longer tailed.", 0, null), false);
+				}
+				else if (length < logFile.ReadPosition)
+					RollDetected?.Invoke(file);
+				else
+				{
+					logFile.ReadPosition = length;
+					EndTailLoad?.Invoke(logFile, changed);
+				}
+			});
 		}
 
 		/// <summary>
@@ -330,6 +399,11 @@ namespace Veltevik.LogViewer.Viewer
 			logFile.Items.AddRange(items);
 			logFile.Counters.Count(items);
 			logFile.Filters.ForEach(f => f.Add(items));
+			foreach (var merge in TreeNodes.Children.OfType<LogFileInMemory>().Where(m => m.Sources.Any(s => s == logFile || (s as Filter)?.LogFile == logFile)).ToList())
+			{
+				Remerge(merge);
+				EndGridReload?.Invoke(merge);
+			}
 			if (items.Count > 0)
 				BatchAdded?.Invoke(logFile, items);
 			LoadProgress?.Invoke(logFile, position, length);

@@ -24,7 +24,8 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// </summary>
 		internal void CreateTailFilter(LogItem item)
 		{
-			throw new System.NotImplementedException();
+			var tail = new Properties2.SessionFilter { FirstIndex = item == null ? 0 : item.Index + 1 };
+			viewer.Controller.AddFilter(viewer.CurrentLogFile, tail.GetFilter());
 		}
 
 		/// <summary>
