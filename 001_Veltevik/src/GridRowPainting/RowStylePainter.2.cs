@@ -81,7 +81,7 @@ namespace GridRowPainting
                 lastLength = Math.Min(end < 0 ? text.Length : end, MultiColorDrawStringParams.MaxTextLength);
             }
             var shown = text.Substring(0, lastLength);
-            var ranges = FindHighlights(shown);
+            var ranges = FindHighlights(shown, styleSource.Highlights);
 
             using (var back = new SolidBrush(e.Appearance.BackColor.IsEmpty ? SystemColors.Window : e.Appearance.BackColor))
             {
@@ -122,10 +122,10 @@ namespace GridRowPainting
         /// <summary>
         /// The parts of the text the highlights match, as start, length and highlight, in order
         /// and without overlaps; an earlier highlight wins an overlap.</summary>
-        private List<Tuple<int, int, SearchHighlightCriteria>> FindHighlights(string text)
+        internal static List<Tuple<int, int, SearchHighlightCriteria>> FindHighlights(string text, IEnumerable<SearchHighlightCriteria> highlights)
         {
             var found = new List<Tuple<int, int, SearchHighlightCriteria>>();
-            foreach (var criteria in styleSource.Highlights)
+            foreach (var criteria in highlights)
             {
                 if (string.IsNullOrEmpty(criteria.Text))
                 {

@@ -1,4 +1,3 @@
-using System;
 using Veltevik.LogViewer.Log;
 
 namespace aj
@@ -41,7 +40,7 @@ namespace aj
 		/// </summary>
 		internal void djj(LogItem item)
 		{
-			throw new NotImplementedException();
+			ShowInOrigin(item);
 		}
 	}
 }

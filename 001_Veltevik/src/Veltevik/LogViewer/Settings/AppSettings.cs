@@ -117,6 +117,11 @@ namespace Veltevik.LogViewer.Settings
 			SettingsChanged?.Invoke(this);
 		}
 
+		internal static void OnHighlightsChanged()
+		{
+			HighlightsChanged?.Invoke();
+		}
+
 		/// <summary>
 		/// Sets the skin tone, saves and raises SkinChanged.
 		/// </summary>

@@ -20,6 +20,8 @@ namespace Veltevik.LogViewer.Viewer
 			navigation.Dock = navigation.SavedDock;
 			navigation.Width = navigation.OriginalSize.Width;
 			navigation.Visibility = DockVisibility.Visible;
+			// The search results share the bookmark details' edge of the window.
+			searchResults.Dock = bookmarks.SavedDock;
 		}
 
 		internal DockPanel Navigation { get; }

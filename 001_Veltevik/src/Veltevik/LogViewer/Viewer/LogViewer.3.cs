@@ -111,6 +111,7 @@ namespace Veltevik.LogViewer.Viewer {
                     };
                     grid.Show(CurrentLogFile, currentFilter?.Items);
                     grid.MainView.OptionsView.ShowAutoFilterRow = compactModeItem.Checked;
+                    grid.Highlights.AddRange(highlightCriteria.Values);
                     if (currentFilter == null) {
                         logGrids.Add(CurrentLogFile, grid);
                     } else {
@@ -326,7 +327,11 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnFilterBySearch_ItemClick(object sender, ItemClickEventArgs e) {
             var definition = new FilterDefinition();
             if (CurrentGrid != null && ShowTextFilter(definition, false)) {
-                AddFilters(definition.GetFilter());
+                var filter = definition.GetFilter();
+                AddFilters(filter);
+                if (definition.WithGlobalHighlight) {
+                    Highlight(filter, definition);
+                }
             }
         }
 
@@ -552,6 +557,7 @@ namespace Veltevik.LogViewer.Viewer {
                 }
                 grid.RefreshRows();
             }
+            TabHost.RefreshRows();
         }
 
         /// <summary>
@@ -596,12 +602,19 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void OnFilterAdded(Filter filter) {
             LogIndex.RefreshNode(filter.LogFile);
+            if (filter.Settings.ShowInSearchResults) {
+                TabHost.Add(filter);
+            }
         }
 
         private void OnFilterRemoved(Filter filter) {
             if (filterGrids.TryGetValue(filter, out var grid)) {
                 filterGrids.Remove(filter);
                 grid.Dispose();
+            }
+            TabHost.Remove(filter);
+            if (highlightCriteria.Remove(filter)) {
+                AppSettings.OnHighlightsChanged();
             }
             LogIndex.RefreshNode(filter.LogFile);
         }
@@ -709,6 +722,8 @@ namespace Veltevik.LogViewer.Viewer {
             exportCsvItem.Enabled = printItem.Enabled = hasLog;
             printPreviewItem.Enabled = currentFilter != null;
             zoomInItem.Enabled = currentFilter != null || CurrentMerge != null;
+            // Find Next and Find Previous highlight.
+            renameWorkspaceItem.Enabled = closeWorkspaceItem.Enabled = hasLog && highlightCriteria.Count > 0;
             // Tail Log File, Set Auto-Scroll and Start Session.
             wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
             wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
@@ -723,9 +738,117 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void OnWorkspaceReset() => throw new NotImplementedException();
 
-        private void OnSetHighlights(List<SearchHighlightCriteria> criteria) => throw new NotImplementedException();
-
         private void OnWorkspaceViewChanged() => throw new NotImplementedException();
+
+        #region Highlights and search results
+
+        /// <summary>
+        /// The colours highlights are given in turn.</summary>
+        private static readonly Color[] HighlightColors = { Color.Yellow, Color.LightGreen, Color.LightSkyBlue, Color.Orange, Color.Violet };
+
+        /// <summary>
+        /// Highlights what the text filter's matcher finds, kept under the filter given.</summary>
+        private void Highlight(Filter key, FilterDefinition definition) {
+            var matcher = definition.Matcher;
+            var text = matcher.IsWildcardOriginally ? System.Text.RegularExpressions.Regex.Escape(matcher.Pattern).Replace(@"\*", ".*").Replace(@"\?", ".") : matcher.Pattern;
+            var back = HighlightColors[highlightCriteria.Count % HighlightColors.Length];
+            highlightCriteria[key] = new SearchHighlightCriteria(text, matcher.IsCaseSensitive, matcher.MatchWholeWord, matcher.IsRegex, Color.Black.ToArgb(), back.ToArgb(), true);
+            AppSettings.OnHighlightsChanged();
+        }
+
+        private static bool Matches(LogItem item, IEnumerable<SearchHighlightCriteria> criteria) {
+            return GridRowPainting.RowStylePainter.FindHighlights(item.Entry.OriginalLogEntry, criteria).Count > 0;
+        }
+
+        /// <summary>
+        /// Highlight: the search chosen in the text filter dialog is highlighted; nothing is
+        /// filtered.</summary>
+        private void btnHighlight_ItemClick(object sender, ItemClickEventArgs e) {
+            var definition = new FilterDefinition();
+            if (CurrentGrid != null && ShowTextFilter(definition, false)) {
+                Highlight(definition.GetFilter(), definition);
+            }
+        }
+
+        /// <summary>
+        /// Highlight the text selected in the entry text box.</summary>
+        private void btnHighLightOn_ItemClick(object sender, ItemClickEventArgs e) {
+            if (skinTonePalette.SelectionLength > 0) {
+                var definition = new FilterDefinition();
+                definition.__n1262e87640daa030bfc92beb(new PatternMatcher(skinTonePalette.SelectedText, false, false, false, null));
+                Highlight(definition.GetFilter(), definition);
+            }
+        }
+
+        /// <summary>
+        /// Find Next and Previous: the entries that a highlight matches or, with Shift, one that
+        /// the focused entry's highlights match.</summary>
+        private void FindHighlight(int step) {
+            var criteria = highlightCriteria.Values.ToList();
+            var focused = SelectedItems.FirstOrDefault();
+            if ((ModifierKeys & Keys.Shift) != 0 && focused != null) {
+                criteria = criteria.FindAll(c => Matches(focused, new[] { c }));
+            }
+            CurrentGrid?.SelectNext(i => Matches(i, criteria), step);
+        }
+
+        private void btnNextHighlight_ItemClick(object sender, ItemClickEventArgs e) {
+            FindHighlight(1);
+        }
+
+        private void btnPreviousHighlight_ItemClick(object sender, ItemClickEventArgs e) {
+            FindHighlight(-1);
+        }
+
+        /// <summary>
+        /// Highlights kept with a workspace replace those shown.</summary>
+        private void OnSetHighlights(List<SearchHighlightCriteria> criteria) {
+            highlightCriteria.Clear();
+            foreach (var highlight in criteria) {
+                var definition = new FilterDefinition();
+                definition.__n1262e87640daa030bfc92beb(new PatternMatcher(highlight.Text, highlight.CaseSensitive, highlight.FindWholeWord, highlight.IsRegex, null));
+                highlightCriteria[definition.GetFilter()] = highlight;
+            }
+            AppSettings.OnHighlightsChanged();
+        }
+
+        /// <summary>
+        /// The grids and the entry text box show the highlights as they now are, and the
+        /// highlight menu offers to remove them.</summary>
+        private void AppSettings_HighlightsChanged() {
+            foreach (var grid in logGrids.Values.Concat(filterGrids.Values)) {
+                grid.Highlights.Clear();
+                grid.Highlights.AddRange(highlightCriteria.Values);
+                grid.Invalidate();
+            }
+            LogStore.Highlights.Clear();
+            LogStore.Highlights.AddRange(highlightCriteria.Values);
+            LogStore.Show(SelectedItems);
+            highlightMenu.ItemLinks.Clear();
+            highlightMenu.ItemLinks.Add(resetZoomItem);
+            foreach (var pair in highlightCriteria.ToList()) {
+                var remove = new BarButtonItem { Caption = "Remove Highlight: " + pair.Value.Text };
+                remove.ItemClick += (s, a) => {
+                    highlightCriteria.Remove(pair.Key);
+                    AppSettings.OnHighlightsChanged();
+                };
+                highlightMenu.ItemLinks.Add(remove, highlightMenu.ItemLinks.Count == 1);
+            }
+            var removeAll = new BarButtonItem { Caption = "Remove All Highlights" };
+            removeAll.ItemClick += (s, a) => OnSetHighlights(new List<SearchHighlightCriteria>());
+            highlightMenu.ItemLinks.Add(removeAll, true);
+            RefreshActions();
+        }
+
+        /// <summary>
+        /// Show in Search Results: the current filter's entries join the search results.</summary>
+        private void btnSearchResultsAdd_ItemClick(object sender, ItemClickEventArgs e) {
+            if (currentFilter != null) {
+                TabHost.Add(currentFilter);
+            }
+        }
+
+        #endregion
 
         #region Tail
 
@@ -989,8 +1112,6 @@ namespace Veltevik.LogViewer.Viewer {
             Codes.alu.wbn(Codes.alo.vwu = settings.Options.elc().ToArray());
         }
 
-        private void AppSettings_HighlightsChanged() => throw new NotImplementedException();
-
         private void LogViewer_ResizeEnd(object sender, EventArgs e) {
         }
 
@@ -1109,14 +1230,11 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnFullScreen_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnGraph_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHelp_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnHighLightOn_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Copy: the text selected in the entry text box, else all of it.</summary>
         private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
         }
-        private void btnNextHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnNotifications_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenMessageInTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -1136,7 +1254,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnPrettyNumbers_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPrettyUnformatted_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnPrettyXml_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnPreviousHighlight_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Log File Properties: a new name given there renames the log; a deleted in-memory log is
         /// read again.</summary>
@@ -1176,7 +1293,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnRules_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSaveTemplate_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSaveWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnSearchResultsAdd_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSetCategory_Popup(object sender, EventArgs e) => throw new NotImplementedException();
         private void btnSettings_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnTimeOffset_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -1370,7 +1486,15 @@ namespace Veltevik.LogViewer.Viewer {
         private void TxtLogItem_SelectionChanged(object sender, EventArgs e) {
         }
 
+        /// <summary>
+        /// A right click on the entry text box shows its menu.</summary>
         private void txtLogItem_MouseUp(object sender, MouseEventArgs e) {
+            if (e.Button == MouseButtons.Right) {
+                if (highlightMenu.ItemLinks.Count == 0) {
+                    AppSettings_HighlightsChanged();
+                }
+                highlightMenu.ShowPopup(Cursor.Position);
+            }
         }
 
         private void lblWarningLogEntry_HyperlinkClick(object sender, HyperlinkClickEventArgs e) => throw new NotImplementedException();

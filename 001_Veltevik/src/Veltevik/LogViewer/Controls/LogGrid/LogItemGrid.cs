@@ -53,6 +53,11 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 		internal LogFile LogFile { get; private set; }
 
 		/// <summary>
+		/// The highlights whose matches the grid paints.
+		/// </summary>
+		internal List<SearchHighlightCriteria> Highlights => styleSource.Highlights;
+
+		/// <summary>
 		/// The selected items, in the grid's order.
 		/// </summary>
 		internal List<LogItem> SelectedItems
