@@ -75,11 +75,7 @@ namespace Veltevik.Tests
             Assert.Equal(new[] { 1, 2, 3, 4 }, ((Filter)viewer.Controller.Selection).Items.Select(i => i.Index));
 
             var path = Path.Combine(folder, "bookmarks.log");
-            Answer<Form>(dialog =>
-            {
-                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                All(dialog).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
-            });
+            SaveAs(path);
             Click("btnExportBookmarks");
             Assert.Equal(path, viewer.CurrentLogFile.File.FullName);
             WaitFor(() => !viewer.CurrentLogFile.Loading);

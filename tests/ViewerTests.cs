@@ -121,6 +121,29 @@ namespace Veltevik.Tests
             return text;
         }
 
+        /// <summary>
+        /// Opens the submenu named, as the user does, and chooses its item of that caption.
+        /// </summary>
+        protected void ChooseInMenu(string menu, string caption)
+        {
+            var item = (BarSubItem)viewer.Controls.OfType<RibbonControl>().Single().Items.First(i => i.Name == menu);
+            ((EventHandler)typeof(BarSubItem).GetField("GetItemData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(item))?.Invoke(item, EventArgs.Empty);
+            item.ItemLinks.Single(l => l.Caption == caption).Item.PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Answers the next save dialog with the file name.
+        /// </summary>
+        protected void SaveAs(string path)
+        {
+            Answer<Form>(dialog =>
+            {
+                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(dialog).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+            });
+        }
+
         protected static T Named<T>(Control parent, string name) where T : Control => All(parent).OfType<T>().Single(c => c.Name == name);
     }
 

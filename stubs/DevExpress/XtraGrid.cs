@@ -166,6 +166,24 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
+        /// Shows the view's filter row and previews as its options say; a row with a preview is
+        /// three lines high.
+        /// </summary>
+        internal void ApplyOptions()
+        {
+            if (mainView.OptionsView.ShowAutoFilterRow != filterBoxes.Count > 0)
+                ShowFilterRow(mainView.OptionsView.ShowAutoFilterRow);
+            var height = mainView.OptionsView.ShowPreview ? 3 * Font.Height + 8 : Font.Height + 9;
+            if (RowTemplate.Height != height)
+            {
+                RowTemplate.Height = height;
+                var count = RowCount;
+                RowCount = 0;
+                RowCount = count;
+            }
+        }
+
+        /// <summary>
         /// Shows or hides the auto filter row; hiding it shows every row again.
         /// </summary>
         internal void ShowFilterRow(bool show)
@@ -353,8 +371,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal event Action Changed;
 
+        private bool showPreview;
+
         public bool RowAutoHeight { get; set; }
-        public bool ShowPreview { get; set; }
+
+        public bool ShowPreview
+        {
+            get { return showPreview; }
+            set
+            {
+                showPreview = value;
+                Changed?.Invoke();
+            }
+        }
 
         public bool ShowAutoFilterRow
         {
@@ -441,7 +470,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridView()
         {
-            OptionsView.Changed += () => GridControl?.ShowFilterRow(OptionsView.ShowAutoFilterRow);
+            OptionsView.Changed += () => GridControl?.ApplyOptions();
         }
 
         public GridControl GridControl { get; internal set; }

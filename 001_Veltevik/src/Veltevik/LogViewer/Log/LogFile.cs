@@ -62,6 +62,19 @@ namespace Veltevik.LogViewer.Log
 		internal long ReadPosition { get; set; }
 
 		/// <summary>
+		/// The part of the file the log reads: from StartPosition to StopPosition.
+		/// </summary>
+		internal long StartPosition { get; set; }
+
+		internal long StopPosition { get; set; } = long.MaxValue;
+
+		/// <summary>
+		/// The encoding the file is read with; null finds it from the file's byte order mark,
+		/// else UTF-8.
+		/// </summary>
+		internal System.Text.Encoding Encoding { get; set; }
+
+		/// <summary>
 		/// Set when the log is closed, so that a read in progress stops.
 		/// </summary>
 		internal bool Closed { get; set; }

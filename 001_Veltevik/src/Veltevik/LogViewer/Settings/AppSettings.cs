@@ -145,6 +145,21 @@ namespace Veltevik.LogViewer.Settings
 		/// </summary>
 		public List<string> Encodings { get; set; } = new List<string>();
 
+		/// <summary>
+		/// Whether the grids show a preview of each message below its row.
+		/// </summary>
+		public bool GridPreview { get; set; }
+
+		/// <summary>
+		/// The most characters of a message that a grid cell shows.
+		/// </summary>
+		public int MessageSize { get; set; } = 3000;
+
+		/// <summary>
+		/// The fields of the grid columns that are hidden.
+		/// </summary>
+		public List<string> HiddenColumns { get; set; } = new List<string>();
+
 		internal bool eha()
 		{
 			return ProcessLogging;

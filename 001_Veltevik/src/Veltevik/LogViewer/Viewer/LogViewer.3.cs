@@ -21,6 +21,7 @@ using Veltevik.LogViewer.Files;
 using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.Settings;
+using Veltevik.LogViewer.Util.Syntax;
 using Veltevik.Windows.Common.Util;
 
 namespace Veltevik.LogViewer.Viewer {
@@ -99,7 +100,7 @@ namespace Veltevik.LogViewer.Viewer {
                 var grid = CurrentGrid;
                 if (grid == null) {
                     grid = new Controls.LogGrid.LogItemGrid { Dock = DockStyle.Fill };
-                    grid.SelectedItemsChanged += () => LogStore.Show(grid.SelectedItems);
+                    grid.SelectedItemsChanged += () => ShowSelection(grid);
                     // The user selecting the last row turns auto-scroll on, another row turns it off.
                     grid.CellMouseClick += (s, e) => autoScroll = e.RowIndex == grid.RowCount - 1;
                     grid.KeyUp += (s, e) => autoScroll = grid.CurrentCell?.RowIndex == grid.RowCount - 1;
@@ -122,7 +123,7 @@ namespace Veltevik.LogViewer.Viewer {
                 grid.BringToFront();
                 CurrentCounters.PropertyChanged += OnCountersChanged;
                 LogIndex.Select(view);
-                LogStore.Show(grid.SelectedItems);
+                ShowSelection(grid);
                 Filters.Visited(view);
             } else {
                 LogStore.Show(new LogItem[0]);
@@ -687,7 +688,12 @@ namespace Veltevik.LogViewer.Viewer {
             return WebRequest.DefaultWebProxy;
         }
 
-        private Image GetTabImage(Uri uri) => throw new NotImplementedException();
+        /// <summary>
+        /// A file browser tab shows the file browser's first file-type image.</summary>
+        private Image GetTabImage(Uri uri) {
+            var images = Veltevik.FileSystem.Browser.Utils.FileSystemManager.SmallImages.Images;
+            return images.Count > 0 ? images[0] : null;
+        }
 
         /// <summary>
         /// Shows the current view's counts and the number of open files.</summary>
@@ -728,6 +734,8 @@ namespace Veltevik.LogViewer.Viewer {
             wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
             wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
             ToolbarSync.Sync();
+            // Export Log Entries.
+            helpItem.Enabled = hasLog;
             // Merge Log Files and Merge Filters.
             copyItem.Enabled = resetLayoutItem.Enabled = hasLog;
         }
@@ -845,6 +853,217 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnSearchResultsAdd_ItemClick(object sender, ItemClickEventArgs e) {
             if (currentFilter != null) {
                 TabHost.Add(currentFilter);
+            }
+        }
+
+        #endregion
+
+        #region View and export
+
+        private const string ExportTypes = @"CSV files (*.csv)|*.csv|HTML files (*.html)|*.html|Log files (*.log)|*.log";
+
+        /// <summary>
+        /// Export Log Entries: the current view's entries go to a CSV, HTML or log file, chosen
+        /// by the file's type; a log file is then opened.</summary>
+        private void btnExport_ItemClick(object sender, ItemClickEventArgs e) {
+            if (CurrentItems != null) {
+                ExportEntries(CurrentItems, @"Export Log Entries", ExportTypes);
+            }
+        }
+
+        /// <summary>
+        /// Writes the entries to the file the user names, as CSV or HTML with the current grid's
+        /// columns, or as a log file, which is opened.</summary>
+        private void ExportEntries(List<LogItem> items, string title, string types) {
+            using (var dialog = new SaveFileDialog { Title = title, Filter = types }) {
+                if (items.Count == 0 || dialog.ShowDialog(this) != DialogResult.OK) {
+                    return;
+                }
+                var fields = CurrentGrid?.MainView.Columns.Where(c => c.Visible).Select(c => c.FieldName).ToList() ?? new List<string>();
+                var extension = Path.GetExtension(dialog.FileName).ToLowerInvariant();
+                if (extension == ".csv") {
+                    Func<string, string> quote = v => "\"" + (v ?? string.Empty).Replace("\"", "\"\"") + "\"";
+                    File.WriteAllLines(dialog.FileName, new[] { string.Join(",", fields.Select(quote)) }
+                        .Concat(items.Select(i => string.Join(",", fields.Select(f => quote(i.ValueOf(f)))))));
+                } else if (extension == ".html" || extension == ".htm") {
+                    Func<string, string, string> cells = (tag, v) => "<" + tag + ">" + WebUtility.HtmlEncode(v ?? string.Empty).Replace("\n", "<br>") + "</" + tag + ">";
+                    File.WriteAllText(dialog.FileName, "<html><body><table border=\"1\">\n<tr>" + string.Concat(fields.Select(f => cells("th", f))) + "</tr>\n"
+                        + string.Concat(items.Select(i => "<tr>" + string.Concat(fields.Select(f => cells("td", i.ValueOf(f)))) + "</tr>\n")) + "</table></body></html>\n");
+                } else {
+                    File.WriteAllLines(dialog.FileName, items.Select(i => i.Entry.OriginalLogEntry));
+                    OpenFile(new FileInfo(dialog.FileName));
+                }
+            }
+        }
+
+        private void ShowSyntax(SyntaxType syntax, BarCheckItem item) {
+            if (item.Checked) {
+                LogStore.Syntax = syntax;
+                LogStore.Show(SelectedItems);
+            }
+        }
+
+        private void btnPrettyXml_CheckedChanged(object sender, ItemClickEventArgs e) {
+            ShowSyntax(SyntaxType.Xml, timestampCheckItem);
+        }
+
+        private void btnPrettyJson_CheckedChanged(object sender, ItemClickEventArgs e) {
+            ShowSyntax(SyntaxType.Json, levelCheckItem);
+        }
+
+        private void btnPrettyUnformatted_CheckedChanged(object sender, ItemClickEventArgs e) {
+            ShowSyntax(SyntaxType.Unformatted, threadCheckItem);
+        }
+
+        private void btnPrettyNumbers_CheckedChanged(object sender, ItemClickEventArgs e) {
+            ShowSyntax(SyntaxType.Numbers, sourceCheckItem);
+        }
+
+        private void btnChkWordWrap_CheckedChanged(object sender, ItemClickEventArgs e) {
+            skinTonePalette.WordWrap = showBookmarksItem.Checked;
+        }
+
+        /// <summary>
+        /// Fills the menu with check items that run their action when chosen.</summary>
+        private static void FillMenu(BarSubItem menu, IEnumerable<Tuple<string, bool, Action>> choices) {
+            menu.ItemLinks.Clear();
+            foreach (var choice in choices) {
+                var item = new BarCheckItem { Caption = choice.Item1, Checked = choice.Item2 };
+                item.ItemClick += (s, e) => choice.Item3();
+                menu.ItemLinks.Add(item);
+            }
+        }
+
+        private IEnumerable<Controls.LogGrid.LogItemGrid> Grids => logGrids.Values.Concat(filterGrids.Values);
+
+        /// <summary>
+        /// Grid View: one line per entry, or a preview of its message below it.</summary>
+        private void RecentWorkspacesMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(recentWorkspacesMenu, new[] { false, true }.Select(preview => Tuple.Create(preview ? "Message Preview" : "Single Line", appSettings.Options.GridPreview == preview, (Action)(() => {
+                appSettings.Options.GridPreview = preview;
+                appSettings.Save();
+                Grids.ToList().ForEach(g => g.MainView.OptionsView.ShowPreview = preview);
+            }))));
+        }
+
+        /// <summary>
+        /// Message Size: the most characters of a message that a cell shows.</summary>
+        private void RecentFoldersMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(recentFoldersMenu, new[] { 100, 500, 1000, 3000 }.Select(size => Tuple.Create(size + " Characters", appSettings.Options.MessageSize == size, (Action)(() => {
+                appSettings.Options.MessageSize = size;
+                appSettings.Save();
+                DevExpress.Utils.Paint.MultiColorDrawStringParams.MaxTextLength = size;
+                Grids.ToList().ForEach(g => g.Invalidate());
+            }))));
+        }
+
+        /// <summary>
+        /// Grid Columns: which of the current grid's columns show, in every grid.</summary>
+        private void PluginsMenu_GetItemData(object sender, EventArgs e) {
+            var columns = CurrentGrid?.MainView.Columns.ToList() ?? new List<DevExpress.XtraGrid.Columns.GridColumn>();
+            FillMenu(pluginsMenu, columns.Select(column => Tuple.Create(column.Caption, column.Visible, (Action)(() => {
+                var hidden = appSettings.Options.HiddenColumns;
+                if (!hidden.Remove(column.FieldName)) {
+                    hidden.Add(column.FieldName);
+                }
+                appSettings.Save();
+                foreach (var grid in Grids.Where(g => g.MainView.Columns[column.FieldName] != null)) {
+                    grid.MainView.Columns[column.FieldName].Visible = !hidden.Contains(column.FieldName);
+                    grid.MainView.LayoutChanged();
+                }
+            }))));
+        }
+
+        /// <summary>
+        /// Reload with Encoding: the encodings of the settings and the common ones.</summary>
+        private void ReloadWithMenu_GetItemData(object sender, EventArgs e) {
+            var names = appSettings.Options.Encodings.Concat(new[] { "utf-8", "utf-16", "us-ascii", "iso-8859-1" }).Distinct(StringComparer.OrdinalIgnoreCase);
+            FillMenu(columnsSubMenu, names.Select(name => Tuple.Create(name, string.Equals(CurrentLogFile?.Encoding?.WebName, name, StringComparison.OrdinalIgnoreCase), (Action)(() => {
+                if (CurrentLogFile == null) {
+                    return;
+                }
+                try {
+                    CurrentLogFile.Encoding = System.Text.Encoding.GetEncoding(name);
+                } catch (ArgumentException error) {
+                    ShowException(error, @"Reload with Encoding");
+                    return;
+                }
+                Controller.Reload(CurrentLogFile);
+            }))));
+        }
+
+        /// <summary>
+        /// Open Part: the last megabytes of the current file, or the range of megabytes the user
+        /// gives, open as a log of their own.</summary>
+        private void OpenPartMenu_GetItemData(object sender, EventArgs e) {
+            const long megabyte = 1024 * 1024;
+            var file = CurrentLogFile?.File;
+            var parts = new[] { 1, 10, 100 }.Select(size => Tuple.Create("Last " + size + " MB", false, (Action)(() => {
+                if (file != null) {
+                    file.Refresh();
+                    Controller.Select(Controller.OpenPart(file, Math.Max(0, file.Length - size * megabyte), long.MaxValue, "last " + size + " MB"));
+                }
+            }))).ToList();
+            parts.Add(Tuple.Create("Range...", false, (Action)(() => {
+                var range = file == null ? null : Masks.InputDialog.Ask(this, @"Open Part: from and to, in MB (for example 0-5)", "0-1", false);
+                var ends = range?.Split('-');
+                if (ends == null) {
+                    return;
+                }
+                if (ends.Length != 2 || !double.TryParse(ends[0], out var from) || !double.TryParse(ends[1], out var to) || from < 0 || to <= from) {
+                    Masks.MessageDialog.Show(this, "Enter the range as two numbers of megabytes, such as 0-5.", @"Open Part", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+                Controller.Select(Controller.OpenPart(file, (long)(from * megabyte), (long)(to * megabyte), range.Trim() + " MB"));
+            })));
+            FillMenu(layoutMenu, parts);
+        }
+
+        private int clipboardLogs;
+
+        /// <summary>
+        /// File From Clipboard: the clipboard's text becomes an in-memory log.</summary>
+        private void btnFileFromClipboard_ItemClick(object sender, ItemClickEventArgs e) {
+            var text = Clipboard.GetText();
+            if (string.IsNullOrWhiteSpace(text)) {
+                Masks.MessageDialog.Show(this, "The clipboard holds no text.", @"File From Clipboard", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik"));
+            var file = new FileInfo(Path.Combine(folder.FullName, "Clipboard " + ++clipboardLogs + ".log"));
+            File.WriteAllText(file.FullName, text);
+            Controller.Select(Controller.OpenInMemory(file));
+        }
+
+        private FormBorderStyle windowedBorder;
+        private FormWindowState windowedState;
+
+        /// <summary>
+        /// Full Screen: maximised without borders, and back.</summary>
+        private void btnFullScreen_CheckedChanged(object sender, ItemClickEventArgs e) {
+            if (showPluginsItem.Checked) {
+                windowedBorder = FormBorderStyle;
+                windowedState = WindowState;
+                FormBorderStyle = FormBorderStyle.None;
+                WindowState = FormWindowState.Maximized;
+            } else {
+                FormBorderStyle = windowedBorder;
+                WindowState = windowedState;
+            }
+        }
+
+        /// <summary>
+        /// Shows the window's controls in the skin tone's colours.</summary>
+        private void ApplySkinTone(Control control, ApplicationSkinTone tone) {
+            control.BackColor = tone == ApplicationSkinTone.Dark ? Color.FromArgb(45, 45, 48) : tone == ApplicationSkinTone.Gray ? Color.FromArgb(210, 210, 210) : Color.Empty;
+            control.ForeColor = tone == ApplicationSkinTone.Dark ? Color.Gainsboro : Color.Empty;
+            if (control is DataGridView grid) {
+                grid.BackgroundColor = control.BackColor.IsEmpty ? SystemColors.Window : control.BackColor;
+                grid.DefaultCellStyle.BackColor = control.BackColor;
+                grid.DefaultCellStyle.ForeColor = control.ForeColor;
+            }
+            foreach (Control child in control.Controls) {
+                ApplySkinTone(child, tone);
             }
         }
 
@@ -1067,25 +1286,17 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnExportBookmarks_ItemClick(object sender, ItemClickEventArgs e) {
-            ExportEntries(Workspace.Bookmarks.Items, @"Export Bookmarks");
-        }
-
-        /// <summary>
-        /// Writes the entries to a log file that the user names, and opens it.</summary>
-        private void ExportEntries(List<LogItem> items, string title) {
-            using (var dialog = new SaveFileDialog { Title = title, Filter = @"Log files (*.log)|*.log|All files (*.*)|*.*" }) {
-                if (items.Count == 0 || dialog.ShowDialog(this) != DialogResult.OK) {
-                    return;
-                }
-                File.WriteAllLines(dialog.FileName, items.Select(i => i.Entry.OriginalLogEntry));
-                OpenFile(new FileInfo(dialog.FileName));
-            }
+            ExportEntries(Workspace.Bookmarks.Items, @"Export Bookmarks", @"Log files (*.log)|*.log");
         }
 
         #endregion
 
 
-        private void HandleFloatingKeyDown(object sender, KeyEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Keys pressed in a floating window act as in the main window.</summary>
+        private void HandleFloatingKeyDown(object sender, KeyEventArgs e) {
+            LogViewerForm_KeyDown(sender, e);
+        }
 
         private void LoadManager_LoadComplete(object sender, EventArgs e) {
         }
@@ -1102,6 +1313,7 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void AppSettings_SkinChanged() {
+            ApplySkinTone(this, AppSettings.Appearance.Skin);
             Invalidate(true);
         }
 
@@ -1126,11 +1338,8 @@ namespace Veltevik.LogViewer.Viewer {
 
         #region Ribbon and menu handlers
 
-        private void RecentWorkspacesMenu_GetItemData(object sender, EventArgs e) => throw new NotImplementedException();
 
-        private void RecentFoldersMenu_GetItemData(object sender, EventArgs e) => throw new NotImplementedException();
 
-        private void PluginsMenu_GetItemData(object sender, EventArgs e) => throw new NotImplementedException();
 
         private void Ribbon_ShortcutItemClick(object sender, ShortcutItemClickEventArgs e) {
         }
@@ -1159,7 +1368,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnArchive_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnChkWordWrap_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) {
             if (CurrentLogFile != null) {
                 Controller.ClearEntries(CurrentLogFile);
@@ -1225,9 +1433,6 @@ namespace Veltevik.LogViewer.Viewer {
             treeList.ExpandAll();
         }
         private void btnExploreDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnExport_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFileFromClipboard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnFullScreen_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnGraph_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHelp_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
@@ -1250,10 +1455,6 @@ namespace Veltevik.LogViewer.Viewer {
         }
         private void btnParserEdit_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnParserWizard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnPrettyJson_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnPrettyNumbers_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnPrettyUnformatted_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnPrettyXml_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Log File Properties: a new name given there renames the log; a deleted in-memory log is
         /// read again.</summary>
@@ -1304,6 +1505,9 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void LogViewerForm_Load(object sender, EventArgs e) {
             RefreshActions();
+            if (AppSettings.Appearance.Skin != ApplicationSkinTone.Light) {
+                ApplySkinTone(this, AppSettings.Appearance.Skin);
+            }
         }
 
         private void LogViewerForm_Shown(object sender, EventArgs e) {
@@ -1497,7 +1701,27 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
 
-        private void lblWarningLogEntry_HyperlinkClick(object sender, HyperlinkClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// The warning's Override link shows every selected entry, past the limit.</summary>
+        private void lblWarningLogEntry_HyperlinkClick(object sender, HyperlinkClickEventArgs e) {
+            if (e.Link == "overridelimit" && CurrentGrid != null) {
+                selectionLimitOverridden = true;
+                ShowSelection(CurrentGrid);
+            }
+        }
+
+        private const int SelectionLimit = 10000;
+        private bool selectionLimitOverridden;
+
+        /// <summary>
+        /// Shows the grid's selected entries in the entry text box; past the selection limit,
+        /// only the focused one, and the warning that says so.</summary>
+        private void ShowSelection(Controls.LogGrid.LogItemGrid grid) {
+            var items = grid.SelectedItems;
+            var limited = items.Count > SelectionLimit && !selectionLimitOverridden;
+            statusInfoLabel.Visible = limited;
+            LogStore.Show(limited ? items.Where(i => i == grid.MainView.GetRow(grid.CurrentCell?.RowIndex ?? -1)) : items);
+        }
 
         private void bcBehavior_CustomItemContents(object sender, EventArgs e) {
         }

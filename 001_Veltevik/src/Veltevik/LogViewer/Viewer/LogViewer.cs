@@ -599,6 +599,8 @@ namespace Veltevik.LogViewer.Viewer {
 			recentFoldersMenu.GetItemData += RecentFoldersMenu_GetItemData;
 			pluginsMenu.GetItemData += PluginsMenu_GetItemData;
 			exportMenu.GetItemData += (s, e) => FillColumnMenu(exportMenu, AddInstantFilter);
+			columnsSubMenu.GetItemData += ReloadWithMenu_GetItemData;
+			layoutMenu.GetItemData += OpenPartMenu_GetItemData;
 			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => AddListFilter(FilterType.ByValueFilter, field));
 
 			ribbonControl.Manager.ShortcutItemClick += Ribbon_ShortcutItemClick;

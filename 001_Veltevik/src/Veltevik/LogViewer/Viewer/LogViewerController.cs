@@ -97,10 +97,32 @@ namespace Veltevik.LogViewer.Viewer
 		/// </summary>
 		public LogFile Open(FileInfo file)
 		{
-			var open = TreeNodes.Children.Find(f => string.Equals(f.File.FullName, file.FullName, StringComparison.OrdinalIgnoreCase));
+			var open = TreeNodes.Children.Find(f => string.Equals(f.File.FullName, file.FullName, StringComparison.OrdinalIgnoreCase) && f.StartPosition == 0 && f.StopPosition == long.MaxValue);
 			if (open != null)
 				return open;
-			var logFile = new DatabaseLogFileSource(file);
+			return Add(new DatabaseLogFileSource(file));
+		}
+
+		/// <summary>
+		/// Opens the part of the file from start to stop as a log of its own.
+		/// </summary>
+		public LogFile OpenPart(FileInfo file, long start, long stop, string part)
+		{
+			var logFile = new DatabaseLogFileSource(file) { StartPosition = start, StopPosition = stop };
+			logFile.Rename(file.Name + " (" + part + ")");
+			return Add(logFile);
+		}
+
+		/// <summary>
+		/// Opens the file as an in-memory log, such as the text of the clipboard.
+		/// </summary>
+		public LogFile OpenInMemory(FileInfo file)
+		{
+			return Add(new LogFileInMemory(file));
+		}
+
+		private LogFile Add(LogFile logFile)
+		{
 			TreeNodes.Children.Add(logFile);
 			LogFileCountChanged?.Invoke();
 			Load(logFile, false);
@@ -256,9 +278,9 @@ namespace Veltevik.LogViewer.Viewer
 			{
 				if (!file.Exists)
 					throw new LogFileLoadException("The file " + file.FullName + " does not exist.", 0, new FileNotFoundException(null, file.FullName));
-				var length = file.Length;
+				var length = Math.Min(file.Length, logFile.StopPosition);
 				logFile.Parser = ChooseParser(file);
-				if (!ReadRange(logFile, file, 0, length, out var lines))
+				if (!ReadRange(logFile, file, logFile.StartPosition, length, out var lines))
 					throw new LogFileLoadException(Describe(ParseFailureReason.NoEntriesFound, file), lines, null);
 				logFile.ReadPosition = length;
 				Raise(() => Loaded(logFile, reload, null));
@@ -278,7 +300,7 @@ namespace Veltevik.LogViewer.Viewer
 		private bool ReadRange(LogFile logFile, FileInfo file, long start, long stop, out int lines)
 		{
 			var found = false;
-			using (var reader = new TextLogReader(logFile.Parser))
+			using (var reader = new TextLogReader(logFile.Parser, logFile.Encoding))
 			{
 				var batch = reader.InitializeRead(LogEntry.TemplateAlgorighm, file, start, stop);
 				while (!logFile.Closed)
@@ -328,7 +350,7 @@ namespace Veltevik.LogViewer.Viewer
 		{
 			var file = logFile.File;
 			file.Refresh();
-			var length = file.Exists ? file.Length : 0;
+			var length = file.Exists ? Math.Min(file.Length, logFile.StopPosition) : 0;
 			var changed = false;
 			if (file.Exists && length > logFile.ReadPosition)
 				changed = ReadRange(logFile, file, logFile.ReadPosition, length, out _);

@@ -93,12 +93,13 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 			{
 				if (!Fields.TryGetValue(column.Type, out var field) || view.Columns[field.Item1] != null)
 					continue;
-				var gridColumn = new GridColumn { FieldName = field.Item1, Caption = column.Caption ?? field.Item1, Visible = column.Visible, VisibleIndex = view.Columns.Count, Width = column.GetWidth(field.Item2) };
+				var gridColumn = new GridColumn { FieldName = field.Item1, Caption = column.Caption ?? field.Item1, Visible = column.Visible && !AppSettings.Current.Options.HiddenColumns.Contains(field.Item1), VisibleIndex = view.Columns.Count, Width = column.GetWidth(field.Item2) };
 				if (column.IsDate())
 					gridColumn.DisplayFormat.FormatString = LogItem.DateFormat;
 				view.Columns.Add(gridColumn);
 			}
 			view.PreviewFieldName = "Message";
+			view.OptionsView.ShowPreview = AppSettings.Current.Options.GridPreview;
 			levelKeys.Clear();
 			scannedItems = 0;
 			// The painter is made once: it follows later column changes through the view's Layout
@@ -107,6 +108,7 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 				painter = new RowStylePainter(view, styleSource, AppSettings.Current.ColorSet);
 			else
 				view.LayoutChanged();
+			DevExpress.Utils.Paint.MultiColorDrawStringParams.MaxTextLength = AppSettings.Current.Options.MessageSize;
 			DataSource = items ?? logFile.Items;
 			RefreshRows();
 		}
