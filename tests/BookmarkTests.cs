@@ -34,12 +34,7 @@ namespace Veltevik.Tests
             Bookmark(1, 4);
             var two = Open(Copy("two.log"));
             Grid.CurrentCell = Grid[0, 3];
-            Answer<Masks.InputDialog>(dialog =>
-            {
-                Named<MemoEdit>(dialog, "text").Text = "the failure";
-                Named<SimpleButton>(dialog, "btnOk").PerformClick();
-            });
-            Click("btnNote");
+            Enter("btnNote", "the failure");
             Assert.Equal(new[] { one.Items[1], two.Items[3], one.Items[4] }, Bookmarks);
             Assert.Equal(3, Panel.RowCount);
             Assert.Equal("the failure", Panel.MainView.GetRowCellValue(1, "Note"));

@@ -127,21 +127,43 @@ namespace Veltevik.Tests
         protected void ChooseInMenu(string menu, string caption)
         {
             var item = (BarSubItem)viewer.Controls.OfType<RibbonControl>().Single().Items.First(i => i.Name == menu);
-            ((EventHandler)typeof(BarSubItem).GetField("GetItemData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(item))?.Invoke(item, EventArgs.Empty);
+            foreach (var opening in new[] { "GetItemData", "Popup" })
+                ((EventHandler)typeof(BarSubItem).GetField(opening, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(item))?.Invoke(item, EventArgs.Empty);
             item.ItemLinks.Single(l => l.Caption == caption).Item.PerformClick();
             Application.DoEvents();
         }
 
         /// <summary>
-        /// Answers the next save dialog with the file name.
+        /// Answers the next save (or, with button "Open", open) dialog with the file name.
         /// </summary>
-        protected void SaveAs(string path)
+        protected void SaveAs(string path, string button = "Save")
         {
             Answer<Form>(dialog =>
             {
                 All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                All(dialog).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+                All(dialog).OfType<Button>().First(b => b.Text.Contains(button)).PerformClick();
             });
+        }
+
+        /// <summary>
+        /// Answers the next prompt for a name or a note with the text.
+        /// </summary>
+        protected void AnswerText(string text)
+        {
+            Answer<Masks.InputDialog>(dialog =>
+            {
+                Named<TextBox>(dialog, "text").Text = text;
+                Named<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOk").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Runs the command and answers the name or note it asks for.
+        /// </summary>
+        protected void Enter(string command, string text)
+        {
+            AnswerText(text);
+            Click(command);
         }
 
         protected static T Named<T>(Control parent, string name) where T : Control => All(parent).OfType<T>().Single(c => c.Name == name);

@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 using Veltevik.LogViewer.Log;
 
 namespace Properties2
@@ -7,6 +8,8 @@ namespace Properties2
 	/// The definition of a filter: which entries it keeps and what its node is called. Include
 	/// false turns it into an exclude filter, which keeps the entries that do not match.
 	/// </summary>
+	[XmlInclude(typeof(Veltevik.LogViewer.Files.LogFilter)), XmlInclude(typeof(FilterDefinition)), XmlInclude(typeof(RangeFilterTarget)),
+		XmlInclude(typeof(TimeFilterTarget)), XmlInclude(typeof(SessionFilter))]
 	public abstract class FilterSettings : IFilterSettings, INamed
 	{
 		private Veltevik.LogViewer.Settings.Notification.Notification notification;

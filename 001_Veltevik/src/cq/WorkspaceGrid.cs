@@ -29,6 +29,7 @@ namespace cq
 		internal void nvi()
 		{
 			list.Items.Clear();
+			list.Items.AddRange(Veltevik.LogViewer.Settings.AppSettings.Current.Workspaces.GetWorkspaceNames().ToArray());
 		}
 	}
 }

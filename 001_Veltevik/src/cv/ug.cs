@@ -8,5 +8,10 @@ namespace cv
 	internal static class ug
 	{
 		public static event Action<string> CategoryAddition;
+
+		internal static void OnCategoryAddition(string category)
+		{
+			CategoryAddition?.Invoke(category);
+		}
 	}
 }

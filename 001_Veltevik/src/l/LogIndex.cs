@@ -52,7 +52,12 @@ namespace l
 		/// </summary>
 		internal void deb(string category)
 		{
-			throw new NotImplementedException();
+			var settings = Veltevik.LogViewer.Settings.AppSettings.Current;
+			if (!settings.Categories.Contains(category))
+			{
+				settings.Categories.Add(category);
+				settings.Save();
+			}
 		}
 
 		/// <summary>

@@ -12,8 +12,6 @@ namespace Veltevik.LogViewer.Log
 	/// </summary>
 	internal sealed class Filter : TreeList.IVirtualTreeListData
 	{
-		private string name;
-
 		internal Filter(IFilterSettings settings)
 		{
 			Settings = settings;
@@ -31,7 +29,12 @@ namespace Veltevik.LogViewer.Log
 		/// <summary>
 		/// The name the user gave the node, or else its settings' name.
 		/// </summary>
-		public string Name => name ?? ((INamed)Settings).GetName();
+		public string Name => GivenName ?? ((INamed)Settings).GetName();
+
+		/// <summary>
+		/// The name the user gave the node, or null.
+		/// </summary>
+		internal string GivenName { get; set; }
 
 		/// <summary>
 		/// The items the filter keeps, in their order.
@@ -103,7 +106,7 @@ namespace Veltevik.LogViewer.Log
 		void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info)
 		{
 			if (info.Column.FieldName == TreeNodeRoot.NameField && !string.IsNullOrWhiteSpace(info.NewCellData as string))
-				name = (string)info.NewCellData;
+				GivenName = (string)info.NewCellData;
 		}
 	}
 }

@@ -47,6 +47,11 @@ namespace Veltevik.LogViewer.Log
 		public bool Loading { get; internal set; }
 
 		/// <summary>
+		/// The category the user put the log in, or null; the tree shows it after the name.
+		/// </summary>
+		public string Category { get; internal set; }
+
+		/// <summary>
 		/// True while what is appended to the file is read as it comes.
 		/// </summary>
 		public bool Tailing { get; internal set; }
@@ -111,7 +116,7 @@ namespace Veltevik.LogViewer.Log
 
 		void TreeList.IVirtualTreeListData.VirtualTreeGetCellValue(VirtualTreeGetCellValueInfo info)
 		{
-			info.CellData = TreeNodeRoot.CellValue(this, Name, info.Column.FieldName);
+			info.CellData = TreeNodeRoot.CellValue(this, Category == null ? Name : Name + " (" + Category + ")", info.Column.FieldName);
 		}
 
 		void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info)

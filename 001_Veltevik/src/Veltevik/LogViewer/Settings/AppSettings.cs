@@ -62,6 +62,15 @@ namespace Veltevik.LogViewer.Settings
 		[XmlArray("RecentFilters")]
 		public List<Properties2.FilterDefinition> dop { get; set; } = new List<Properties2.FilterDefinition>();
 
+		public Util.WorkspaceList Workspaces { get; set; } = new Util.WorkspaceList();
+
+		public List<Util.Workspace.Template> Templates { get; set; } = new List<Util.Workspace.Template>();
+
+		/// <summary>
+		/// The categories log files can be put in.
+		/// </summary>
+		public List<string> Categories { get; set; } = new List<string>();
+
 		/// <summary>
 		/// The colours the grid's rows are shown in.
 		/// </summary>

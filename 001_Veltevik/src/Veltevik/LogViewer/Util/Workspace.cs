@@ -1,15 +1,74 @@
+using System.Collections.Generic;
+using System.Linq;
+using Properties2;
+
 namespace Veltevik.LogViewer.Util
 {
 	/// <summary>
-	/// A saved set of log files with their bookmarks.
+	/// A saved set of log files with their filters, categories, bookmarks and notes.
 	/// </summary>
-	internal sealed class Workspace
+	public sealed class Workspace
 	{
+		public string Name { get; set; }
+
+		public List<Log> Logs { get; set; } = new List<Log>();
+
 		/// <summary>
-		/// A log entry marked in a workspace.
+		/// A log file of a workspace.
 		/// </summary>
-		internal sealed class Bookmark
+		public sealed class Log
 		{
+			public string Path { get; set; }
+
+			public string Category { get; set; }
+
+			public List<SavedFilter> Filters { get; set; } = new List<SavedFilter>();
+
+			public List<Bookmark> Bookmarks { get; set; } = new List<Bookmark>();
+		}
+
+		/// <summary>
+		/// A log entry marked in a workspace, by its place in its log.
+		/// </summary>
+		public sealed class Bookmark
+		{
+			public int Index { get; set; }
+
+			public string Note { get; set; }
+		}
+
+		/// <summary>
+		/// A filter with those below it, as a workspace or a template keeps it; Name is the name
+		/// the user gave its node, or null.
+		/// </summary>
+		public sealed class SavedFilter
+		{
+			public string Name { get; set; }
+
+			public FilterSettings Settings { get; set; }
+
+			public List<SavedFilter> Filters { get; set; } = new List<SavedFilter>();
+		}
+
+		/// <summary>
+		/// A saved filter tree that can be applied to another view.
+		/// </summary>
+		public sealed class Template
+		{
+			public string Name { get; set; }
+
+			public SavedFilter Filter { get; set; }
+		}
+	}
+
+	/// <summary>
+	/// The saved workspaces.
+	/// </summary>
+	public sealed class WorkspaceList : List<Workspace>
+	{
+		public List<string> GetWorkspaceNames()
+		{
+			return this.Select(w => w.Name).ToList();
 		}
 	}
 }

@@ -21,6 +21,7 @@ using Veltevik.LogViewer.Files;
 using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.Settings;
+using SavedWorkspace = Veltevik.LogViewer.Util.Workspace;
 using Veltevik.LogViewer.Util.Syntax;
 using Veltevik.Windows.Common.Util;
 
@@ -74,13 +75,28 @@ namespace Veltevik.LogViewer.Viewer {
         private void OpenFile(FileInfo file) {
             if (Basic.ArchiveManagement.IsArchive(file)) {
                 DirectoryInfo folder;
+                string progress = null;
+                Action<string> read = message => progress = message;
+                archiveManager.Progress += read;
                 try {
                     folder = archiveManager.Extract(file);
                 } catch (Exception e) when (e is LogFileLoadException || e is IOException || e is InvalidOperationException) {
                     ShowException(e, null);
                     return;
+                } finally {
+                    archiveManager.Progress -= read;
                 }
-                OpenFilesAndDirectories(Directory.GetFiles(folder.FullName, "*", SearchOption.AllDirectories), false);
+                // A saved analysis opens as the workspace it holds.
+                var analysis = Path.Combine(folder.FullName, AnalysisFile);
+                if (File.Exists(analysis)) {
+                    using (var stream = File.OpenRead(analysis)) {
+                        OpenWorkspace((SavedWorkspace)new System.Xml.Serialization.XmlSerializer(typeof(SavedWorkspace)).Deserialize(stream), folder.FullName);
+                    }
+                } else {
+                    OpenFilesAndDirectories(Directory.GetFiles(folder.FullName, "*", SearchOption.AllDirectories), false);
+                }
+                statusNote = progress ?? statusNote;
+                UpdateStatus(null, null);
                 return;
             }
             Controller.Select(Controller.Open(file));
@@ -401,15 +417,8 @@ namespace Veltevik.LogViewer.Viewer {
         /// view.</summary>
         private void btnPasteFilter_ItemClick(object sender, ItemClickEventArgs e) {
             if (copiedFilter != null && CurrentView != null) {
-                Controller.Select(Paste(CurrentView, copiedFilter));
+                Controller.Select(Restore(CurrentView, Save(copiedFilter)));
             }
-        }
-
-        private Filter Paste(object parent, Filter template) {
-            var filter = ((FilterSettings)template.Settings).Copy().GetFilter();
-            Controller.AddFilter(parent, filter);
-            template.Filters.ToList().ForEach(f => Paste(filter, f));
-            return filter;
         }
 
         private void btnBack_ItemClick(object sender, ItemClickEventArgs e) {
@@ -570,6 +579,7 @@ namespace Veltevik.LogViewer.Viewer {
                 return;
             }
             LogIndex.RefreshNode(logFile);
+            RestoreBookmarks(logFile);
             RefreshActions();
         }
 
@@ -734,19 +744,12 @@ namespace Veltevik.LogViewer.Viewer {
             wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
             wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
             ToolbarSync.Sync();
-            // Export Log Entries.
-            helpItem.Enabled = hasLog;
+            // Export Log Entries; Save and Add Workspace, Save Analysis and Templates; Open Workspace.
+            helpItem.Enabled = gotoBottomItem.Enabled = refreshItem.Enabled = addressItem.Enabled = languageMenu.Enabled = hasLog;
+            sortMenu.Enabled = true;
             // Merge Log Files and Merge Filters.
             copyItem.Enabled = resetLayoutItem.Enabled = hasLog;
         }
-
-        private void ShowWorkspacePanel() => throw new NotImplementedException();
-
-        private void OnWorkspaceSearch(string text) => throw new NotImplementedException();
-
-        private void OnWorkspaceReset() => throw new NotImplementedException();
-
-        private void OnWorkspaceViewChanged() => throw new NotImplementedException();
 
         #region Highlights and search results
 
@@ -1069,6 +1072,239 @@ namespace Veltevik.LogViewer.Viewer {
 
         #endregion
 
+        #region Workspaces, templates, analyses and categories
+
+        private const string AnalysisFile = "analysis.xml";
+
+        /// <summary>
+        /// The bookmarks of a workspace's logs, given once their entries are read.</summary>
+        private readonly Dictionary<LogFile, List<SavedWorkspace.Bookmark>> pendingBookmarks = new Dictionary<LogFile, List<SavedWorkspace.Bookmark>>();
+
+        private static SavedWorkspace.SavedFilter Save(Filter filter) {
+            return new SavedWorkspace.SavedFilter { Name = filter.GivenName, Settings = (FilterSettings)filter.Settings, Filters = filter.Filters.Select(Save).ToList() };
+        }
+
+        /// <summary>
+        /// Makes the saved filter, and those below it, again below the view.</summary>
+        private Filter Restore(object parent, SavedWorkspace.SavedFilter saved) {
+            var filter = saved.Settings.Copy().GetFilter();
+            filter.GivenName = saved.Name;
+            Controller.AddFilter(parent, filter);
+            saved.Filters.ForEach(f => Restore(filter, f));
+            return filter;
+        }
+
+        /// <summary>
+        /// A workspace of the logs with their categories, filters, bookmarks and notes; a log's
+        /// path is its name alone with relativePaths.</summary>
+        private SavedWorkspace Describe(string name, IEnumerable<LogFile> logs, bool relativePaths) {
+            return new SavedWorkspace {
+                Name = name,
+                Logs = logs.Select(l => new SavedWorkspace.Log {
+                    Path = relativePaths ? l.File.Name : l.File.FullName,
+                    Category = l.Category,
+                    Filters = l.Filters.Select(Save).ToList(),
+                    Bookmarks = Workspace.Bookmarks.Items.Where(i => i.LogFile == l).Select(i => new SavedWorkspace.Bookmark { Index = i.Index, Note = i.Note }).ToList()
+                }).ToList()
+            };
+        }
+
+        /// <summary>
+        /// Saves the open files under the name; in-memory logs are not kept.</summary>
+        private void SaveWorkspace(string name) {
+            if (string.IsNullOrWhiteSpace(name)) {
+                return;
+            }
+            appSettings.Workspaces.RemoveAll(w => w.Name == name.Trim());
+            appSettings.Workspaces.Add(Describe(name.Trim(), Controller.TreeNodes.Children.Where(l => !l.IsInMemory()), false));
+            appSettings.Save();
+            lastWorkspaceName = name.Trim();
+            WorkspaceHost.nvi();
+        }
+
+        private void btnSaveWorkspace_ItemClick(object sender, ItemClickEventArgs e) {
+            SaveWorkspace(lastWorkspaceName ?? Masks.InputDialog.Ask(this, @"Save Workspace", string.Empty, false));
+        }
+
+        private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) {
+            SaveWorkspace(Masks.InputDialog.Ask(this, @"Add Workspace", string.Empty, false));
+        }
+
+        /// <summary>
+        /// Opens the saved workspace of the name.</summary>
+        internal void OpenWorkspace(string name) {
+            var workspace = appSettings.Workspaces.Find(w => w.Name == name);
+            if (workspace != null) {
+                OpenWorkspace(workspace, null);
+                lastWorkspaceName = name;
+            }
+        }
+
+        /// <summary>
+        /// Closes every view and opens the workspace's files, relative to folder when one is given,
+        /// with their categories, filters and bookmarks; files that are gone are named in a
+        /// message.</summary>
+        private void OpenWorkspace(SavedWorkspace workspace, string folder) {
+            btnCloseAll_ItemClick(this, null);
+            var missing = new List<string>();
+            LogFile first = null;
+            foreach (var saved in workspace.Logs) {
+                var path = folder == null ? saved.Path : Path.Combine(folder, saved.Path);
+                if (!File.Exists(path)) {
+                    missing.Add(path);
+                    continue;
+                }
+                var logFile = Controller.Open(new FileInfo(path));
+                logFile.Category = saved.Category;
+                saved.Filters.ForEach(f => Restore(logFile, f));
+                pendingBookmarks[logFile] = saved.Bookmarks;
+                first = first ?? logFile;
+            }
+            Controller.Select(first);
+            if (missing.Count > 0) {
+                Masks.MessageDialog.Show(this, "These files of the workspace no longer exist:" + Environment.NewLine + string.Join(Environment.NewLine, missing),
+                    @"Open Workspace", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// Gives a workspace's log its bookmarks and notes once its entries are read.</summary>
+        private void RestoreBookmarks(LogFile logFile) {
+            if (!pendingBookmarks.TryGetValue(logFile, out var bookmarks)) {
+                return;
+            }
+            pendingBookmarks.Remove(logFile);
+            var marked = bookmarks.Where(b => b.Index < logFile.Items.Count).ToList();
+            Workspace.Bookmarks.Toggle(marked.Select(b => logFile.Items[b.Index]).ToList());
+            foreach (var bookmark in marked.Where(b => b.Note != null)) {
+                Workspace.SetNote(logFile.Items[bookmark.Index], bookmark.Note);
+            }
+        }
+
+        /// <summary>
+        /// Open Workspace: the saved workspaces.</summary>
+        private void WorkspacesMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(sortMenu, appSettings.Workspaces.GetWorkspaceNames().Select(name => Tuple.Create(name, name == lastWorkspaceName, (Action)(() => OpenWorkspace(name)))));
+        }
+
+        private void ShowWorkspacePanel() {
+            Workspace.mgx(true);
+            Workspace.BringToFront();
+        }
+
+        /// <summary>
+        /// The workspace panel's search selects the next entry holding the text.</summary>
+        private void OnWorkspaceSearch(string text) {
+            CurrentGrid?.SelectNext(i => i.Entry.OriginalLogEntry.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0, 1);
+        }
+
+        /// <summary>
+        /// The workspace panel's reset forgets the current workspace's name.</summary>
+        private void OnWorkspaceReset() {
+            lastWorkspaceName = null;
+        }
+
+        private void OnWorkspaceViewChanged() {
+            UpdateStatus(null, null);
+            RefreshActions();
+        }
+
+        private static string TemplateTypes => string.Join("|", ca.asf.Types.Select(t => t.Value + " (*." + t.Key + ")|*." + t.Key));
+
+        /// <summary>
+        /// Save Template: the selected filter, with those below it, under a name.</summary>
+        private void btnSaveTemplate_ItemClick(object sender, ItemClickEventArgs e) {
+            var name = currentFilter == null ? null : Masks.InputDialog.Ask(this, @"Save Template", currentFilter.Name, false);
+            if (!string.IsNullOrWhiteSpace(name)) {
+                appSettings.Templates.RemoveAll(t => t.Name == name);
+                appSettings.Templates.Add(new SavedWorkspace.Template { Name = name, Filter = Save(currentFilter) });
+                appSettings.Save();
+            }
+        }
+
+        private void btnRemoveTemplate_ItemClick(object sender, ItemClickEventArgs e) {
+            var chosen = Masks.ChoiceDialog.Ask(this, @"Remove Template", appSettings.Templates.Cast<object>(), new object[0], t => ((SavedWorkspace.Template)t).Name);
+            if (chosen?.Count > 0) {
+                appSettings.Templates.RemoveAll(chosen.Contains);
+                appSettings.Save();
+            }
+        }
+
+        /// <summary>
+        /// Templates: each one applies to the selected view; a template can also be written to,
+        /// or read from, a template file.</summary>
+        private void TemplatesMenu_GetItemData(object sender, EventArgs e) {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(SavedWorkspace.Template));
+            var items = appSettings.Templates.Select(t => Tuple.Create(t.Name, false, (Action)(() => {
+                if (CurrentView != null) {
+                    Controller.Select(Restore(CurrentView, t.Filter));
+                }
+            }))).ToList();
+            items.Add(Tuple.Create("Save to File...", false, (Action)(() => {
+                using (var dialog = new SaveFileDialog { Title = @"Save Template", Filter = TemplateTypes }) {
+                    if (currentFilter != null && dialog.ShowDialog(this) == DialogResult.OK) {
+                        using (var stream = File.Create(dialog.FileName)) {
+                            serializer.Serialize(stream, new SavedWorkspace.Template { Name = currentFilter.Name, Filter = Save(currentFilter) });
+                        }
+                    }
+                }
+            })));
+            items.Add(Tuple.Create("Open from File...", false, (Action)(() => {
+                using (var dialog = new OpenFileDialog { Title = @"Apply Template", Filter = TemplateTypes }) {
+                    if (CurrentView != null && dialog.ShowDialog(this) == DialogResult.OK) {
+                        using (var stream = File.OpenRead(dialog.FileName)) {
+                            Controller.Select(Restore(CurrentView, ((SavedWorkspace.Template)serializer.Deserialize(stream)).Filter));
+                        }
+                    }
+                }
+            })));
+            FillMenu(languageMenu, items);
+        }
+
+        /// <summary>
+        /// Save Analysis: a zip of the current log's entries with its filters, bookmarks and
+        /// notes; opening the zip brings them back.</summary>
+        private void btnArchive_ItemClick(object sender, ItemClickEventArgs e) {
+            var logFile = CurrentLogFile;
+            using (var dialog = new SaveFileDialog { Title = @"Save Analysis", Filter = @"Zip files (*.zip)|*.zip" }) {
+                if (logFile == null || dialog.ShowDialog(this) != DialogResult.OK) {
+                    return;
+                }
+                File.Delete(dialog.FileName);
+                using (var zip = System.IO.Compression.ZipFile.Open(dialog.FileName, System.IO.Compression.ZipArchiveMode.Create)) {
+                    using (var writer = new StreamWriter(zip.CreateEntry(logFile.File.Name).Open())) {
+                        logFile.Items.ForEach(i => writer.WriteLine(i.Entry.OriginalLogEntry));
+                    }
+                    using (var stream = zip.CreateEntry(AnalysisFile).Open()) {
+                        new System.Xml.Serialization.XmlSerializer(typeof(SavedWorkspace)).Serialize(stream, Describe(logFile.Name, new[] { logFile }, true));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Set Category: the categories, and a way to add one; the current log goes in the one
+        /// chosen.</summary>
+        private void btnSetCategory_Popup(object sender, EventArgs e) {
+            Action<string> set = category => {
+                if (CurrentLogFile != null && !string.IsNullOrWhiteSpace(category)) {
+                    CurrentLogFile.Category = category.Trim();
+                    LogIndex.RefreshNode(CurrentLogFile);
+                }
+            };
+            var items = appSettings.Categories.Select(c => Tuple.Create(c, CurrentLogFile?.Category == c, (Action)(() => set(c)))).ToList();
+            items.Add(Tuple.Create("Add Category...", false, (Action)(() => {
+                var category = Masks.InputDialog.Ask(this, @"Add Category", string.Empty, false);
+                if (!string.IsNullOrWhiteSpace(category)) {
+                    cv.ug.OnCategoryAddition(category.Trim());
+                    set(category);
+                }
+            })));
+            FillMenu(dockSubMenu, items);
+        }
+
+        #endregion
+
         #region Tail
 
         /// <summary>
@@ -1365,8 +1601,6 @@ namespace Veltevik.LogViewer.Viewer {
             dockState.SearchResults.Visibility = showStatusBarItem.Checked ? DockVisibility.Visible : DockVisibility.Hidden;
         }
 
-        private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnArchive_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) {
             if (CurrentLogFile != null) {
@@ -1382,8 +1616,12 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
         /// <summary>
-        /// Close All (and Close Workspace): closes every log.</summary>
+        /// Close All (and Close Workspace, which also forgets the workspace's name): closes every
+        /// log.</summary>
         private void btnCloseAll_ItemClick(object sender, ItemClickEventArgs e) {
+            if (e?.Item == nextBookmarkItem) {
+                lastWorkspaceName = null;
+            }
             foreach (var logFile in Controller.TreeNodes.Children.ToArray()) {
                 Controller.Close(logFile);
             }
@@ -1482,7 +1720,6 @@ namespace Veltevik.LogViewer.Viewer {
                 Controller.Reload(CurrentLogFile);
             }
         }
-        private void btnRemoveTemplate_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Rename: the focused log's node is edited in place.</summary>
         private void btnRename_ItemClick(object sender, ItemClickEventArgs e) {
@@ -1492,9 +1729,6 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
         private void btnRules_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnSaveTemplate_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnSaveWorkspace_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnSetCategory_Popup(object sender, EventArgs e) => throw new NotImplementedException();
         private void btnSettings_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnTimeOffset_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnVideos_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();

@@ -601,6 +601,8 @@ namespace Veltevik.LogViewer.Viewer {
 			exportMenu.GetItemData += (s, e) => FillColumnMenu(exportMenu, AddInstantFilter);
 			columnsSubMenu.GetItemData += ReloadWithMenu_GetItemData;
 			layoutMenu.GetItemData += OpenPartMenu_GetItemData;
+			sortMenu.GetItemData += WorkspacesMenu_GetItemData;
+			languageMenu.GetItemData += TemplatesMenu_GetItemData;
 			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => AddListFilter(FilterType.ByValueFilter, field));
 
 			ribbonControl.Manager.ShortcutItemClick += Ribbon_ShortcutItemClick;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using SharpCompress.Archives;
 using Veltevik.IO.Compression;
 using Veltevik.LogViewer.Common;
 
@@ -19,13 +20,25 @@ namespace Veltevik.LogViewer.Viewer.Basic
 			this.viewer = viewer;
 		}
 
+		private static readonly string[] TarExtensions = { ".tar", ".gz", ".tgz" };
+
 		/// <summary>
-		/// True for a file with an archive extension, whether or not an add-on opens it.
+		/// Raised with what the extraction of a tar archive is doing.
+		/// </summary>
+		internal event Action<string> Progress;
+
+		/// <summary>
+		/// True for a file with an archive extension, whether or not an add-on opens it. Zip and
+		/// tar archives the program opens itself.
 		/// </summary>
 		internal static bool IsArchive(FileInfo file)
 		{
-			return string.Equals(file.Extension, ".7z", StringComparison.OrdinalIgnoreCase) || FindDecompress(file) != null;
+			return string.Equals(file.Extension, ".7z", StringComparison.OrdinalIgnoreCase) || IsZip(file) || IsTar(file) || FindDecompress(file) != null;
 		}
+
+		private static bool IsZip(FileInfo file) => string.Equals(file.Extension, ".zip", StringComparison.OrdinalIgnoreCase);
+
+		private static bool IsTar(FileInfo file) => TarExtensions.Contains(file.Extension.ToLowerInvariant());
 
 		/// <summary>
 		/// Extracts the archive and returns the folder its files are in.
@@ -33,10 +46,22 @@ namespace Veltevik.LogViewer.Viewer.Basic
 		internal DirectoryInfo Extract(FileInfo archive)
 		{
 			var decompress = FindDecompress(archive);
-			if (decompress == null)
+			if (decompress == null && !IsZip(archive) && !IsTar(archive))
 				throw new LogFileLoadException(LogViewerController.Describe(Log.ParseFailureReason.AddOnNotInstalled, archive));
 			var target = new DirectoryInfo(Path.Combine(Path.GetTempPath(), "Veltevik", Path.GetFileNameWithoutExtension(archive.Name) + "-" + Guid.NewGuid().ToString("N").Substring(0, 8)));
-			decompress.Decompress(archive, target);
+			target.Create();
+			if (decompress != null)
+				decompress.Decompress(archive, target);
+			else if (IsZip(archive))
+				using (var zip = SharpCompress.Archives.ArchiveFactory.Open(archive.FullName))
+					foreach (var entry in zip.Entries.Where(e => !e.IsDirectory))
+						entry.WriteToDirectory(target.FullName, new SharpCompress.Common.ExtractionOptions { ExtractFullPath = true, Overwrite = true });
+			else
+				using (var tar = new IO.Compression.Tar.TarArchive(archive))
+				{
+					tar.ProgressMessageEvent += (a, entry, message) => Progress?.Invoke(message);
+					tar.ExtractContents(target.FullName);
+				}
 			return target;
 		}
 

@@ -50,7 +50,7 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// </summary>
 		internal void dar(string workspaceName)
 		{
-			throw new NotImplementedException();
+			viewer.OpenWorkspace(workspaceName);
 		}
 
 		/// <summary>
