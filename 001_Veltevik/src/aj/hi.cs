@@ -1,14 +1,17 @@
 using System;
+using System.Linq;
 using Veltevik.LogViewer.Common;
+using Veltevik.LogViewer.Settings.Notification;
 
 namespace aj
 {
 	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
 
 	/// <summary>
-	/// Shows the main window's notifications.
+	/// Shows the main window's notifications, through the providers that add-ons add and its
+	/// own, which shows them in the status bar.
 	/// </summary>
-	internal sealed class hi
+	internal sealed class hi : INotificationProvider
 	{
 		private readonly LogViewer viewer;
 
@@ -17,12 +20,30 @@ namespace aj
 			this.viewer = viewer;
 		}
 
+		public bool Initialized => true;
+
+		public bool IsDesktopAlert => false;
+
+		public void Initialize(Action<INotificationArgs> showFilter)
+		{
+		}
+
+		public void Show(INotificationArgs args)
+		{
+			viewer.ShowNote(args.Subject + ": " + args.Message);
+		}
+
 		/// <summary>
 		/// Shows the new filter hits a notification reports.
 		/// </summary>
 		internal void djq(INotificationArgs args)
 		{
-			throw new NotImplementedException();
+			foreach (var provider in new INotificationProvider[] { this }.Concat(ea.mz.AddOns.OfType<INotificationProvider>()))
+			{
+				if (!provider.Initialized)
+					provider.Initialize(shown => viewer.Controller.Select((shown as NotificationArgs)?.Filter));
+				provider.Show(args);
+			}
 		}
 	}
 }

@@ -67,15 +67,18 @@ namespace Veltevik.LogViewer.Log
 		}
 
 		/// <summary>
-		/// Keeps those of the items that the settings keep, and hands them on to its filters.
+		/// Keeps those of the items that the settings keep, and hands them on to its filters; with
+		/// notify, a notification reports the ones kept.
 		/// </summary>
-		internal void Add(IEnumerable<LogItem> items)
+		internal void Add(IEnumerable<LogItem> items, bool notify = false)
 		{
 			var predicate = Settings.GetPredicate();
 			var kept = items.Where(i => predicate(i)).ToList();
 			Items.AddRange(kept);
 			Counters.Count(kept);
-			Filters.ForEach(f => f.Add(kept));
+			if (notify && kept.Count > 0)
+				Settings.Notification?.Raise(this, kept);
+			Filters.ForEach(f => f.Add(kept, notify));
 		}
 
 		/// <summary>

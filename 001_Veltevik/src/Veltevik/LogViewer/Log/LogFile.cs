@@ -52,6 +52,11 @@ namespace Veltevik.LogViewer.Log
 		public string Category { get; internal set; }
 
 		/// <summary>
+		/// What is added to the dates of the log's entries.
+		/// </summary>
+		public System.TimeSpan TimeOffset { get; internal set; }
+
+		/// <summary>
 		/// True while what is appended to the file is read as it comes.
 		/// </summary>
 		public bool Tailing { get; internal set; }

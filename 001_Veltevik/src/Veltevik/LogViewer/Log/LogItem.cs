@@ -40,7 +40,10 @@ namespace Veltevik.LogViewer.Log
 		/// </summary>
 		public int Index { get; }
 
-		public DateTime Date => Entry.Date;
+		/// <summary>
+		/// The entry's date, shifted by its log's time offset.
+		/// </summary>
+		public DateTime Date => LogFile == null ? Entry.Date : Entry.Date + LogFile.TimeOffset;
 
 		public string Thread => Entry.Thread;
 

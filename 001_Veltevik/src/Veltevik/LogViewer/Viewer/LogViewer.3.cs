@@ -141,6 +141,7 @@ namespace Veltevik.LogViewer.Viewer {
                 LogIndex.Select(view);
                 ShowSelection(grid);
                 Filters.Visited(view);
+                ShowReport();
             } else {
                 LogStore.Show(new LogItem[0]);
             }
@@ -598,6 +599,10 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void OnBatchAdded(LogFile logFile, List<LogItem> items) {
             RefreshGrid(logFile);
+            ruleManager.Apply(logFile, items);
+            if (logFile == CurrentLogFile) {
+                ShowReport();
+            }
         }
 
         private void OnLoadProgress(LogFile logFile, long position, long length) {
@@ -744,6 +749,8 @@ namespace Veltevik.LogViewer.Viewer {
             wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
             wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
             ToolbarSync.Sync();
+            // Notify.
+            previousFileItem.Enabled = currentFilter != null;
             // Export Log Entries; Save and Add Workspace, Save Analysis and Templates; Open Workspace.
             helpItem.Enabled = gotoBottomItem.Enabled = refreshItem.Enabled = addressItem.Enabled = languageMenu.Enabled = hasLog;
             sortMenu.Enabled = true;
@@ -759,7 +766,7 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// Highlights what the text filter's matcher finds, kept under the filter given.</summary>
-        private void Highlight(Filter key, FilterDefinition definition) {
+        internal void Highlight(Filter key, FilterDefinition definition) {
             var matcher = definition.Matcher;
             var text = matcher.IsWildcardOriginally ? System.Text.RegularExpressions.Regex.Escape(matcher.Pattern).Replace(@"\*", ".*").Replace(@"\?", ".") : matcher.Pattern;
             var back = HighlightColors[highlightCriteria.Count % HighlightColors.Length];
@@ -1305,6 +1312,82 @@ namespace Veltevik.LogViewer.Viewer {
 
         #endregion
 
+        #region Notifications, rules, reports and time offset
+
+        /// <summary>
+        /// Shows the note after the counts in the status bar, until another view is shown.</summary>
+        internal void ShowNote(string note) {
+            statusNote = note;
+            UpdateStatus(null, null);
+        }
+
+        /// <summary>
+        /// Notify: the selected filter gets a notification of the entries that tailing brings it,
+        /// or loses the one it has.</summary>
+        private void btnNotifications_ItemClick(object sender, ItemClickEventArgs e) {
+            if (currentFilter != null) {
+                var settings = currentFilter.Settings;
+                settings.Notification = settings.Notification == null ? new Settings.Notification.Notification() : null;
+                ShowNote(settings.Notification == null ? "The notification was removed." : "New entries of " + currentFilter.Name + " will be notified.");
+            }
+        }
+
+        /// <summary>
+        /// Rules: the actions the selected filter runs on each entry it keeps.</summary>
+        private void btnRules_ItemClick(object sender, ItemClickEventArgs e) {
+            if (currentFilter == null) {
+                return;
+            }
+            var actions = new List<object> { Rules.RuleManager.Bookmark, Rules.RuleManager.Notify };
+            if (currentFilter.Settings is FilterDefinition) {
+                actions.Add(Rules.RuleManager.Highlight);
+            }
+            var chosen = Masks.ChoiceDialog.Ask(this, @"Rules of " + currentFilter.Name, actions, ruleManager.RulesOf(currentFilter).Cast<object>().ToList());
+            if (chosen != null) {
+                ruleManager.SetRules(currentFilter, chosen.Cast<string>().ToList());
+            }
+        }
+
+        private Counting.ReportForm report;
+
+        /// <summary>
+        /// Reports: a report of the current view's entries, shown while the button is checked.</summary>
+        private void btnGraph_CheckedChanged(object sender, ItemClickEventArgs e) {
+            if (wordWrapItem.Checked && report == null) {
+                report = new Counting.ReportForm();
+                report.FormClosed += (s, a) => {
+                    report = null;
+                    wordWrapItem.Checked = false;
+                };
+                ShowReport();
+                report.Show(this);
+            } else if (!wordWrapItem.Checked) {
+                report?.Close();
+            }
+        }
+
+        private void ShowReport() {
+            report?.ShowItems(CurrentView?.ToString() ?? string.Empty, CurrentItems ?? new List<LogItem>());
+        }
+
+        /// <summary>
+        /// Time Offset: the selected log's dates shift by the time span the user gives.</summary>
+        private void btnTimeOffset_ItemClick(object sender, ItemClickEventArgs e) {
+            var logFile = CurrentLogFile;
+            var text = logFile == null ? null : Masks.InputDialog.Ask(this, @"Time Offset (for example 01:00:00 or -00:30:00)", logFile.TimeOffset.ToString(), false);
+            if (text == null) {
+                return;
+            }
+            if (!TimeSpan.TryParse(text.Trim().TrimStart('+'), out var offset)) {
+                Masks.MessageDialog.Show(this, "\"" + text + "\" is not a time span; enter one such as 01:00:00 or -00:30:00.", @"Time Offset", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            Controller.SetTimeOffset(logFile, offset);
+            ShowReport();
+        }
+
+        #endregion
+
         #region Tail
 
         /// <summary>
@@ -1671,14 +1754,12 @@ namespace Veltevik.LogViewer.Viewer {
             treeList.ExpandAll();
         }
         private void btnExploreDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnGraph_CheckedChanged(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnHelp_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Copy: the text selected in the entry text box, else all of it.</summary>
         private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
         }
-        private void btnNotifications_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenMessageInTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnOpenWithTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
@@ -1728,9 +1809,7 @@ namespace Veltevik.LogViewer.Viewer {
                 treeList.ShowEditor();
             }
         }
-        private void btnRules_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnSettings_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnTimeOffset_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnVideos_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
 
         #endregion

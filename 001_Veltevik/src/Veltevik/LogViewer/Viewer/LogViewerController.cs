@@ -319,6 +319,19 @@ namespace Veltevik.LogViewer.Viewer
 		}
 
 		/// <summary>
+		/// Shifts the log's dates by the offset; its filters, and the merges it is part of, take
+		/// its entries again.
+		/// </summary>
+		public void SetTimeOffset(LogFile logFile, TimeSpan offset)
+		{
+			logFile.TimeOffset = offset;
+			logFile.Filters.ForEach(f => f.Refresh());
+			EndGridReload?.Invoke(logFile);
+			foreach (var merge in TreeNodes.Children.OfType<LogFileInMemory>().Where(m => m.Sources.Any(s => s == logFile || (s as Filter)?.LogFile == logFile)).ToList())
+				Reload(merge);
+		}
+
+		/// <summary>
 		/// Turns tailing of the log on or off: while on, what is appended to its file is read
 		/// every half second.
 		/// </summary>
@@ -420,7 +433,7 @@ namespace Veltevik.LogViewer.Viewer
 				items.Add(new LogItem(entry, logFile.Items.Count + items.Count) { LogFile = logFile });
 			logFile.Items.AddRange(items);
 			logFile.Counters.Count(items);
-			logFile.Filters.ForEach(f => f.Add(items));
+			logFile.Filters.ForEach(f => f.Add(items, tailReads.Contains(logFile)));
 			foreach (var merge in TreeNodes.Children.OfType<LogFileInMemory>().Where(m => m.Sources.Any(s => s == logFile || (s as Filter)?.LogFile == logFile)).ToList())
 			{
 				Remerge(merge);

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using Veltevik.LogViewer.Common;
+using Veltevik.LogViewer.Log;
 
 namespace Veltevik.LogViewer.Settings.Notification
 {
@@ -12,5 +14,13 @@ namespace Veltevik.LogViewer.Settings.Notification
 		/// Raised to show the new filter hits a notification reports.
 		/// </summary>
 		public static event Action<INotificationArgs> Notify;
+
+		/// <summary>
+		/// Reports the new entries that the filter keeps.
+		/// </summary>
+		internal void Raise(Filter filter, List<LogItem> items)
+		{
+			Notify?.Invoke(new NotificationArgs(filter, items.Count, items[0].Message));
+		}
 	}
 }
