@@ -3,6 +3,7 @@ using System.IO;
 using Counting;
 using DevExpress.XtraTreeList;
 using Veltevik.LogViewer.Common;
+using Veltevik.LogViewer.Settings;
 
 namespace Veltevik.LogViewer.Log
 {
@@ -60,6 +61,11 @@ namespace Veltevik.LogViewer.Log
 		/// True while what is appended to the file is read as it comes.
 		/// </summary>
 		public bool Tailing { get; internal set; }
+
+		/// <summary>
+		/// The parser configuration the file is read with, once it is chosen.
+		/// </summary>
+		public ParserConfiguration Configuration { get; internal set; }
 
 		/// <summary>
 		/// The parser the file is read with, once it is chosen.

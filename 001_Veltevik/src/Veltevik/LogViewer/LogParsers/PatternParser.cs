@@ -13,7 +13,7 @@ namespace Veltevik.LogViewer.LogParsers
 	/// field of the entry; the text between elements must appear as it is. A date is read with the
 	/// element's format ("%date{HH:mm:ss}") or, without one, as ISO 8601.
 	/// </summary>
-	internal sealed class PatternParser : ILogParser, IColumnManagement
+	internal sealed class PatternParser : ILogParser, IColumnManagement, IDateOverride
 	{
 		private static readonly Regex Conversion = new Regex(@"%(?<pad>-?\d+)?(?<trunc>\.\d+)?(?<name>[A-Za-z][A-Za-z\-]*|%)(\{(?<option>[^}]*)\})?");
 
@@ -55,6 +55,23 @@ namespace Veltevik.LogViewer.LogParsers
 		}
 
 		public string Arguments { get; private set; }
+
+		/// <summary>
+		/// The culture dates are read in.
+		/// </summary>
+		internal CultureInfo Culture { get; set; } = CultureInfo.InvariantCulture;
+
+		/// <summary>
+		/// The format of dates whose element names none; null or empty for ISO 8601.
+		/// </summary>
+		internal string DateFormat { get; set; }
+
+		public DateOverrideType DateOverrideType { get; internal set; }
+
+		/// <summary>
+		/// The day that dates are put on, keeping their time of day, or null.
+		/// </summary>
+		public DateTime? DateOverride { private get; set; }
 
 		public bool AcceptsConfiguration()
 		{
@@ -122,7 +139,9 @@ namespace Veltevik.LogViewer.LogParsers
 			if (match == null)
 				return ParseResult.Fail;
 			foreach (var element in elements)
-				element.Set(newEntry, match.Groups[element.Group].Value);
+				element.Set(newEntry, match.Groups[element.Group].Value, this);
+			if (DateOverride != null)
+				newEntry.Date = DateOverride.Value.Date + newEntry.Date.TimeOfDay;
 			newEntry.SetOriginalLogEntry(new StringBuilder(logLine));
 			return ParseResult.Success;
 		}
@@ -147,7 +166,7 @@ namespace Veltevik.LogViewer.LogParsers
 			if (!match.Success)
 				return null;
 			foreach (var element in elements)
-				if (element.IsDate && !element.TryDate(match.Groups[element.Group].Value, out _))
+				if (element.IsDate && !element.TryDate(match.Groups[element.Group].Value, this, out _))
 					return null;
 			return match;
 		}
@@ -156,16 +175,13 @@ namespace Veltevik.LogViewer.LogParsers
 		{
 			private static readonly string[] Iso8601 = { "yyyy-MM-dd HH:mm:ss,fff", "yyyy-MM-dd HH:mm:ss.fff", "yyyy-MM-dd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss.fffffffK", "yyyy-MM-ddTHH:mm:ss.fffK", "yyyy-MM-ddTHH:mm:ssK" };
 
-			private readonly string[] formats;
+			private readonly string option;
 
 			internal Element(ElementType type, string group, string option)
 			{
 				Type = type;
 				Group = group;
-				formats = option == "ABSOLUTE" ? new[] { "HH:mm:ss,fff" }
-					: option == "DATE" ? new[] { "dd MMM yyyy HH:mm:ss,fff" }
-					: string.IsNullOrEmpty(option) || option == "ISO8601" ? Iso8601
-					: new[] { option };
+				this.option = option;
 			}
 
 			internal ElementType Type { get; }
@@ -174,19 +190,28 @@ namespace Veltevik.LogViewer.LogParsers
 
 			internal bool IsDate => Type == ElementType.Date || Type == ElementType.UtcDate;
 
-			internal bool TryDate(string text, out DateTime date)
+			/// <summary>
+			/// Reads the date with the element's format, else the parser's, else ISO 8601, in the
+			/// parser's culture.
+			/// </summary>
+			internal bool TryDate(string text, PatternParser parser, out DateTime date)
 			{
-				return DateTime.TryParseExact(text.Trim(), formats, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out date);
+				var format = string.IsNullOrEmpty(option) ? parser.DateFormat : option;
+				var formats = format == "ABSOLUTE" ? new[] { "HH:mm:ss,fff" }
+					: format == "DATE" ? new[] { "dd MMM yyyy HH:mm:ss,fff" }
+					: string.IsNullOrEmpty(format) || format == "ISO8601" ? Iso8601
+					: new[] { format };
+				return DateTime.TryParseExact(text.Trim(), formats, parser.Culture, DateTimeStyles.AllowWhiteSpaces, out date);
 			}
 
-			internal void Set(LogEntry entry, string text)
+			internal void Set(LogEntry entry, string text, PatternParser parser)
 			{
 				var value = Type == ElementType.Message ? text : text.Trim();
 				switch (Type)
 				{
 					case ElementType.Date:
 					case ElementType.UtcDate:
-						TryDate(value, out var date);
+						TryDate(value, parser, out var date);
 						entry.Date = date;
 						break;
 					case ElementType.Logger: entry.Logger = value; break;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Veltevik.LogViewer.Settings;
 
@@ -16,6 +17,7 @@ namespace Veltevik.LogViewer.Plugins
 		internal const string DefaultPattern = "%date [%thread] %-5level %logger - %message%newline";
 
 		private static List<string> patterns = new List<string>();
+		private static List<ParserConfiguration> configurations = new List<ParserConfiguration>();
 
 		/// <summary>
 		/// Raised with an exception met while loading a definition and whether it is fatal; the
@@ -24,6 +26,11 @@ namespace Veltevik.LogViewer.Plugins
 		public static event Func<Exception, bool, bool> ReportException;
 
 		internal static IReadOnlyList<string> Patterns => patterns;
+
+		/// <summary>
+		/// The configurations of the settings, then one for each pattern.
+		/// </summary>
+		internal static IReadOnlyList<ParserConfiguration> Configurations => configurations;
 
 		/// <summary>
 		/// Loads the parser definitions in the background.
@@ -36,6 +43,7 @@ namespace Veltevik.LogViewer.Plugins
 				if (!loaded.Contains(DefaultPattern))
 					loaded.Add(DefaultPattern);
 				patterns = loaded;
+				configurations = AppSettings.Current.Parsers.Concat(loaded.Select(p => new ParserConfiguration { Pattern = p })).ToList();
 			});
 		}
 	}

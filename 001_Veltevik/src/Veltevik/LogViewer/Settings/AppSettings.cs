@@ -62,6 +62,16 @@ namespace Veltevik.LogViewer.Settings
 		[XmlArray("RecentFilters")]
 		public List<Properties2.FilterDefinition> dop { get; set; } = new List<Properties2.FilterDefinition>();
 
+		/// <summary>
+		/// The parser configurations made in the parser editor and wizard.
+		/// </summary>
+		public List<ParserConfiguration> Parsers { get; set; } = new List<ParserConfiguration>();
+
+		/// <summary>
+		/// The cultures the parser editor offers, besides the invariant one.
+		/// </summary>
+		public List<string> Cultures { get; set; } = new List<string>();
+
 		public Util.WorkspaceList Workspaces { get; set; } = new Util.WorkspaceList();
 
 		public List<Util.Workspace.Template> Templates { get; set; } = new List<Util.Workspace.Template>();

@@ -20,6 +20,7 @@ using Veltevik.LogViewer.Common;
 using Veltevik.LogViewer.Files;
 using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
+using Veltevik.LogViewer.Plugins;
 using Veltevik.LogViewer.Settings;
 using SavedWorkspace = Veltevik.LogViewer.Util.Workspace;
 using Veltevik.LogViewer.Util.Syntax;
@@ -1388,6 +1389,74 @@ namespace Veltevik.LogViewer.Viewer {
 
         #endregion
 
+        #region Parsers
+
+        /// <summary>
+        /// Parser Editor: the selected log's parser configuration; OK saves it in the settings and
+        /// reads the log again with it.</summary>
+        private void btnParserEdit_ItemClick(object sender, ItemClickEventArgs e) {
+            var logFile = CurrentLogFile;
+            if (logFile?.Configuration == null) {
+                return;
+            }
+            var edited = logFile.Configuration.Copy();
+            if (EditParser(@"Parser Editor", edited, logFile.File, ParserSelector.Configurations.Select(c => c.Pattern))) {
+                var index = appSettings.Parsers.IndexOf(logFile.Configuration);
+                if (index < 0) {
+                    appSettings.Parsers.Add(edited);
+                } else {
+                    appSettings.Parsers[index] = edited;
+                }
+                UseParser(logFile, edited);
+            }
+        }
+
+        /// <summary>
+        /// Parser Wizard: the known patterns that read the first lines of the selected log, or
+        /// of a file the user picks, are offered, the best first; the one the user settles on is
+        /// saved as a new configuration and the file read with it.</summary>
+        private void btnParserWizard_ItemClick(object sender, ItemClickEventArgs e) {
+            var file = CurrentLogFile?.File;
+            if (file == null) {
+                using (var dialog = new OpenFileDialog { Title = @"Parser Wizard" }) {
+                    if (dialog.ShowDialog(this) != DialogResult.OK) {
+                        return;
+                    }
+                    file = new FileInfo(dialog.FileName);
+                }
+            }
+            var ranked = LogViewerController.RankConfigurations(file).Where(r => r.Value > 0).Select(r => r.Key).ToList();
+            var configuration = (ranked.FirstOrDefault() ?? new ParserConfiguration { Pattern = ParserSelector.DefaultPattern }).Copy();
+            if (!EditParser(@"Parser Wizard", configuration, file, ranked.Select(c => c.Pattern).DefaultIfEmpty(ParserSelector.DefaultPattern))) {
+                return;
+            }
+            appSettings.Parsers.Add(configuration);
+            if (CurrentLogFile != null) {
+                UseParser(CurrentLogFile, configuration);
+            } else {
+                appSettings.Save();
+                ParserSelector.idx().Wait();
+                Controller.Select(Controller.Open(file, configuration));
+            }
+        }
+
+        private bool EditParser(string title, ParserConfiguration configuration, FileInfo file, IEnumerable<string> patterns) {
+            using (var editor = new LogParsers.ParserEditorForm(title, configuration, file, patterns.Distinct())) {
+                return editor.ShowDialog(this) == DialogResult.OK;
+            }
+        }
+
+        /// <summary>
+        /// Saves the settings, and reads the log again with the configuration.</summary>
+        private void UseParser(LogFile logFile, ParserConfiguration configuration) {
+            appSettings.Save();
+            ParserSelector.idx().Wait();
+            logFile.Configuration = configuration;
+            Controller.Reload(logFile);
+        }
+
+        #endregion
+
         #region Tail
 
         /// <summary>
@@ -1772,8 +1841,6 @@ namespace Veltevik.LogViewer.Viewer {
                 }
             }
         }
-        private void btnParserEdit_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnParserWizard_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Log File Properties: a new name given there renames the log; a deleted in-memory log is
         /// read again.</summary>

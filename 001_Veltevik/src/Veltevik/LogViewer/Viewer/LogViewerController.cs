@@ -8,6 +8,7 @@ using Veltevik.LogViewer.Common;
 using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.LogParsers;
 using Veltevik.LogViewer.Plugins;
+using Veltevik.LogViewer.Settings;
 
 namespace Veltevik.LogViewer.Viewer
 {
@@ -95,12 +96,12 @@ namespace Veltevik.LogViewer.Viewer
 		/// thread; BatchAdded reports each batch of items, LoadProgress the bytes read, and
 		/// FileLoaded the end.
 		/// </summary>
-		public LogFile Open(FileInfo file)
+		public LogFile Open(FileInfo file, ParserConfiguration configuration = null)
 		{
 			var open = TreeNodes.Children.Find(f => string.Equals(f.File.FullName, file.FullName, StringComparison.OrdinalIgnoreCase) && f.StartPosition == 0 && f.StopPosition == long.MaxValue);
 			if (open != null)
 				return open;
-			return Add(new DatabaseLogFileSource(file));
+			return Add(new DatabaseLogFileSource(file) { Configuration = configuration });
 		}
 
 		/// <summary>
@@ -279,7 +280,8 @@ namespace Veltevik.LogViewer.Viewer
 				if (!file.Exists)
 					throw new LogFileLoadException("The file " + file.FullName + " does not exist.", 0, new FileNotFoundException(null, file.FullName));
 				var length = Math.Min(file.Length, logFile.StopPosition);
-				logFile.Parser = ChooseParser(file);
+				logFile.Configuration = logFile.Configuration ?? ChooseConfiguration(file);
+				logFile.Parser = logFile.Configuration.CreateParser(file);
 				if (!ReadRange(logFile, file, logFile.StartPosition, length, out var lines))
 					throw new LogFileLoadException(Describe(ParseFailureReason.NoEntriesFound, file), lines, null);
 				logFile.ReadPosition = length;
@@ -388,19 +390,24 @@ namespace Veltevik.LogViewer.Viewer
 		}
 
 		/// <summary>
-		/// The first parser whose pattern matches one of the file's first lines; the default
-		/// pattern when none does.
+		/// The first configuration whose parser reads one of the file's first lines; the default
+		/// pattern's when none does.
 		/// </summary>
-		private static ILogParser ChooseParser(FileInfo file)
+		private static ParserConfiguration ChooseConfiguration(FileInfo file)
+		{
+			return RankConfigurations(file).FirstOrDefault(c => c.Value > 0).Key ?? new ParserConfiguration { Pattern = ParserSelector.DefaultPattern };
+		}
+
+		/// <summary>
+		/// The known configurations with the number of the file's first lines that their parsers
+		/// read as entries, the most first; a sort that keeps the order of equal ones.
+		/// </summary>
+		internal static List<KeyValuePair<ParserConfiguration, int>> RankConfigurations(FileInfo file)
 		{
 			var lines = File.ReadLines(file.FullName).Take(50).ToList();
-			foreach (var pattern in ParserSelector.Patterns)
-			{
-				var parser = new PatternParser(pattern);
-				if (lines.Any(parser.IsLogEntry))
-					return parser;
-			}
-			return new PatternParser(ParserSelector.DefaultPattern);
+			return ParserSelector.Configurations
+				.Select(c => new KeyValuePair<ParserConfiguration, int>(c, lines.Count(c.CreateParser(file).IsLogEntry)))
+				.OrderByDescending(c => c.Value).ToList();
 		}
 
 		internal static string Describe(ParseFailureReason reason, FileInfo file)
