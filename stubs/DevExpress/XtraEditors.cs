@@ -362,9 +362,12 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler SelectedIndexChanged;
 
+        /// <summary>
+        /// The index of the item chosen or, when none was, of the item the text names.
+        /// </summary>
         public int SelectedIndex
         {
-            get { return selectedIndex; }
+            get { return selectedIndex >= 0 ? selectedIndex : Properties.Items.IndexOf(Text); }
             set
             {
                 if (value < -1 || value >= Properties.Items.Count)
@@ -673,6 +676,11 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void SetError(Control control, string errorText)
         {
             provider.SetError(control, errorText ?? string.Empty);
+        }
+
+        public string GetError(Control control)
+        {
+            return provider.GetError(control);
         }
 
         public void BeginInit() { }

@@ -34,7 +34,7 @@ namespace CommandSettingsUi
             SetValidationRules();
 
             // The prompt option starts checked for every mode except External.
-            promptCheck.Checked = commandType != CommandMode.External;
+            promptCheck.Checked = commandType != CommandMode.ExternalCommand;
 
             // Export date format, timezone and their spacer are shown only for HotKey commands;
             // ValidateCommand(mcp) reads this visibility to decide whether to check the date

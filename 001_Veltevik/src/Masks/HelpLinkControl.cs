@@ -1,7 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace Masks
@@ -33,14 +30,7 @@ namespace Masks
 		protected override void OnClick(EventArgs e)
 		{
 			base.OnClick(e);
-			try
-			{
-				Process.Start(url);
-			}
-			catch (Exception ex) when (ex is Win32Exception || ex is InvalidOperationException || ex is System.IO.FileNotFoundException)
-			{
-				MessageDialog.Show(FindForm(), "The help topic " + url + " could not be opened: " + ex.Message, "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			}
+			PathResolver.OpenUrl(url);
 		}
 	}
 }

@@ -1386,22 +1386,22 @@ namespace CommandSettingsUi {
     /// Backed by byte, so every value must stay between 0 and 255.
     /// </summary>
     internal enum CommandMode : byte {
-        Option0,
-        Option1,
-        Option2,
+        OpenActionCommand,
+        ExternalCommand,
+        HotKey,
     }
     #endregion
 
     #region CommandFlags
     /// <summary>
-    /// Option255 is the largest value a byte-based enum can hold, so a member added after it
-    /// without an explicit value will not compile. Option0 to Option2 are 0, 1 and 2.
+    /// None (255) is the largest value a byte-based enum can hold, so a member added after it
+    /// without an explicit value will not compile. The other members are 0, 1 and 2.
     /// </summary>
     internal enum CommandFlags : byte {
-        Option0,
-        Option1,
-        Option2,
-        Option255 = 255,
+        OpenFileInTargetDirectory,
+        OpenFileInTempDirectory,
+        OpenWorkspace,
+        None = 255,
     }
     #endregion
 }

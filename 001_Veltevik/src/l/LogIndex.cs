@@ -56,7 +56,7 @@ namespace l
 			if (!settings.Categories.Contains(category))
 			{
 				settings.Categories.Add(category);
-				settings.Save();
+				Veltevik.LogViewer.Settings.AppSettings.Save();
 			}
 		}
 

@@ -115,7 +115,7 @@ namespace Veltevik.LogViewer.LogParsers
 				if (!AppSettings.Current.Cultures.Contains(name))
 				{
 					AppSettings.Current.Cultures.Add(name);
-					AppSettings.Current.Save();
+					AppSettings.Save();
 					cboCulture.Properties.Items.Add(name);
 				}
 				cboCulture.Text = name;

@@ -72,6 +72,11 @@ namespace Veltevik.LogViewer.Settings
 		/// </summary>
 		public List<string> Cultures { get; set; } = new List<string>();
 
+		/// <summary>
+		/// The commands the user has set up.
+		/// </summary>
+		public List<Sets.CommandDetail> Commands { get; set; } = new List<Sets.CommandDetail>();
+
 		public Util.WorkspaceList Workspaces { get; set; } = new Util.WorkspaceList();
 
 		public List<Util.Workspace.Template> Templates { get; set; } = new List<Util.Workspace.Template>();
@@ -125,15 +130,15 @@ namespace Veltevik.LogViewer.Settings
 		}
 
 		/// <summary>
-		/// Writes the settings to their file and raises SettingsChanged.
+		/// Writes the current settings to their file and raises SettingsChanged.
 		/// </summary>
-		public void Save()
+		public static void Save()
 		{
 			var path = FilePath;
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			using (var stream = File.Create(path))
-				new XmlSerializer(typeof(AppSettings)).Serialize(stream, this);
-			SettingsChanged?.Invoke(this);
+				new XmlSerializer(typeof(AppSettings)).Serialize(stream, Current);
+			SettingsChanged?.Invoke(Current);
 		}
 
 		internal static void OnHighlightsChanged()
@@ -178,6 +183,16 @@ namespace Veltevik.LogViewer.Settings
 		/// The fields of the grid columns that are hidden.
 		/// </summary>
 		public List<string> HiddenColumns { get; set; } = new List<string>();
+
+		/// <summary>
+		/// False when the tutorials open once the main window has started.
+		/// </summary>
+		public bool HideTipsOnStartup { get; set; } = true;
+
+		/// <summary>
+		/// The program that compares two entries' files, given both paths; empty when none is set.
+		/// </summary>
+		public string CompareTool { get; set; }
 
 		internal bool eha()
 		{

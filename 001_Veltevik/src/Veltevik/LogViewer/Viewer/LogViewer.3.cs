@@ -21,7 +21,11 @@ using Veltevik.LogViewer.Files;
 using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.Plugins;
+using CommandSettingsUi;
+using System.ComponentModel;
+using System.Diagnostics;
 using Veltevik.LogViewer.Settings;
+using Veltevik.LogViewer.Settings.Sets;
 using SavedWorkspace = Veltevik.LogViewer.Util.Workspace;
 using Veltevik.LogViewer.Util.Syntax;
 using Veltevik.Windows.Common.Util;
@@ -267,7 +271,7 @@ namespace Veltevik.LogViewer.Viewer {
                     return false;
                 }
             }
-            appSettings.Save();
+            AppSettings.Save();
             return true;
         }
 
@@ -583,6 +587,7 @@ namespace Veltevik.LogViewer.Viewer {
             LogIndex.RefreshNode(logFile);
             RestoreBookmarks(logFile);
             RefreshActions();
+            RunOpenActions(logFile);
         }
 
         private void OnCloseGrid(LogFile logFile) {
@@ -750,6 +755,9 @@ namespace Veltevik.LogViewer.Viewer {
             wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
             wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
             ToolbarSync.Sync();
+            // Commands, and My Reports while a command exists.
+            filterLinks.Visibility = BarItemVisibility.Always;
+            filterMenu.Enabled = hasLog && appSettings.Commands.Count > 0;
             // Notify.
             previousFileItem.Enabled = currentFilter != null;
             // Export Log Entries; Save and Add Workspace, Save Analysis and Templates; Open Workspace.
@@ -893,9 +901,7 @@ namespace Veltevik.LogViewer.Viewer {
                 var fields = CurrentGrid?.MainView.Columns.Where(c => c.Visible).Select(c => c.FieldName).ToList() ?? new List<string>();
                 var extension = Path.GetExtension(dialog.FileName).ToLowerInvariant();
                 if (extension == ".csv") {
-                    Func<string, string> quote = v => "\"" + (v ?? string.Empty).Replace("\"", "\"\"") + "\"";
-                    File.WriteAllLines(dialog.FileName, new[] { string.Join(",", fields.Select(quote)) }
-                        .Concat(items.Select(i => string.Join(",", fields.Select(f => quote(i.ValueOf(f)))))));
+                    WriteCsv(items, dialog.FileName);
                 } else if (extension == ".html" || extension == ".htm") {
                     Func<string, string, string> cells = (tag, v) => "<" + tag + ">" + WebUtility.HtmlEncode(v ?? string.Empty).Replace("\n", "<br>") + "</" + tag + ">";
                     File.WriteAllText(dialog.FileName, "<html><body><table border=\"1\">\n<tr>" + string.Concat(fields.Select(f => cells("th", f))) + "</tr>\n"
@@ -905,6 +911,15 @@ namespace Veltevik.LogViewer.Viewer {
                     OpenFile(new FileInfo(dialog.FileName));
                 }
             }
+        }
+
+        /// <summary>
+        /// Writes the entries as CSV with the current grid's visible columns.</summary>
+        private void WriteCsv(List<LogItem> items, string path) {
+            var fields = CurrentGrid?.MainView.Columns.Where(c => c.Visible).Select(c => c.FieldName).ToList() ?? new List<string>();
+            Func<string, string> quote = v => "\"" + (v ?? string.Empty).Replace("\"", "\"\"") + "\"";
+            File.WriteAllLines(path, new[] { string.Join(",", fields.Select(quote)) }
+                .Concat(items.Select(i => string.Join(",", fields.Select(f => quote(i.ValueOf(f)))))));
         }
 
         private void ShowSyntax(SyntaxType syntax, BarCheckItem item) {
@@ -952,7 +967,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void RecentWorkspacesMenu_GetItemData(object sender, EventArgs e) {
             FillMenu(recentWorkspacesMenu, new[] { false, true }.Select(preview => Tuple.Create(preview ? "Message Preview" : "Single Line", appSettings.Options.GridPreview == preview, (Action)(() => {
                 appSettings.Options.GridPreview = preview;
-                appSettings.Save();
+                AppSettings.Save();
                 Grids.ToList().ForEach(g => g.MainView.OptionsView.ShowPreview = preview);
             }))));
         }
@@ -962,7 +977,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void RecentFoldersMenu_GetItemData(object sender, EventArgs e) {
             FillMenu(recentFoldersMenu, new[] { 100, 500, 1000, 3000 }.Select(size => Tuple.Create(size + " Characters", appSettings.Options.MessageSize == size, (Action)(() => {
                 appSettings.Options.MessageSize = size;
-                appSettings.Save();
+                AppSettings.Save();
                 DevExpress.Utils.Paint.MultiColorDrawStringParams.MaxTextLength = size;
                 Grids.ToList().ForEach(g => g.Invalidate());
             }))));
@@ -977,7 +992,7 @@ namespace Veltevik.LogViewer.Viewer {
                 if (!hidden.Remove(column.FieldName)) {
                     hidden.Add(column.FieldName);
                 }
-                appSettings.Save();
+                AppSettings.Save();
                 foreach (var grid in Grids.Where(g => g.MainView.Columns[column.FieldName] != null)) {
                     grid.MainView.Columns[column.FieldName].Visible = !hidden.Contains(column.FieldName);
                     grid.MainView.LayoutChanged();
@@ -1125,7 +1140,7 @@ namespace Veltevik.LogViewer.Viewer {
             }
             appSettings.Workspaces.RemoveAll(w => w.Name == name.Trim());
             appSettings.Workspaces.Add(Describe(name.Trim(), Controller.TreeNodes.Children.Where(l => !l.IsInMemory()), false));
-            appSettings.Save();
+            AppSettings.Save();
             lastWorkspaceName = name.Trim();
             WorkspaceHost.nvi();
         }
@@ -1226,7 +1241,7 @@ namespace Veltevik.LogViewer.Viewer {
             if (!string.IsNullOrWhiteSpace(name)) {
                 appSettings.Templates.RemoveAll(t => t.Name == name);
                 appSettings.Templates.Add(new SavedWorkspace.Template { Name = name, Filter = Save(currentFilter) });
-                appSettings.Save();
+                AppSettings.Save();
             }
         }
 
@@ -1234,7 +1249,7 @@ namespace Veltevik.LogViewer.Viewer {
             var chosen = Masks.ChoiceDialog.Ask(this, @"Remove Template", appSettings.Templates.Cast<object>(), new object[0], t => ((SavedWorkspace.Template)t).Name);
             if (chosen?.Count > 0) {
                 appSettings.Templates.RemoveAll(chosen.Contains);
-                appSettings.Save();
+                AppSettings.Save();
             }
         }
 
@@ -1434,7 +1449,7 @@ namespace Veltevik.LogViewer.Viewer {
             if (CurrentLogFile != null) {
                 UseParser(CurrentLogFile, configuration);
             } else {
-                appSettings.Save();
+                AppSettings.Save();
                 ParserSelector.idx().Wait();
                 Controller.Select(Controller.Open(file, configuration));
             }
@@ -1449,10 +1464,212 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Saves the settings, and reads the log again with the configuration.</summary>
         private void UseParser(LogFile logFile, ParserConfiguration configuration) {
-            appSettings.Save();
+            AppSettings.Save();
             ParserSelector.idx().Wait();
             logFile.Configuration = configuration;
             Controller.Reload(logFile);
+        }
+
+        #endregion
+
+        #region Commands and outside programs
+
+        private const string CommandTitle = @"Commands";
+
+        /// <summary>
+        /// Opens the command form for the mode, on the command given or a new one; gives the
+        /// command made there, or null when cancelled.</summary>
+        private CommandDetail ShowCommand(CommandMode mode, CommandDetail command, string title, bool isExecution) {
+            using (var form = new Settings.UI.Commands.FormCommandSettingsAction()) {
+                form.ExecuteCommand(mode, command, title, isExecution);
+                return form.ShowDialog(this) == DialogResult.OK ? form.GetCommandDetail() : null;
+            }
+        }
+
+        private void SaveCommand(CommandDetail old, CommandDetail made) {
+            if (made != null) {
+                var index = appSettings.Commands.IndexOf(old);
+                if (index < 0) {
+                    appSettings.Commands.Add(made);
+                } else {
+                    appSettings.Commands[index] = made;
+                }
+                AppSettings.Save();
+            }
+        }
+
+        private List<CommandDetail> HotKeyCommands => appSettings.Commands.Where(c => c.Mode == CommandMode.HotKey).ToList();
+
+        /// <summary>
+        /// Commands: each saved command runs on the selected entries (a hot key command shows its
+        /// key); new ones are made and saved ones edited in the command form.</summary>
+        private void CommandsMenu_GetItemData(object sender, EventArgs e) {
+            var items = appSettings.Commands.Select(c => Tuple.Create(c.Name + (c.Mode == CommandMode.HotKey ? " (Ctrl+Shift+" + (HotKeyCommands.IndexOf(c) + 1) + ")" : string.Empty),
+                false, (Action)(() => RunShellCommand(c, SelectedItems, null)))).ToList();
+            foreach (var mode in new[] { CommandMode.ExternalCommand, CommandMode.OpenActionCommand, CommandMode.HotKey }) {
+                items.Add(Tuple.Create("New " + mode + "...", false, (Action)(() => SaveCommand(null, ShowCommand(mode, null, "Create", false)))));
+            }
+            items.Add(Tuple.Create("Edit Command...", false, (Action)(() => {
+                var chosen = Masks.ChoiceDialog.Ask(this, @"Edit Command", appSettings.Commands.Cast<object>(), new object[0])?.Cast<CommandDetail>().FirstOrDefault();
+                if (chosen != null) {
+                    SaveCommand(chosen, ShowCommand(chosen.Mode, chosen, "Edit", false));
+                }
+            })));
+            FillMenu(filterLinks, items);
+        }
+
+        /// <summary>
+        /// My Reports: the current view goes to a temporary CSV file, which the command chosen
+        /// gets as {CsvFile}.</summary>
+        private void ReportsMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(filterMenu, appSettings.Commands.Select(c => Tuple.Create(c.Name, false, (Action)(() => {
+                var csv = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik")).FullName, "Report " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
+                WriteCsv(CurrentItems ?? new List<LogItem>(), csv);
+                RunShellCommand(c, new List<LogItem>(), csv);
+            }))));
+        }
+
+        /// <summary>
+        /// Runs the command once for each entry given, or once without one, its tokens replaced
+        /// by the current log's and the entry's values; a command that prompts shows its form
+        /// first. After it ran, the file or workspace that its action names is opened.</summary>
+        private void RunShellCommand(CommandDetail command, List<LogItem> items, string csvFile) {
+            var logFile = CurrentLogFile;
+            if (logFile == null || (command.Prompt && (command = ShowCommand(command.Mode, command, command.Name, true)) == null)) {
+                return;
+            }
+            foreach (var item in items.DefaultIfEmpty()) {
+                var tokens = CommandDefaults.TokenData(command.Mode, item, logFile.File, command.DateFormat, csvFile);
+                var directory = CommandDefaults.Replace(command.RunDirectory, tokens);
+                directory = string.IsNullOrEmpty(directory) ? logFile.File.DirectoryName : directory;
+                try {
+                    // The process is not disposed while it may still run: under Mono that ends the program
+                    // once the process exits.
+                    var process = Process.Start(new ProcessStartInfo(PathResolver.MergeEnvironmentVariablesInPath(command.Program), CommandDefaults.Replace(command.Arguments, tokens)) { UseShellExecute = false, WorkingDirectory = directory });
+                    if (command.Action != CommandFlags.None || items.Count > 1) {
+                        process.WaitForExit(60000);
+                    }
+                } catch (Exception error) when (error is Win32Exception || error is InvalidOperationException) {
+                    ShowException(error, @"Running " + command.Name);
+                    return;
+                }
+                if (command.Action == CommandFlags.OpenWorkspace) {
+                    OpenWorkspace(command.ActionArguments);
+                } else if (command.Action != CommandFlags.None) {
+                    var folder = command.Action == CommandFlags.OpenFileInTempDirectory ? Path.GetTempPath() : directory;
+                    OpenFile(new FileInfo(Path.Combine(folder, CommandDefaults.Replace(command.ActionArguments, tokens))));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The open actions whose file name pattern matches run when their file has been read.</summary>
+        private void RunOpenActions(LogFile logFile) {
+            foreach (var command in appSettings.Commands.Where(c => c.Mode == CommandMode.OpenActionCommand && !string.IsNullOrEmpty(c.FileNamePattern)).ToList()) {
+                var pattern = command.IsRegEx ? command.FileNamePattern : "^" + System.Text.RegularExpressions.Regex.Escape(command.FileNamePattern).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
+                if (System.Text.RegularExpressions.Regex.IsMatch(logFile.File.Name, pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase) && logFile == CurrentLogFile) {
+                    RunShellCommand(command, new List<LogItem>(), null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the file, or its folder, with the system's default program.</summary>
+        private void btnOpenWithTextEditor_ItemClick(object sender, ItemClickEventArgs e) {
+            if (CurrentLogFile != null) {
+                PathResolver.OpenUrl(CurrentLogFile.File.FullName);
+            }
+        }
+
+        private void btnOpenMessageInTextEditor_ItemClick(object sender, ItemClickEventArgs e) {
+            var item = SelectedItems.FirstOrDefault();
+            if (item != null) {
+                var file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik")).FullName, "Message " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
+                File.WriteAllText(file, item.Message);
+                PathResolver.OpenUrl(file);
+            }
+        }
+
+        private void btnExploreDirectory_ItemClick(object sender, ItemClickEventArgs e) {
+            if (CurrentLogFile != null) {
+                PathResolver.OpenUrl(CurrentLogFile.File.DirectoryName);
+            }
+        }
+
+        /// <summary>
+        /// Open Directory: the open dialog in the log file's folder; with Ctrl, the folder in the
+        /// system's file manager.</summary>
+        private void btnOpenDirectory_ItemClick(object sender, ItemClickEventArgs e) {
+            var folder = CurrentLogFile?.File.DirectoryName;
+            if (folder == null) {
+                return;
+            }
+            if ((ModifierKeys & Keys.Control) != 0) {
+                PathResolver.OpenUrl(folder);
+                return;
+            }
+            using (var dialog = new OpenFileDialog { Multiselect = true, Title = @"Open Log File", InitialDirectory = folder }) {
+                if (dialog.ShowDialog(this) == DialogResult.OK) {
+                    OpenFilesAndDirectories(dialog.FileNames, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Delete File: once the user confirms, the source file is deleted and its log closed.</summary>
+        private void btnDeleteFile_ItemClick(object sender, ItemClickEventArgs e) {
+            var logFile = CurrentLogFile;
+            if (logFile != null && Masks.MessageDialog.Show(this, "Permanently delete " + logFile.File.FullName + "?", @"Delete File", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
+                Controller.Close(logFile);
+                File.Delete(logFile.File.FullName);
+            }
+        }
+
+        /// <summary>
+        /// Compare Entries: the two entries go to temporary files that the compare tool of the
+        /// settings is started with.</summary>
+        private void CompareEntries(List<LogItem> items) {
+            var two = TwoEntries(items);
+            if (two == null) {
+                return;
+            }
+            if (string.IsNullOrWhiteSpace(appSettings.Options.CompareTool)) {
+                Masks.MessageDialog.Show(this, "No compare tool is set in the settings.", @"Compare Entries", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik")).FullName;
+            var files = two.Select((item, n) => {
+                var file = Path.Combine(folder, "Compare " + (n + 1) + ".log");
+                File.WriteAllText(file, item.Entry.OriginalLogEntry);
+                return "\"" + file + "\"";
+            }).ToList();
+            try {
+                Process.Start(appSettings.Options.CompareTool, string.Join(" ", files));
+            } catch (Exception error) when (error is Win32Exception || error is InvalidOperationException) {
+                ShowException(error, @"Compare Entries");
+            }
+        }
+
+        private void btnCompare_ItemClick(object sender, ItemClickEventArgs e) {
+            CompareEntries(SelectedItems);
+        }
+
+        private void btnCompareBookmark_ItemClick(object sender, ItemClickEventArgs e) {
+            CompareEntries(SelectedBookmarks);
+        }
+
+        private void btnContact_ItemClick(object sender, ItemClickEventArgs e) {
+            PathResolver.OpenUrl("mailto:support@help.example");
+        }
+
+        private void btnHelp_ItemClick(object sender, ItemClickEventArgs e) {
+            PathResolver.OpenUrl("https://help.example/docs/");
+        }
+
+        private void btnVideos_ItemClick(object sender, ItemClickEventArgs e) {
+            using (var form = new App.Tutorials.TutorialSelectionForm()) {
+                form.ShowDialog(this);
+            }
         }
 
         #endregion
@@ -1790,9 +2007,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnCollapseAll_ItemClick(object sender, ItemClickEventArgs e) {
             treeList.CollapseAll();
         }
-        private void btnCompareBookmark_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnCompare_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnContact_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnCopyCell_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(CurrentGrid?.FocusedCellText);
         }
@@ -1818,20 +2032,14 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnCopyPath_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(CurrentLogFile?.File.FullName);
         }
-        private void btnDeleteFile_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnExpandAll_ItemClick(object sender, ItemClickEventArgs e) {
             treeList.ExpandAll();
         }
-        private void btnExploreDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnHelp_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Copy: the text selected in the entry text box, else all of it.</summary>
         private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) {
             SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
         }
-        private void btnOpenDirectory_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnOpenMessageInTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnOpenWithTextEditor_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         /// <summary>
         /// Open Log File: the files picked in a file dialog open in the viewer.</summary>
         private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) {
@@ -1877,7 +2085,6 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
         private void btnSettings_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
-        private void btnVideos_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
 
         #endregion
 
@@ -1894,6 +2101,9 @@ namespace Veltevik.LogViewer.Viewer {
             Initialized = true;
             IsReady = true;
             Selection.vp.nay(@"Ready");
+            if (!appSettings.Options.HideTipsOnStartup) {
+                new App.Tutorials.TutorialSelectionForm().Show(this);
+            }
         }
 
         private void LogViewerForm_Deactivate(object sender, EventArgs e) {
@@ -1908,7 +2118,7 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// Esc or Delete closes the current view, Ctrl+Delete every view, unless a text editor has
-        /// the key; Ctrl+F6 tails every file.</summary>
+        /// the key; Ctrl+F6 tails every file and Ctrl+Shift+1 to 9 run the hot key commands.</summary>
         private void LogViewerForm_KeyDown(object sender, KeyEventArgs e) {
             if (ActiveControl is TextBoxBase box && !box.ReadOnly) {
                 return;
@@ -1919,6 +2129,13 @@ namespace Veltevik.LogViewer.Viewer {
             } else if (e.KeyCode == Keys.Delete && e.Modifiers == Keys.Control) {
                 btnCloseAll_ItemClick(this, null);
                 e.Handled = true;
+            } else if (e.Modifiers == (Keys.Control | Keys.Shift) && e.KeyCode >= Keys.D1 && e.KeyCode <= Keys.D9) {
+                // Ctrl+Shift+1 to 9 run the hot key commands in their order.
+                var command = HotKeyCommands.ElementAtOrDefault(e.KeyCode - Keys.D1);
+                if (command != null) {
+                    RunShellCommand(command, SelectedItems, null);
+                    e.Handled = true;
+                }
             } else if (e.KeyCode == Keys.F6 && e.Modifiers == Keys.Control) {
                 // Ctrl+F6 tails every file, or none when all are tailed.
                 var logs = Controller.TreeNodes.Children.Where(l => !(l is LogFileInMemory)).ToList();

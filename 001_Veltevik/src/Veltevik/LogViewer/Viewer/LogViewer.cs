@@ -602,6 +602,8 @@ namespace Veltevik.LogViewer.Viewer {
 			columnsSubMenu.GetItemData += ReloadWithMenu_GetItemData;
 			layoutMenu.GetItemData += OpenPartMenu_GetItemData;
 			sortMenu.GetItemData += WorkspacesMenu_GetItemData;
+			filterLinks.GetItemData += CommandsMenu_GetItemData;
+			filterMenu.GetItemData += ReportsMenu_GetItemData;
 			languageMenu.GetItemData += TemplatesMenu_GetItemData;
 			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => AddListFilter(FilterType.ByValueFilter, field));
 

@@ -81,7 +81,7 @@ namespace Veltevik.LogViewer.Settings.UI.Commands
     /// <param name="isExecution"></param>
     public void ExecuteCommand(CommandMode type, CommandDetail commandSettings, string title, bool isExecution)
     {
-      helpLink1.SetHelpTopic(ActionTypeHelper.GetHelpTopic(type), false);
+      helpLink1.OpenTopic(ActionTypeHelper.GetHelpTopic(type), false);
       _commandType = type;
 
       var workspaces = AppSettings.Current.Workspaces.GetWorkspaceNames();
@@ -114,6 +114,11 @@ namespace Veltevik.LogViewer.Settings.UI.Commands
           helpLink1.Caption = "External Command";
 
           // In this case, we don't need this group
+          layoutGroupTrigger.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+          break;
+        case CommandMode.HotKey:
+          Text = title + " Hot Key Command";
+          helpLink1.Caption = "Hot Key Command";
           layoutGroupTrigger.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
           break;
         default:

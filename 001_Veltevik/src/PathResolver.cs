@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+
+/// <summary>
+/// Resolves the paths and addresses the program hands to the system.
+/// </summary>
+internal static class PathResolver
+{
+	/// <summary>
+	/// The path with its %VARIABLE% parts replaced by the environment's values.
+	/// </summary>
+	internal static string MergeEnvironmentVariablesInPath(string path)
+	{
+		return Environment.ExpandEnvironmentVariables(path ?? string.Empty);
+	}
+
+	/// <summary>
+	/// Opens the address or file with the system's default program; false, with the reason
+	/// given to the program's message, when there is none.
+	/// </summary>
+	internal static bool OpenUrl(string url)
+	{
+		try
+		{
+			Process.Start(url);
+			return true;
+		}
+		catch (Exception e) when (e is Win32Exception || e is InvalidOperationException || e is System.IO.FileNotFoundException)
+		{
+			Masks.MessageDialog.Show(null, "Unable to open " + url + ": " + e.Message, "Open", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+			return false;
+		}
+	}
+}
