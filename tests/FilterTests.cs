@@ -182,6 +182,7 @@ namespace Veltevik.Tests
             Application.DoEvents();
             var text = All(viewer).OfType<Selection.LogItemTextBox>().Single();
             text.Select(text.Text.IndexOf("Job 42"), "Job 42".Length);
+            typeof(RichTextBox).GetMethod("OnSelectionChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, new object[] { EventArgs.Empty });
             Click("btnExcludeThis");
             Assert.Equal("Not Job 42", Current.Name);
             Assert.Equal(5, Current.Items.Count);

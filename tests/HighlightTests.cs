@@ -45,6 +45,7 @@ namespace Veltevik.Tests
             Assert.Equal(Color.Yellow.ToArgb(), Text.SelectionBackColor.ToArgb());
 
             Text.Select(Text.Text.IndexOf("Job 42"), "Job 42".Length);
+            typeof(RichTextBox).GetMethod("OnSelectionChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Text, new object[] { System.EventArgs.Empty });
             Click("btnHighLightOn");
             Assert.Equal(new[] { "app.worker", "Job 42" }, Grid.Highlights.Select(h => h.Text));
 

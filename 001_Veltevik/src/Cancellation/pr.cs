@@ -1,9 +1,25 @@
 namespace Cancellation
 {
 	/// <summary>
-	/// An entry of the main window's recent cache.
+	/// An entry of the main window's recent cache: a file opened before.
 	/// </summary>
 	internal sealed class pr
 	{
+		internal pr(string path)
+		{
+			Path = path;
+		}
+
+		public string Path { get; }
+
+		public override bool Equals(object obj)
+		{
+			return obj is pr other && string.Equals(other.Path, Path, System.StringComparison.OrdinalIgnoreCase);
+		}
+
+		public override int GetHashCode()
+		{
+			return Path.ToUpperInvariant().GetHashCode();
+		}
 	}
 }

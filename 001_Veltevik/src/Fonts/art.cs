@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Fonts
 {
 	/// <summary>
@@ -6,10 +8,32 @@ namespace Fonts
 	internal sealed class art<T>
 	{
 		private readonly int capacity;
+		private readonly List<T> items = new List<T>();
 
 		internal art(int capacity)
 		{
 			this.capacity = capacity;
+		}
+
+		/// <summary>
+		/// The items, the newest first.
+		/// </summary>
+		internal IReadOnlyList<T> Items => items;
+
+		/// <summary>
+		/// Makes the item the newest; one equal to it that was there goes.
+		/// </summary>
+		internal void Add(T item)
+		{
+			items.Remove(item);
+			items.Insert(0, item);
+			if (items.Count > capacity)
+				items.RemoveAt(capacity);
+		}
+
+		internal void Remove(T item)
+		{
+			items.Remove(item);
 		}
 	}
 }

@@ -77,6 +77,11 @@ namespace Veltevik.LogViewer.Settings
 		/// </summary>
 		public List<Sets.CommandDetail> Commands { get; set; } = new List<Sets.CommandDetail>();
 
+		/// <summary>
+		/// The files opened before, the newest first.
+		/// </summary>
+		public List<string> RecentFiles { get; set; } = new List<string>();
+
 		public Util.WorkspaceList Workspaces { get; set; } = new Util.WorkspaceList();
 
 		public List<Util.Workspace.Template> Templates { get; set; } = new List<Util.Workspace.Template>();

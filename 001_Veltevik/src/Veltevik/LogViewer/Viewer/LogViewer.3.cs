@@ -125,12 +125,8 @@ namespace Veltevik.LogViewer.Viewer {
                     // The user selecting the last row turns auto-scroll on, another row turns it off.
                     grid.CellMouseClick += (s, e) => autoScroll = e.RowIndex == grid.RowCount - 1;
                     grid.KeyUp += (s, e) => autoScroll = grid.CurrentCell?.RowIndex == grid.RowCount - 1;
-                    // Ctrl+double-click in a merge finds the entry in the log it came from.
-                    grid.FindBookmark += item => {
-                        if (ModifierKeys == Keys.Control && CurrentMerge != null) {
-                            bookmarkHandler.ShowInOrigin(item);
-                        }
-                    };
+                    grid.FindBookmark += OnGridDoubleClick;
+                    grid.CellMouseClick += (s, e) => OnGridClick(grid, e);
                     grid.Show(CurrentLogFile, currentFilter?.Items);
                     grid.MainView.OptionsView.ShowAutoFilterRow = compactModeItem.Checked;
                     grid.Highlights.AddRange(highlightCriteria.Values);
@@ -586,6 +582,7 @@ namespace Veltevik.LogViewer.Viewer {
             }
             LogIndex.RefreshNode(logFile);
             RestoreBookmarks(logFile);
+            AddRecentFile(logFile);
             RefreshActions();
             RunOpenActions(logFile);
         }
@@ -851,15 +848,14 @@ namespace Veltevik.LogViewer.Viewer {
             LogStore.Highlights.Clear();
             LogStore.Highlights.AddRange(highlightCriteria.Values);
             LogStore.Show(SelectedItems);
-            highlightMenu.ItemLinks.Clear();
-            highlightMenu.ItemLinks.Add(resetZoomItem);
+            FillPopup(highlightMenu);
             foreach (var pair in highlightCriteria.ToList()) {
                 var remove = new BarButtonItem { Caption = "Remove Highlight: " + pair.Value.Text };
                 remove.ItemClick += (s, a) => {
                     highlightCriteria.Remove(pair.Key);
                     AppSettings.OnHighlightsChanged();
                 };
-                highlightMenu.ItemLinks.Add(remove, highlightMenu.ItemLinks.Count == 1);
+                highlightMenu.ItemLinks.Add(remove, pair.Key == highlightCriteria.Keys.First());
             }
             var removeAll = new BarButtonItem { Caption = "Remove All Highlights" };
             removeAll.ItemClick += (s, a) => OnSetHighlights(new List<SearchHighlightCriteria>());
@@ -1674,6 +1670,170 @@ namespace Veltevik.LogViewer.Viewer {
 
         #endregion
 
+        #region Menus, keys and recent files
+
+        /// <summary>
+        /// The ribbon items, by designer name, that each right-click menu offers; null begins a
+        /// group.</summary>
+        private Dictionary<PopupMenu, string[]> PopupItems => new Dictionary<PopupMenu, string[]> {
+            { bookmarkMenu, new[] { "btnCopyGridRows", "btnCopyCell", null, "btnBookmark", "btnNote", null, "btnInstantFilter", "btnInstantFilterOn", "btnFilterByOn",
+                null, "btnDateAfter", "btnDateBefore", "btnDateBetween", "btnDateBetweenAll", "btnDateElapsed", "btnCompare", null, "btnGotoParent", "btnGotoRoot", "btnOpenMessageInTextEditor" } },
+            { contextMenu, new[] { "btnReload", "btnClearEntries", "btnTailChanges", "btnReloadWith", "btnOpenPart", null, "btnRename", "btnSetCategory", "btnTimeOffset",
+                "btnParserEdit", "btnParserWizard", null, "btnPasteFilter", "btnMergeFiles", "btnCloseSourceLogs", "btnExport", null, "btnCopyPath", "btnOpenWithTextEditor",
+                "btnOpenDirectory", "btnExploreDirectory", "btnProperties", null, "btnClose", "btnCloseAllButThis", "btnDeleteFile" } },
+            { columnsMenu, new[] { "btnEditFilter", "btnInvertFilter", "btnRename", null, "btnCopyFilter", "btnCutFilter", "btnPasteFilter", null, "btnSaveTemplate",
+                "btnNotifications", "btnRules", "btnSearchResultsAdd", "btnExport", null, "btnClose" } },
+            { sortContextMenu, new[] { "btnOpen", "btnFileFromClipboard", null, "btnExpandAll", "btnCollapseAll", null, "btnCloseFilters", "btnCloseAll" } },
+            { rowMenu, new[] { "btnBookmarkFind", "btnBookmarkFindInSource", "btnNoteBookmark", "btnCopyGridRowsBookmark", "btnBookmarkDelete", null,
+                "btnDateAfterBookmark", "btnDateBeforeBookmark", "btnDateBetweenBookmark", "btnDateElapsedBookmark", "btnCompareBookmark", "btnExportBookmarks" } },
+            { highlightMenu, new[] { "btnLogEntryCopy", "btnHighLightOn", "btnExcludeThis", "btnOpenMessageInTextEditor", null, "btnPrettyPrint", "btnChkWordWrap" } },
+        };
+
+        /// <summary>
+        /// Fills the menu with its ribbon items, which keep the ribbon's enabled state.</summary>
+        private void FillPopup(PopupMenu menu) {
+            if (!PopupItems.TryGetValue(menu, out var names)) {
+                return;
+            }
+            menu.ItemLinks.Clear();
+            var group = false;
+            foreach (var name in names) {
+                if (name == null) {
+                    group = true;
+                } else {
+                    menu.ItemLinks.Add(ribbonControl.Items.First(i => i.Name == name), group);
+                    group = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The grid's row menu; Ctrl+Alt+click finds the entry in the parent view.</summary>
+        private void OnGridClick(Controls.LogGrid.LogItemGrid grid, DataGridViewCellMouseEventArgs e) {
+            if (e.Button == MouseButtons.Right) {
+                if (e.RowIndex >= 0 && !grid.Rows[e.RowIndex].Selected) {
+                    grid.CurrentCell = grid[Math.Max(0, e.ColumnIndex), e.RowIndex];
+                }
+                FillPopup(bookmarkMenu);
+                bookmarkMenu.ShowPopup(Cursor.Position);
+            } else if (ModifierKeys == (Keys.Control | Keys.Alt)) {
+                btnGotoParent_ItemClick(this, null);
+            }
+        }
+
+        /// <summary>
+        /// A double click finds the entry in the log file, or with Ctrl in a merge in its origin.</summary>
+        private void OnGridDoubleClick(LogItem item) {
+            if (ModifierKeys == Keys.Control && CurrentMerge != null) {
+                bookmarkHandler.ShowInOrigin(item);
+            } else if (currentFilter != null) {
+                ShowInView(CurrentLogFile);
+            }
+        }
+
+        /// <summary>
+        /// The keys that the items' captions name without a shortcut of their own: F5, Ctrl+F4,
+        /// Ctrl+, and Ctrl+. (with Shift, the selected highlight), Ctrl+O, and in the tree Ctrl+C,
+        /// Ctrl+X and Ctrl+V on filters; Ctrl+C in the grids copies the entries.</summary>
+        private void LogViewerForm_KeyUp(object sender, KeyEventArgs e) {
+            var control = (e.Modifiers & Keys.Control) != 0;
+            if (e.KeyCode == Keys.F5 && e.Modifiers == Keys.None) {
+                btnReload_ItemClick(this, null);
+            } else if (e.KeyCode == Keys.F4 && e.Modifiers == Keys.Control) {
+                Controller.TreeNodes.Children.ToList().ForEach(Controller.ClearEntries);
+            } else if (control && (e.KeyCode == Keys.Oemcomma || e.KeyCode == Keys.OemPeriod)) {
+                FindHighlight(e.KeyCode == Keys.Oemcomma ? -1 : 1);
+            } else if (e.KeyCode == Keys.O && e.Modifiers == Keys.Control) {
+                btnOpenDirectory_ItemClick(this, null);
+            } else if (e.KeyCode == Keys.C && e.Modifiers == Keys.Control && ActiveControl is DataGridView) {
+                if (LogGridHost.ContainsFocus) {
+                    btnCopyGridRowsBookmark_ItemClick(this, null);
+                } else {
+                    btnCopyGridRows_ItemClick(this, null);
+                }
+            } else {
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void treeLogs_KeyDown(object sender, KeyEventArgs e) {
+            if (e.Modifiers == Keys.Control && (e.KeyCode == Keys.C || e.KeyCode == Keys.X || e.KeyCode == Keys.V)) {
+                (e.KeyCode == Keys.C ? (Action<object, ItemClickEventArgs>)btnCopyFilter_ItemClick : e.KeyCode == Keys.X ? btnCutFilter_ItemClick : btnPasteFilter_ItemClick)(this, null);
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// A right click selects the node under the mouse and shows the menu of its kind.</summary>
+        private void TreeLogs_MouseUp(object sender, MouseEventArgs e) {
+            if (e.Button != MouseButtons.Right) {
+                return;
+            }
+            var node = (treeList.GetNodeAt(e.Location)?.Tag as DevExpress.XtraTreeList.Nodes.TreeListNode)?.GetValue(TreeColumnSecond);
+            if (node != null) {
+                Controller.Select(node);
+            }
+            var menu = node is Filter ? columnsMenu : node is LogFile ? contextMenu : sortContextMenu;
+            FillPopup(menu);
+            menu.ShowPopup(Cursor.Position);
+        }
+
+        /// <summary>
+        /// A double click on a merge's node edits the merge.</summary>
+        private void TreeLogs_DoubleClick(object sender, EventArgs e) {
+            if (CurrentMerge != null && LogIndex.FocusedValue == CurrentMerge) {
+                btnMergeFiles_ItemClick(this, null);
+            }
+        }
+
+        private void TreeLogs_DragOver(object sender, DragEventArgs e) {
+            LogViewer_DragEnter(sender, e);
+        }
+
+        private void TreeLogs_DragDrop(object sender, DragEventArgs e) {
+            LogViewer_DragDrop(sender, e);
+        }
+
+        private void TxtLogItem_LinkClicked(object sender, LinkClickedEventArgs e) {
+            PathResolver.OpenUrl(e.LinkText);
+        }
+
+        /// <summary>
+        /// Highlight and Exclude This act on the text selected.</summary>
+        private void TxtLogItem_SelectionChanged(object sender, EventArgs e) {
+            resetZoomItem.Enabled = languageItem.Enabled = skinTonePalette.SelectionLength > 0;
+        }
+
+        /// <summary>
+        /// Remembers the file opened, newest first, in the settings and the start screen.</summary>
+        private void AddRecentFile(LogFile logFile) {
+            if (logFile is DatabaseLogFileSource && logFile.StartPosition == 0 && logFile.StopPosition == long.MaxValue) {
+                recentCache.Add(new Cancellation.pr(logFile.File.FullName));
+                ShowRecentFiles();
+            }
+        }
+
+        private void ShowRecentFiles() {
+            appSettings.RecentFiles = recentCache.Items.Select(r => r.Path).ToList();
+            AppSettings.Save();
+            ViewportHost.Show(appSettings.RecentFiles);
+        }
+
+        /// <summary>
+        /// A recent file chosen on the start screen opens; one that is gone leaves the list.</summary>
+        private void OpenRecentFile(string path) {
+            if (File.Exists(path)) {
+                OpenFilesAndDirectories(new[] { path }, false);
+                return;
+            }
+            recentCache.Remove(new Cancellation.pr(path));
+            ShowRecentFiles();
+            Masks.MessageDialog.Show(this, path + " no longer exists.", @"Recent Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        #endregion
+
         #region Tail
 
         /// <summary>
@@ -1817,11 +1977,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// The bookmark panel's menu, for the bookmark right-clicked.</summary>
         private void ShowBookmarkPopup(Control owner, Point location, LogItem item) {
-            if (rowMenu.ItemLinks.Count == 0) {
-                foreach (var command in new BarItem[] { noteItem, removeNoteItem, unmarkItem, redoItem, markItem, scrollTopItem, scrollBottomItem, pageUpItem, pageDownItem, zoomResetItem }) {
-                    rowMenu.ItemLinks.Add(command);
-                }
-            }
+            FillPopup(rowMenu);
             rowMenu.ShowPopup(owner.PointToScreen(location));
         }
 
@@ -1956,7 +2112,10 @@ namespace Veltevik.LogViewer.Viewer {
         private void ribbonControl_CommandLayoutChanged(object sender, EventArgs e) {
         }
 
+        /// <summary>
+        /// A right-click menu is filled with the ribbon items that apply where the user clicked.</summary>
         private void popupMenu_BeforePopup(object sender, CancelEventArgs e) {
+            FillPopup((PopupMenu)sender);
         }
 
         private void popupMenu_CloseUp(object sender, EventArgs e) {
@@ -2092,6 +2251,10 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void LogViewerForm_Load(object sender, EventArgs e) {
             RefreshActions();
+            appSettings.RecentFiles.AsEnumerable().Reverse().ToList().ForEach(p => recentCache.Add(new Cancellation.pr(p)));
+            ViewportHost.Show(appSettings.RecentFiles);
+            ViewportHost.OpenFile += OpenRecentFile;
+            treeList.AllowDrop = true;
             if (AppSettings.Appearance.Skin != ApplicationSkinTone.Light) {
                 ApplySkinTone(this, AppSettings.Appearance.Skin);
             }
@@ -2123,7 +2286,11 @@ namespace Veltevik.LogViewer.Viewer {
             if (ActiveControl is TextBoxBase box && !box.ReadOnly) {
                 return;
             }
-            if ((e.KeyCode == Keys.Escape || e.KeyCode == Keys.Delete) && e.Modifiers == Keys.None && CurrentLogFile != null) {
+            if (e.KeyCode == Keys.Delete && e.Modifiers == Keys.None && LogGridHost.ContainsFocus) {
+                // In the bookmark panel, Delete deletes the selected bookmarks.
+                btnBookmarkDelete_ItemClick(this, null);
+                e.Handled = true;
+            } else if ((e.KeyCode == Keys.Escape || e.KeyCode == Keys.Delete) && e.Modifiers == Keys.None && CurrentLogFile != null) {
                 btnClose_ItemClick(this, null);
                 e.Handled = true;
             } else if (e.KeyCode == Keys.Delete && e.Modifiers == Keys.Control) {
@@ -2144,9 +2311,6 @@ namespace Veltevik.LogViewer.Viewer {
                 RefreshActions();
                 e.Handled = true;
             }
-        }
-
-        private void LogViewerForm_KeyUp(object sender, KeyEventArgs e) {
         }
 
         private void LogViewer_DragEnter(object sender, DragEventArgs e) {
@@ -2253,21 +2417,6 @@ namespace Veltevik.LogViewer.Viewer {
         private void TreeLogs_CustomRowFilter(object sender, CustomRowFilterEventArgs e) {
         }
 
-        private void TreeLogs_DragDrop(object sender, DragEventArgs e) {
-        }
-
-        private void TreeLogs_DragOver(object sender, DragEventArgs e) {
-        }
-
-        private void TreeLogs_DoubleClick(object sender, EventArgs e) {
-        }
-
-        private void treeLogs_KeyDown(object sender, KeyEventArgs e) {
-        }
-
-        private void TreeLogs_MouseUp(object sender, MouseEventArgs e) {
-        }
-
         /// <summary>
         /// The tooltip of a tree node is its log file's full path.</summary>
         private void TreeLogViewToolTipGetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e) {
@@ -2281,19 +2430,11 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
 
-        private void TxtLogItem_LinkClicked(object sender, LinkClickedEventArgs e) {
-        }
-
-        private void TxtLogItem_SelectionChanged(object sender, EventArgs e) {
-        }
-
         /// <summary>
         /// A right click on the entry text box shows its menu.</summary>
         private void txtLogItem_MouseUp(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Right) {
-                if (highlightMenu.ItemLinks.Count == 0) {
-                    AppSettings_HighlightsChanged();
-                }
+                AppSettings_HighlightsChanged();
                 highlightMenu.ShowPopup(Cursor.Position);
             }
         }
