@@ -190,6 +190,14 @@ namespace Veltevik.LogViewer.Settings
 		public List<string> HiddenColumns { get; set; } = new List<string>();
 
 		/// <summary>
+		/// The height of the entry text box and of the bookmark panel that the user left; 0 for
+		/// the designed ones.
+		/// </summary>
+		public int EntryHeight { get; set; }
+
+		public int BookmarkPanelHeight { get; set; }
+
+		/// <summary>
 		/// False when the tutorials open once the main window has started.
 		/// </summary>
 		public bool HideTipsOnStartup { get; set; } = true;

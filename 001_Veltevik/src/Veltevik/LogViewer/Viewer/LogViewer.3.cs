@@ -2254,6 +2254,12 @@ namespace Veltevik.LogViewer.Viewer {
             appSettings.RecentFiles.AsEnumerable().Reverse().ToList().ForEach(p => recentCache.Add(new Cancellation.pr(p)));
             ViewportHost.Show(appSettings.RecentFiles);
             ViewportHost.OpenFile += OpenRecentFile;
+            if (appSettings.Options.EntryHeight > 0) {
+                mainSplitter.SplitterPosition = appSettings.Options.EntryHeight;
+            }
+            if (appSettings.Options.BookmarkPanelHeight > 0) {
+                leftDockPanel.OriginalSize = new Size(leftDockPanel.OriginalSize.Width, appSettings.Options.BookmarkPanelHeight);
+            }
             treeList.AllowDrop = true;
             if (AppSettings.Appearance.Skin != ApplicationSkinTone.Light) {
                 ApplySkinTone(this, AppSettings.Appearance.Skin);
@@ -2273,9 +2279,10 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// Stops listening to the controller before the window goes.</summary>
+        /// Stops listening to the controller, and saves the settings, before the window goes.</summary>
         private void LogViewerForm_FormClosing(object sender, FormClosingEventArgs e) {
             IsFormClosing = true;
+            AppSettings.Save();
             UnwireControllerEvents();
         }
 
@@ -2329,7 +2336,12 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
 
+        /// <summary>
+        /// The entry text box's height, which the settings keep.</summary>
         private void SplitBodySplitterPositionChanged(object sender, EventArgs e) {
+            if (Initialized) {
+                appSettings.Options.EntryHeight = mainSplitter.SplitterPosition;
+            }
         }
 
         private void _tmrFormState_Tick(object sender, EventArgs e) {
@@ -2359,7 +2371,12 @@ namespace Veltevik.LogViewer.Viewer {
         private void dockBookmarks_DockChanged(object sender, EventArgs e) {
         }
 
+        /// <summary>
+        /// The bookmark panel's size, which the settings keep for the next time it shows.</summary>
         private void dockBookmarks_Resize(object sender, EventArgs e) {
+            if (Initialized && leftDockPanel.Visible && leftDockPanel.Height > 1) {
+                appSettings.Options.BookmarkPanelHeight = leftDockPanel.Height;
+            }
         }
 
         /// <summary>
