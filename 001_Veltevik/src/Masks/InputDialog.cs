@@ -9,8 +9,9 @@ namespace Masks
 	internal sealed class InputDialog : XtraForm
 	{
 		private readonly TextEdit text;
+		private readonly DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errors = new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider();
 
-		private InputDialog(string caption, string value, bool multiline)
+		private InputDialog(string caption, string value, bool multiline, string required)
 		{
 			Text = caption;
 			StartPosition = FormStartPosition.CenterParent;
@@ -20,7 +21,14 @@ namespace Masks
 			text.Name = "text";
 			text.Text = value;
 			text.Dock = DockStyle.Fill;
-			var ok = new SimpleButton { Name = "btnOk", Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+			var ok = new SimpleButton { Name = "btnOk", Text = "OK", Dock = DockStyle.Right };
+			ok.Click += (s, e) =>
+			{
+				// A required value left empty shows its error, and the dialog stays.
+				errors.SetError(text, string.IsNullOrWhiteSpace(text.Text) ? required : null);
+				if (required == null || !string.IsNullOrWhiteSpace(text.Text))
+					DialogResult = DialogResult.OK;
+			};
 			var cancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
 			var buttons = new PanelControl { Dock = DockStyle.Bottom, Height = 30, Padding = new Padding(4) };
 			buttons.Controls.AddRange(new Control[] { ok, cancel });
@@ -30,11 +38,12 @@ namespace Masks
 		}
 
 		/// <summary>
-		/// The text the user entered, starting from value, or null when cancelled.
+		/// The text the user entered, starting from value, or null when cancelled; with required,
+		/// an empty text shows that error instead.
 		/// </summary>
-		internal static string Ask(IWin32Window owner, string caption, string value, bool multiline)
+		internal static string Ask(IWin32Window owner, string caption, string value, bool multiline, string required = null)
 		{
-			using (var dialog = new InputDialog(caption, value, multiline))
+			using (var dialog = new InputDialog(caption, value, multiline, required))
 				return dialog.ShowDialog(owner) == DialogResult.OK ? dialog.text.Text : null;
 		}
 	}

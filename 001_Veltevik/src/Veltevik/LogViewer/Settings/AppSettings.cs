@@ -190,6 +190,15 @@ namespace Veltevik.LogViewer.Settings
 		public List<string> HiddenColumns { get; set; } = new List<string>();
 
 		/// <summary>
+		/// Where the latest version is read; the update server's stand-in serves it on 127.0.0.1.
+		/// </summary>
+		public string UpdateAddress { get; set; } = "http://127.0.0.1:8765/latest.txt";
+
+		public Viewer.Basic.AppUpdateFrequency UpdateFrequency { get; set; } = Viewer.Basic.AppUpdateFrequency.Medium;
+
+		public DateTime LastUpdateCheck { get; set; } = DateTime.Now;
+
+		/// <summary>
 		/// The height of the entry text box and of the bookmark panel that the user left; 0 for
 		/// the designed ones.
 		/// </summary>

@@ -1834,6 +1834,32 @@ namespace Veltevik.LogViewer.Viewer {
 
         #endregion
 
+        #region Registration and updates
+
+        private Util.LicenseState licenseState = Util.LicenseState.Unlicensed;
+
+        /// <summary>
+        /// Register: the code the user gives is checked by the licence service; a code it does not
+        /// accept leaves the program unregistered.</summary>
+        private void btnRegister_ItemClick(object sender, ItemClickEventArgs e) {
+            var code = Masks.InputDialog.Ask(this, @"Register", string.Empty, false, "Enter the registration code.");
+            if (code == null) {
+                return;
+            }
+            if (LicenseService.LicenseServiceClient.Register(code.Trim(), out var reason)) {
+                licenseState = Util.LicenseState.Licensed;
+                return;
+            }
+            licenseState = Util.LicenseState.Invalid;
+            Masks.MessageDialog.Show(this, "The registration code was not accepted: " + reason + " The program stays unregistered.", @"Register", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) {
+            Versions.Check(false);
+        }
+
+        #endregion
+
         #region Tail
 
         /// <summary>
@@ -2129,7 +2155,6 @@ namespace Veltevik.LogViewer.Viewer {
             dockState.SearchResults.Visibility = showStatusBarItem.Checked ? DockVisibility.Visible : DockVisibility.Hidden;
         }
 
-        private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) {
             if (CurrentLogFile != null) {
                 Controller.ClearEntries(CurrentLogFile);
@@ -2229,7 +2254,6 @@ namespace Veltevik.LogViewer.Viewer {
                 }
             }
         }
-        private void btnRegister_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
         private void btnReload_ItemClick(object sender, ItemClickEventArgs e) {
             if (CurrentLogFile != null && !CurrentLogFile.Loading) {
                 Controller.Reload(CurrentLogFile);
@@ -2270,6 +2294,7 @@ namespace Veltevik.LogViewer.Viewer {
             Initialized = true;
             IsReady = true;
             Selection.vp.nay(@"Ready");
+            Versions.CheckWhenDue();
             if (!appSettings.Options.HideTipsOnStartup) {
                 new App.Tutorials.TutorialSelectionForm().Show(this);
             }
