@@ -19,6 +19,8 @@ namespace Veltevik.Tests
         static MainWindowCollection()
         {
             Environment.SetEnvironmentVariable("VELTEVIK_SETTINGS", Path.Combine(Path.GetTempPath(), "vlv-tests-" + Guid.NewGuid().ToString("N"), "Settings.xml"));
+            // Mono's file dialogs fall back to the desktop folder once their last folder is gone, and refuse to save if it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         }
 
         internal static LogViewer.Viewer.LogViewer StartViewer()
