@@ -39,10 +39,9 @@ namespace Veltevik.Tests
         [Fact]
         public void TheCheckForUpdatesComparesVersionsAndRunsByItselfWhenDue()
         {
-            var port = ((IPEndPoint)new TcpListener(IPAddress.Loopback, 0) { }.LocalEndpoint).Port;
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             var latest = "1.0.0.0";
             var requests = 0;

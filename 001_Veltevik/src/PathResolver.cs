@@ -16,14 +16,14 @@ internal static class PathResolver
 	}
 
 	/// <summary>
-	/// Opens the address or file with the system's default program; false, with the reason
-	/// given to the program's message, when there is none.
+	/// Opens the address or file with the system's default program, or starts the program with
+	/// the arguments; false, with the reason given to the program's message, when it cannot.
 	/// </summary>
-	internal static bool OpenUrl(string url)
+	internal static bool OpenUrl(string url, string arguments = null)
 	{
 		try
 		{
-			Process.Start(url);
+			Process.Start(url, arguments ?? string.Empty);
 			return true;
 		}
 		catch (Exception e) when (e is Win32Exception || e is InvalidOperationException || e is System.IO.FileNotFoundException)

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using Veltevik.Database;
+using Veltevik.FileSystem.Remote;
+using Veltevik.FileSystem.Remote.Settings;
 
 namespace Veltevik.FileSystem
 {
@@ -9,16 +13,47 @@ namespace Veltevik.FileSystem
 	{
 		public string Name { get; set; }
 
-		public string Address { get; set; }
+		public ServerType ServerType { get; set; }
+
+		public string Host { get; set; }
+
+		public int Port { get; set; }
+
+		public string User { get; set; }
+
+		public string Password { get; set; }
+
+		public string KeyFile { get; set; }
+
+		/// <summary>
+		/// The host key fingerprint the user trusted.
+		/// </summary>
+		public an.ServerKeyInfo KeyInfo { get; set; } = new an.ServerKeyInfo();
+
+		public string StartFolder { get; set; }
+
+		public DatabaseProvider Provider { get; set; }
+
+		public string ConnectionString { get; set; }
+
+		public string Table { get; set; }
+
+		/// <summary>
+		/// The table's columns and the entry fields they fill.
+		/// </summary>
+		public List<LogTableColumn> Columns { get; set; } = new List<LogTableColumn>();
 
 		public object Clone()
 		{
-			return MemberwiseClone();
+			var clone = (RemoteServerSetting)MemberwiseClone();
+			clone.KeyInfo = new an.ServerKeyInfo { ServerFingerprint = KeyInfo?.ServerFingerprint };
+			clone.Columns = Columns.ConvertAll(c => new LogTableColumn { Name = c.Name, Field = c.Field, Type = c.Type });
+			return clone;
 		}
 
 		public override string ToString()
 		{
-			return Name ?? Address;
+			return Name ?? Host;
 		}
 	}
 }

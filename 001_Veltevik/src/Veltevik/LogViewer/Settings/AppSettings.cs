@@ -92,6 +92,16 @@ namespace Veltevik.LogViewer.Settings
 		public List<string> Categories { get; set; } = new List<string>();
 
 		/// <summary>
+		/// The remote servers, network shares and data sources logs are opened from.
+		/// </summary>
+		public FileSystem.Browser.Settings.RemoteServerSettingsData RemoteServers { get; set; } = new FileSystem.Browser.Settings.RemoteServerSettingsData();
+
+		/// <summary>
+		/// The programs a log file can be opened with.
+		/// </summary>
+		public FileSystem.Browser.Settings.ProgramSettingsData ProgramSettings { get; set; } = new FileSystem.Browser.Settings.ProgramSettingsData();
+
+		/// <summary>
 		/// The colours the grid's rows are shown in.
 		/// </summary>
 		public Sets.ColorSet ColorSet { get; set; } = new Sets.ColorSet();

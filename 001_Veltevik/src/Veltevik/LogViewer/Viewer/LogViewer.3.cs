@@ -1705,6 +1705,14 @@ namespace Veltevik.LogViewer.Viewer {
                     group = false;
                 }
             }
+            var programs = Veltevik.FileSystem.Browser.Settings.FileSystemSettings.GetProgramSetting().OpenWithApplications;
+            if (menu == contextMenu && programs.Count > 0) {
+                var openWith = new BarSubItem { Caption = "Open With" };
+                foreach (var program in programs) {
+                    openWith.ItemLinks.Add(MenuItem(Path.GetFileNameWithoutExtension(program), () => PathResolver.OpenUrl(program, "\"" + CurrentLogFile?.File.FullName + "\"")));
+                }
+                menu.ItemLinks.Add(openWith, true);
+            }
         }
 
         /// <summary>
@@ -2225,9 +2233,32 @@ namespace Veltevik.LogViewer.Viewer {
             SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
         }
         /// <summary>
-        /// Open Log File: the files picked in a file dialog open in the viewer.</summary>
+        /// Open Log File: the files picked in a file dialog open in the viewer. With network shares
+        /// in the settings, a menu of places comes first: this computer and each share.</summary>
         private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) {
-            using (var dialog = new OpenFileDialog { Multiselect = true, Title = @"Open Log File", Filter = @"Log files (*.log;*.txt;*.7z)|*.log;*.txt;*.7z|All files (*.*)|*.*" }) {
+            var shares = Veltevik.FileSystem.Browser.Settings.FileSystemSettings.GetRemoteServerSettings().NetworkInstances;
+            if (shares.Count == 0) {
+                OpenLogFiles(null);
+                return;
+            }
+            placesMenu.ItemLinks.Clear();
+            placesMenu.ItemLinks.Add(MenuItem("This Computer", () => OpenLogFiles(null)));
+            foreach (var share in shares) {
+                placesMenu.ItemLinks.Add(MenuItem(share.Name, () => OpenLogFiles(share.Path)));
+            }
+            placesMenu.ShowPopup(Cursor.Position);
+        }
+
+        private readonly PopupMenu placesMenu = new PopupMenu();
+
+        private static BarButtonItem MenuItem(string caption, Action click) {
+            var item = new BarButtonItem { Caption = caption };
+            item.ItemClick += (s, e) => click();
+            return item;
+        }
+
+        private void OpenLogFiles(string folder) {
+            using (var dialog = new OpenFileDialog { Multiselect = true, Title = @"Open Log File", Filter = @"Log files (*.log;*.txt;*.7z)|*.log;*.txt;*.7z|All files (*.*)|*.*", InitialDirectory = folder }) {
                 if (dialog.ShowDialog(this) == DialogResult.OK) {
                     OpenFilesAndDirectories(dialog.FileNames, false);
                 }
@@ -2267,7 +2298,17 @@ namespace Veltevik.LogViewer.Viewer {
                 treeList.ShowEditor();
             }
         }
-        private void btnSettings_ItemClick(object sender, ItemClickEventArgs e) => throw new NotImplementedException();
+        /// <summary>
+        /// Settings: the file system settings; what OK applies is kept in the settings file.</summary>
+        private void btnSettings_ItemClick(object sender, ItemClickEventArgs e) {
+            using (programSettings = new Veltevik.FileSystem.Browser.Settings.UI.ProgramSettings()) {
+                programSettings.ShowDefaultPage();
+                if (programSettings.ShowDialog(this) == DialogResult.OK) {
+                    AppSettings.Save();
+                }
+            }
+            programSettings = null;
+        }
 
         #endregion
 

@@ -5,16 +5,13 @@ namespace Veltevik.FileSystem.Browser.Settings
 {
 	/// <summary>
 	/// The file browser's settings: the remote servers, data sources and network shares it can
-	/// open, and the programs it can open files with.
+	/// open, and the programs it can open files with. They are kept in the program's settings file.
 	/// </summary>
 	internal static class FileSystemSettings
 	{
-		private static readonly RemoteServerSettingsData remote = new RemoteServerSettingsData();
-		private static readonly ProgramSettingsData program = new ProgramSettingsData();
+		internal static RemoteServerSettingsData GetRemoteServerSettings() => LogViewer.Settings.AppSettings.Current.RemoteServers;
 
-		internal static RemoteServerSettingsData GetRemoteServerSettings() => remote;
-
-		internal static ProgramSettingsData GetProgramSetting() => program;
+		internal static ProgramSettingsData GetProgramSetting() => LogViewer.Settings.AppSettings.Current.ProgramSettings;
 	}
 
 	/// <summary>
@@ -25,7 +22,7 @@ namespace Veltevik.FileSystem.Browser.Settings
 		internal static ProgramSettingsData GetProgramSetting() => FileSystemSettings.GetProgramSetting();
 	}
 
-	internal sealed class RemoteServerSettingsData
+	public sealed class RemoteServerSettingsData
 	{
 		public List<RemoteServerSetting> ServerInstances { get; set; } = new List<RemoteServerSetting>();
 
@@ -34,7 +31,7 @@ namespace Veltevik.FileSystem.Browser.Settings
 		public List<RemoteServerSetting> DatasourceInstances { get; set; } = new List<RemoteServerSetting>();
 	}
 
-	internal sealed class ProgramSettingsData
+	public sealed class ProgramSettingsData
 	{
 		public List<string> OpenWithApplications { get; set; } = new List<string>();
 	}
