@@ -16,10 +16,18 @@ namespace aj
 			this.viewer = viewer;
 		}
 
-		internal void dke() => throw new NotImplementedException();
+		// Nothing reports such issues yet (the host key conflicts of remote servers are resolved
+		// where they are met), so there is nothing for these callbacks to do.
+		internal void dke()
+		{
+		}
 
-		internal void dkd() => throw new NotImplementedException();
+		internal void dkd()
+		{
+		}
 
-		internal void dkh() => throw new NotImplementedException();
+		internal void dkh()
+		{
+		}
 	}
 }

@@ -68,6 +68,11 @@ namespace Veltevik.LogViewer.Log
 		public ParserConfiguration Configuration { get; internal set; }
 
 		/// <summary>
+		/// For a copy of a remote file, fetches it again; run before each read.
+		/// </summary>
+		public System.Action Fetch { get; internal set; }
+
+		/// <summary>
 		/// The parser the file is read with, once it is chosen.
 		/// </summary>
 		internal ILogParser Parser { get; set; }

@@ -2234,10 +2234,13 @@ namespace Veltevik.LogViewer.Viewer {
         }
         /// <summary>
         /// Open Log File: the files picked in a file dialog open in the viewer. With network shares
-        /// in the settings, a menu of places comes first: this computer and each share.</summary>
+        /// or SFTP servers in the settings, a menu of places comes first: this computer, each share
+        /// and each server.</summary>
         private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) {
-            var shares = Veltevik.FileSystem.Browser.Settings.FileSystemSettings.GetRemoteServerSettings().NetworkInstances;
-            if (shares.Count == 0) {
+            var settings = Veltevik.FileSystem.Browser.Settings.FileSystemSettings.GetRemoteServerSettings();
+            var shares = settings.NetworkInstances;
+            var servers = settings.ServerInstances.Where(s => s.ServerType == Veltevik.FileSystem.Remote.ServerType.SFtp).ToList();
+            if (shares.Count == 0 && servers.Count == 0) {
                 OpenLogFiles(null);
                 return;
             }
@@ -2245,6 +2248,9 @@ namespace Veltevik.LogViewer.Viewer {
             placesMenu.ItemLinks.Add(MenuItem("This Computer", () => OpenLogFiles(null)));
             foreach (var share in shares) {
                 placesMenu.ItemLinks.Add(MenuItem(share.Name, () => OpenLogFiles(share.Path)));
+            }
+            foreach (var server in servers) {
+                placesMenu.ItemLinks.Add(MenuItem(server.ToString(), () => OpenRemoteLogFiles(server)));
             }
             placesMenu.ShowPopup(Cursor.Position);
         }
@@ -2264,6 +2270,38 @@ namespace Veltevik.LogViewer.Viewer {
                 }
             }
         }
+        /// <summary>
+        /// The files chosen from the server's start folder are copied to a temporary folder and
+        /// opened under their remote names; Reload and Tail fetch them again.</summary>
+        private async void OpenRemoteLogFiles(Veltevik.FileSystem.RemoteServerSetting server) {
+            var transfer = new Veltevik.FileSystem.Remote.SftpFileTransfer(server, TrustServerKey);
+            try {
+                var files = await System.Threading.Tasks.Task.Run(() => transfer.ListFiles());
+                foreach (string remote in Masks.ChoiceDialog.Ask(this, server.ToString(), files, new object[0]) ?? new List<object>()) {
+                    var local = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vlv-remote-" + Guid.NewGuid().ToString("N"))).FullName, Path.GetFileName(remote));
+                    await System.Threading.Tasks.Task.Run(() => transfer.Download(remote, local));
+                    var logFile = Controller.Open(new FileInfo(local));
+                    logFile.Fetch = () => transfer.Download(remote, local);
+                    Controller.Rename(logFile, server + ":" + remote);
+                    Controller.Select(logFile);
+                }
+            } catch (IOException exception) {
+                ShowException(exception, null);
+            }
+        }
+
+        /// <summary>
+        /// Asks, on the window's thread, whether to trust a server's host key that is unknown or
+        /// does not match the stored one.</summary>
+        private bool TrustServerKey(an.ServerKeyInfo keyInfo, string fingerprint) {
+            return (bool)Invoke(new Func<bool>(() => {
+                using (var form = new KeyConflict.Forms.FingerprintResolutionForm()) {
+                    form.DisplayConflict(keyInfo, fingerprint);
+                    return form.ShowDialog(this) == DialogResult.OK;
+                }
+            }));
+        }
+
         /// <summary>
         /// Log File Properties: a new name given there renames the log; a deleted in-memory log is
         /// read again.</summary>

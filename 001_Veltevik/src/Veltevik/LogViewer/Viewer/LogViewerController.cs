@@ -274,9 +274,10 @@ namespace Veltevik.LogViewer.Viewer
 		private void Read(LogFile logFile, bool reload)
 		{
 			var file = logFile.File;
-			file.Refresh();
 			try
 			{
+				logFile.Fetch?.Invoke();
+				file.Refresh();
 				if (!file.Exists)
 					throw new LogFileLoadException("The file " + file.FullName + " does not exist.", 0, new FileNotFoundException(null, file.FullName));
 				var length = Math.Min(file.Length, logFile.StopPosition);
@@ -364,6 +365,20 @@ namespace Veltevik.LogViewer.Viewer
 		private void Tail(LogFile logFile)
 		{
 			var file = logFile.File;
+			try
+			{
+				logFile.Fetch?.Invoke();
+			}
+			catch (IOException e)
+			{
+				Raise(() =>
+				{
+					tailReads.Remove(logFile);
+					logFile.Tailing = false;
+					ReportException?.Invoke(e, false);
+				});
+				return;
+			}
 			file.Refresh();
 			var length = file.Exists ? Math.Min(file.Length, logFile.StopPosition) : 0;
 			var changed = false;
