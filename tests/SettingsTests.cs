@@ -98,11 +98,8 @@ namespace Veltevik.Tests
             Assert.Equal(path, File.ReadAllText(program + ".out").Trim());
 
             File.Copy(Data("sample.log"), Path.Combine(share, "shared.log"));
-            Click("btnOpen");
-            var places = (PopupMenu)typeof(LogViewer.Viewer.LogViewer).GetField("placesMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(viewer);
-            places.Close();
             SaveAs("shared.log", "Open");
-            places.ItemLinks.Single(l => l.Caption == "Share").Item.PerformClick();
+            OpenFrom("Share");
             WaitFor(() => viewer.Controller.TreeNodes.Children.Any(f => f.File.FullName == Path.Combine(share, "shared.log")));
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using KeyConflict.Forms;
 using Veltevik.FileSystem;
@@ -59,10 +58,7 @@ namespace Veltevik.Tests
                 Named<CheckedListBox>(dialog, "choices").SetItemChecked(0, true);
                 Named<SimpleButton>(dialog, "btnOk").PerformClick();
             });
-            Click("btnOpen");
-            var places = (PopupMenu)typeof(LogViewer.Viewer.LogViewer).GetField("placesMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(viewer);
-            places.Close();
-            places.ItemLinks.Single(l => l.Caption == "Logs host").Item.PerformClick();
+            OpenFrom("Logs host");
         }
 
         [Fact]

@@ -166,6 +166,17 @@ namespace Veltevik.Tests
             Click(command);
         }
 
+        /// <summary>
+        /// Open Log File, and the place of that caption in the menu of places that it shows.
+        /// </summary>
+        protected void OpenFrom(string place)
+        {
+            Click("btnOpen");
+            var places = (PopupMenu)typeof(LogViewer.Viewer.LogViewer).GetField("placesMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(viewer);
+            places.Close();
+            places.ItemLinks.Single(l => l.Caption == place).Item.PerformClick();
+        }
+
         protected static T Named<T>(Control parent, string name) where T : Control => All(parent).OfType<T>().Single(c => c.Name == name);
     }
 

@@ -36,5 +36,15 @@ namespace Veltevik.LogViewer.Log
 		internal DatabaseLogFile(FileInfo file) : base(file)
 		{
 		}
+
+		/// <summary>
+		/// Makes the reader of the data source's entries, anew for each load.
+		/// </summary>
+		internal System.Func<Common.ILogReader> CreateReader { get; set; }
+
+		/// <summary>
+		/// The reader of the last load; a tail takes what it reads next.
+		/// </summary>
+		internal Common.ILogReader Reader { get; set; }
 	}
 }

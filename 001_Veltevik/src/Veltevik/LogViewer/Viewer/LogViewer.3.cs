@@ -2233,14 +2233,14 @@ namespace Veltevik.LogViewer.Viewer {
             SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
         }
         /// <summary>
-        /// Open Log File: the files picked in a file dialog open in the viewer. With network shares
-        /// or SFTP servers in the settings, a menu of places comes first: this computer, each share
-        /// and each server.</summary>
+        /// Open Log File: the files picked in a file dialog open in the viewer. With network shares,
+        /// SFTP servers or data sources in the settings, a menu of places comes first: this
+        /// computer, each share, each server and each data source.</summary>
         private void btnOpen_ItemClick(object sender, ItemClickEventArgs e) {
             var settings = Veltevik.FileSystem.Browser.Settings.FileSystemSettings.GetRemoteServerSettings();
             var shares = settings.NetworkInstances;
             var servers = settings.ServerInstances.Where(s => s.ServerType == Veltevik.FileSystem.Remote.ServerType.SFtp).ToList();
-            if (shares.Count == 0 && servers.Count == 0) {
+            if (shares.Count == 0 && servers.Count == 0 && settings.DatasourceInstances.Count == 0) {
                 OpenLogFiles(null);
                 return;
             }
@@ -2251,6 +2251,9 @@ namespace Veltevik.LogViewer.Viewer {
             }
             foreach (var server in servers) {
                 placesMenu.ItemLinks.Add(MenuItem(server.ToString(), () => OpenRemoteLogFiles(server)));
+            }
+            foreach (var source in settings.DatasourceInstances) {
+                placesMenu.ItemLinks.Add(MenuItem(source.ToString(), () => Controller.Select(Controller.OpenDataSource(source.ToString(), () => CreateReader(source)))));
             }
             placesMenu.ShowPopup(Cursor.Position);
         }
@@ -2288,6 +2291,19 @@ namespace Veltevik.LogViewer.Viewer {
             } catch (IOException exception) {
                 ShowException(exception, null);
             }
+        }
+
+        /// <summary>
+        /// The reader of a data source: the ETW add-on's, given the source's settings, or the
+        /// reader of its database table.</summary>
+        private static ILogReader CreateReader(Veltevik.FileSystem.RemoteServerSetting source) {
+            if (source.ServerType != Veltevik.FileSystem.Remote.ServerType.Etw) {
+                return new Veltevik.Database.DatabaseLogReader(source);
+            }
+            var addOn = ea.mz.AddOns.OfType<ILogReader>().FirstOrDefault() ?? throw new NotSupportedException("No reader for ETW data sources is present.");
+            var reader = (ILogReader)Activator.CreateInstance(addOn.GetType());
+            reader.Initialize(source.ConnectionString);
+            return reader;
         }
 
         /// <summary>

@@ -115,6 +115,14 @@ namespace Veltevik.LogViewer.Viewer
 		}
 
 		/// <summary>
+		/// Opens a log whose entries the data source's reader reads.
+		/// </summary>
+		public LogFile OpenDataSource(string name, Func<ILogReader> createReader)
+		{
+			return Add(new DatabaseLogFile(new FileInfo(name)) { CreateReader = createReader });
+		}
+
+		/// <summary>
 		/// Opens the file as an in-memory log, such as the text of the clipboard.
 		/// </summary>
 		public LogFile OpenInMemory(FileInfo file)
@@ -276,6 +284,12 @@ namespace Veltevik.LogViewer.Viewer
 			var file = logFile.File;
 			try
 			{
+				if (logFile is DatabaseLogFile source)
+				{
+					ReadSource(source, true);
+					Raise(() => Loaded(logFile, reload, null));
+					return;
+				}
 				logFile.Fetch?.Invoke();
 				file.Refresh();
 				if (!file.Exists)
@@ -297,6 +311,31 @@ namespace Veltevik.LogViewer.Viewer
 		}
 
 		/// <summary>
+		/// Adds what the data source's reader reads: on a load, a new reader's first read, else the
+		/// reader's next batch. What fails there is a load error.
+		/// </summary>
+		private bool ReadSource(DatabaseLogFile logFile, bool load)
+		{
+			List<LogEntry> entries;
+			try
+			{
+				if (load)
+				{
+					logFile.Reader?.Dispose();
+					logFile.Reader = logFile.CreateReader();
+				}
+				entries = (load ? logFile.Reader.InitializeRead(LogEntry.TemplateAlgorighm, logFile.File, 0, long.MaxValue) : logFile.Reader.NextBatch()) ?? new List<LogEntry>();
+			}
+			catch (Exception e)
+			{
+				throw new LogFileLoadException(logFile.Name + ": " + e.Message, 0, e);
+			}
+			var columns = (IColumnManagement)logFile.Reader;
+			Raise(() => AddBatch(logFile, columns, entries, 0, 0));
+			return entries.Count > 0;
+		}
+
+		/// <summary>
 		/// Reads the file from start to stop through the log's parser and adds the entries to the
 		/// log, batch by batch; false when it found none. lines is the number of lines read.
 		/// </summary>
@@ -311,7 +350,7 @@ namespace Veltevik.LogViewer.Viewer
 					var entries = batch;
 					found |= entries.Count > 0;
 					var position = reader.ProgressPosition;
-					Raise(() => AddBatch(logFile, logFile.Parser, entries, position, stop));
+					Raise(() => AddBatch(logFile, (IColumnManagement)logFile.Parser, entries, position, stop));
 					if (!reader.HasNextBatch(stop))
 						break;
 					batch = reader.NextBatch();
@@ -368,8 +407,19 @@ namespace Veltevik.LogViewer.Viewer
 			try
 			{
 				logFile.Fetch?.Invoke();
+				if (logFile is DatabaseLogFile source)
+				{
+					var added = ReadSource(source, false);
+					Raise(() =>
+					{
+						tailReads.Remove(logFile);
+						if (!logFile.Closed)
+							EndTailLoad?.Invoke(logFile, added);
+					});
+					return;
+				}
 			}
-			catch (IOException e)
+			catch (Exception e) when (e is IOException || e is LogFileLoadException)
 			{
 				Raise(() =>
 				{
@@ -444,12 +494,12 @@ namespace Veltevik.LogViewer.Viewer
 		/// On the viewer's thread: adds the entries to the log as items, counts them and reports
 		/// the batch and the progress.
 		/// </summary>
-		private void AddBatch(LogFile logFile, ILogParser parser, List<LogEntry> entries, long position, long length)
+		private void AddBatch(LogFile logFile, IColumnManagement columns, List<LogEntry> entries, long position, long length)
 		{
 			if (logFile.Closed)
 				return;
 			if (logFile.Items.Count == 0)
-				logFile.Columns = ((IColumnManagement)parser).GetSupportedTypes();
+				logFile.Columns = columns.GetSupportedTypes();
 			var items = new List<LogItem>(entries.Count);
 			foreach (var entry in entries)
 				items.Add(new LogItem(entry, logFile.Items.Count + items.Count) { LogFile = logFile });

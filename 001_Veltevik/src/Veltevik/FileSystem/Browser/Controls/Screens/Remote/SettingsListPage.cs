@@ -145,9 +145,10 @@ namespace Veltevik.FileSystem.Browser.Controls.Screens.Remote
 			using (var editor = new EntryEditor("Data Source"))
 			{
 				var name = editor.Field("Name", entry.Name, true);
+				var kind = editor.Choice("Kind", entry.ServerType == ServerType.Etw ? ServerType.Etw : ServerType.Database, ServerType.Database, ServerType.Etw);
 				var provider = editor.Choice("Provider", entry.Provider, Enum.GetValues(typeof(DatabaseProvider)).Cast<object>().ToArray());
-				var connection = editor.Field("Connection String", entry.ConnectionString, true);
-				var table = editor.Field("Table", entry.Table, true);
+				var connection = editor.Field("Connection String", entry.ConnectionString);
+				var table = editor.Field("Table", entry.Table);
 				var grid = editor.Add("Columns", new DataGridView { Height = 140, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill });
 				grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Column" });
 				grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Field" });
@@ -157,6 +158,7 @@ namespace Veltevik.FileSystem.Browser.Controls.Screens.Remote
 				if (!editor.Ask(this))
 					return null;
 				entry.Name = name.Text;
+				entry.ServerType = (ServerType)kind.SelectedItem;
 				entry.Provider = (DatabaseProvider)provider.SelectedItem;
 				entry.ConnectionString = connection.Text;
 				entry.Table = table.Text;
