@@ -15,17 +15,18 @@ namespace ea
 		private static readonly List<IAddOn> addOns = new List<IAddOn>();
 
 		/// <summary>
-		/// The add-ons loaded so far.
+		/// The add-ons of the last load.
 		/// </summary>
 		internal static IReadOnlyList<IAddOn> AddOns => addOns;
 
 		/// <summary>
 		/// Creates every public type that implements IAddOn in the assemblies of the program's
 		/// folder that build on the plug-in SDK, runs ForceLoad on those that need it, and returns
-		/// them all.
+		/// them all. They replace those of an earlier load, which went with the window that loaded them.
 		/// </summary>
 		internal static List<object> icl()
 		{
+			addOns.Clear();
 			var loaded = new List<object>();
 			var sdk = typeof(IAddOn).Assembly.GetName().Name;
 			foreach (var path in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))

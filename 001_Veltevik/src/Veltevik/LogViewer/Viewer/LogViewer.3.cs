@@ -752,6 +752,10 @@ namespace Veltevik.LogViewer.Viewer {
             wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
             wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
             ToolbarSync.Sync();
+            // My Filters and My Analyzers while add-ons give them.
+            themeLinks.Visibility = ea.mz.AddOns.OfType<ILogFilter>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
+            themeMenu.Visibility = ea.mz.AddOns.OfType<ILogPostProcessor>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
+            themeLinks.Enabled = themeMenu.Enabled = CurrentItems != null;
             // Commands, and My Reports while a command exists.
             filterLinks.Visibility = BarItemVisibility.Always;
             filterMenu.Enabled = hasLog && appSettings.Commands.Count > 0;
@@ -1278,6 +1282,30 @@ namespace Veltevik.LogViewer.Viewer {
                 }
             })));
             FillMenu(languageMenu, items);
+        }
+
+        /// <summary>
+        /// My Filters: the add-ons' filters; the one chosen, given the arguments asked for, keeps
+        /// below the current view the entries that it shows.</summary>
+        private void CustomFiltersMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(themeLinks, ea.mz.AddOns.OfType<ILogFilter>().Select(addOn => Tuple.Create(addOn.Name, false, (Action)(() => {
+                var arguments = Masks.InputDialog.Ask(this, addOn.Name + @": Arguments", string.Empty, false);
+                if (arguments != null) {
+                    var filter = new LogFilter();
+                    filter.Configure(arguments, true, FilterType.Custom, addOn.Name);
+                    AddFilters(filter.GetFilter());
+                }
+            }))));
+        }
+
+        /// <summary>
+        /// My Analyzers: the add-ons' post processors; the one chosen changes each entry of the
+        /// current view.</summary>
+        private void CustomAnalyzersMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(themeMenu, ea.mz.AddOns.OfType<ILogPostProcessor>().Select(addOn => Tuple.Create(addOn.GetType().Name, false, (Action)(() => {
+                CurrentItems?.ForEach(i => addOn.Modify(i.Entry));
+                CurrentGrid?.Invalidate();
+            }))));
         }
 
         /// <summary>

@@ -605,6 +605,8 @@ namespace Veltevik.LogViewer.Viewer {
 			filterLinks.GetItemData += CommandsMenu_GetItemData;
 			filterMenu.GetItemData += ReportsMenu_GetItemData;
 			languageMenu.GetItemData += TemplatesMenu_GetItemData;
+			themeLinks.GetItemData += CustomFiltersMenu_GetItemData;
+			themeMenu.GetItemData += CustomAnalyzersMenu_GetItemData;
 			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => AddListFilter(FilterType.ByValueFilter, field));
 
 			ribbonControl.Manager.ShortcutItemClick += Ribbon_ShortcutItemClick;
@@ -622,6 +624,8 @@ namespace Veltevik.LogViewer.Viewer {
 		/// makes checking one uncheck the others.
 		/// </summary>
 		private void BuildMenuLinks() {
+			// My Analyzers goes beside My Filters.
+			viewGroup.ItemLinks.Add(themeMenu);
 			columnVisibilityMenu.ItemLinks.Add(sourceCheckItem);
 			columnVisibilityMenu.ItemLinks.Add(levelCheckItem);
 			columnVisibilityMenu.ItemLinks.Add(timestampCheckItem);

@@ -330,7 +330,7 @@ namespace Veltevik.LogViewer.Viewer
 			{
 				throw new LogFileLoadException(logFile.Name + ": " + e.Message, 0, e);
 			}
-			var columns = (IColumnManagement)logFile.Reader;
+			var columns = logFile.Reader as IColumnManagement;
 			Raise(() => AddBatch(logFile, columns, entries, 0, 0));
 			return entries.Count > 0;
 		}
@@ -350,7 +350,7 @@ namespace Veltevik.LogViewer.Viewer
 					var entries = batch;
 					found |= entries.Count > 0;
 					var position = reader.ProgressPosition;
-					Raise(() => AddBatch(logFile, (IColumnManagement)logFile.Parser, entries, position, stop));
+					Raise(() => AddBatch(logFile, logFile.Parser as IColumnManagement, entries, position, stop));
 					if (!reader.HasNextBatch(stop))
 						break;
 					batch = reader.NextBatch();
@@ -499,7 +499,7 @@ namespace Veltevik.LogViewer.Viewer
 			if (logFile.Closed)
 				return;
 			if (logFile.Items.Count == 0)
-				logFile.Columns = columns.GetSupportedTypes();
+				logFile.Columns = columns?.GetSupportedTypes() ?? new List<FieldColumnInfo> { new FieldColumnInfo(ElementType.Message, true) };
 			var items = new List<LogItem>(entries.Count);
 			foreach (var entry in entries)
 				items.Add(new LogItem(entry, logFile.Items.Count + items.Count) { LogFile = logFile });
