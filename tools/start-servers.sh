@@ -42,7 +42,7 @@ pg_version=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_lsclusters -h | grep -q "^$pg_version main" || pg_createcluster "$pg_version" main
 pg_ctlcluster "$pg_version" main status >/dev/null 2>&1 || pg_ctlcluster "$pg_version" main start
 su postgres -c "psql -q" <<END
-DROP DATABASE IF EXISTS vlvlogs;
+DROP DATABASE IF EXISTS vlvlogs WITH (FORCE);
 DROP ROLE IF EXISTS vlvlogs;
 CREATE ROLE vlvlogs LOGIN PASSWORD 'vlvlogs-pass';
 CREATE DATABASE vlvlogs OWNER vlvlogs;
