@@ -288,9 +288,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void FillColumnMenu(BarSubItem menu, Action<string> run) {
             menu.ItemLinks.Clear();
             foreach (var column in CurrentGrid?.MainView.Columns ?? new DevExpress.XtraGrid.Columns.GridColumnCollection()) {
-                var item = new BarButtonItem { Caption = column.Caption };
-                item.ItemClick += (s, e) => run(column.FieldName);
-                menu.ItemLinks.Add(item);
+                menu.ItemLinks.Add(MenuItem(column.Caption, () => run(column.FieldName)));
             }
         }
 
@@ -854,16 +852,12 @@ namespace Veltevik.LogViewer.Viewer {
             LogStore.Show(SelectedItems);
             FillPopup(highlightMenu);
             foreach (var pair in highlightCriteria.ToList()) {
-                var remove = new BarButtonItem { Caption = "Remove Highlight: " + pair.Value.Text };
-                remove.ItemClick += (s, a) => {
+                highlightMenu.ItemLinks.Add(MenuItem("Remove Highlight: " + pair.Value.Text, () => {
                     highlightCriteria.Remove(pair.Key);
                     AppSettings.OnHighlightsChanged();
-                };
-                highlightMenu.ItemLinks.Add(remove, pair.Key == highlightCriteria.Keys.First());
+                }), pair.Key == highlightCriteria.Keys.First());
             }
-            var removeAll = new BarButtonItem { Caption = "Remove All Highlights" };
-            removeAll.ItemClick += (s, a) => OnSetHighlights(new List<SearchHighlightCriteria>());
-            highlightMenu.ItemLinks.Add(removeAll, true);
+            highlightMenu.ItemLinks.Add(MenuItem("Remove All Highlights", () => OnSetHighlights(new List<SearchHighlightCriteria>())), true);
             RefreshActions();
         }
 

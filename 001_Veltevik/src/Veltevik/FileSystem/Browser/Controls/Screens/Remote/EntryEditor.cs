@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
@@ -22,11 +23,11 @@ namespace Veltevik.FileSystem.Browser.Controls.Screens.Remote
 			ShowInTaskbar = false;
 			ClientSize = new System.Drawing.Size(480, 360);
 			var ok = new SimpleButton { Name = "btnOk", Text = "OK", Dock = DockStyle.Right };
+			var check = new Veltevik.Windows.Common.Util.ErrorCollector(errors);
 			ok.Click += (s, e) =>
 			{
-				foreach (var edit in required)
-					errors.SetError(edit, string.IsNullOrWhiteSpace(edit.Text) ? edit.Name + " is required." : null);
-				if (required.TrueForAll(edit => !string.IsNullOrWhiteSpace(edit.Text)))
+				required.ForEach(check.ClearValidation);
+				if (required.Count(edit => check.ValidationRequired(edit, edit.Name + " is required.")) == required.Count)
 					DialogResult = DialogResult.OK;
 			};
 			var cancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
