@@ -27,10 +27,13 @@ namespace Veltevik.Tests
         public new void Dispose()
         {
             AppSettings.Current.RemoteServers = new RemoteServerSettingsData();
-            Execute(new NpgsqlConnection(Postgres), "DELETE FROM app_log WHERE logger = @logger", "App.Late");
+            Execute(new NpgsqlConnection(Postgres), "DELETE FROM app_log WHERE logger = @p0", "App.Late");
             base.Dispose();
         }
 
+        /// <summary>
+        /// Runs the SQL with the values as its parameters @p0, @p1, ...
+        /// </summary>
         private static void Execute(DbConnection connection, string sql, params object[] values)
         {
             using (connection)
@@ -40,7 +43,7 @@ namespace Veltevik.Tests
                 foreach (var value in values)
                 {
                     var parameter = command.CreateParameter();
-                    parameter.ParameterName = sql.Split('@')[command.Parameters.Count + 1].Split(',', ')', ' ')[0];
+                    parameter.ParameterName = "@p" + command.Parameters.Count;
                     parameter.Value = value;
                     command.Parameters.Add(parameter);
                 }
@@ -50,7 +53,7 @@ namespace Veltevik.Tests
         }
 
         private static void InsertLate(string time) =>
-            Execute(new NpgsqlConnection(Postgres), "INSERT INTO app_log VALUES (@logged, 'ERROR', '9', @logger, 'Late')", DateTime.Parse(time), "App.Late");
+            Execute(new NpgsqlConnection(Postgres), "INSERT INTO app_log VALUES (@p0, 'ERROR', '9', @p1, 'Late')", DateTime.Parse(time), "App.Late");
 
         private LogFile OpenSource(DatabaseProvider provider, string connection, string table = "app_log", ServerType kind = ServerType.Database)
         {
