@@ -1049,11 +1049,14 @@ namespace Veltevik.LogViewer.Viewer {
                 Masks.MessageDialog.Show(this, "The clipboard holds no text.", @"File From Clipboard", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik"));
-            var file = new FileInfo(Path.Combine(folder.FullName, "Clipboard " + ++clipboardLogs + ".log"));
+            var file = new FileInfo(Path.Combine(TempFolder, "Clipboard " + ++clipboardLogs + ".log"));
             File.WriteAllText(file.FullName, text);
             Controller.Select(Controller.OpenInMemory(file));
         }
+
+        /// <summary>
+        /// The program's folder in the temp folder, made when it is missing.</summary>
+        private static string TempFolder => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik")).FullName;
 
         private FormBorderStyle windowedBorder;
         private FormWindowState windowedState;
@@ -1541,7 +1544,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// gets as {CsvFile}.</summary>
         private void ReportsMenu_GetItemData(object sender, EventArgs e) {
             FillMenu(filterMenu, appSettings.Commands.Select(c => Tuple.Create(c.Name, false, (Action)(() => {
-                var csv = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik")).FullName, "Report " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
+                var csv = Path.Combine(TempFolder, "Report " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
                 WriteCsv(CurrentItems ?? new List<LogItem>(), csv);
                 RunShellCommand(c, new List<LogItem>(), csv);
             }))));
@@ -1602,7 +1605,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnOpenMessageInTextEditor_ItemClick(object sender, ItemClickEventArgs e) {
             var item = SelectedItems.FirstOrDefault();
             if (item != null) {
-                var file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik")).FullName, "Message " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
+                var file = Path.Combine(TempFolder, "Message " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
                 File.WriteAllText(file, item.Message);
                 PathResolver.OpenUrl(file);
             }
@@ -1655,9 +1658,8 @@ namespace Veltevik.LogViewer.Viewer {
                 Masks.MessageDialog.Show(this, "No compare tool is set in the settings.", @"Compare Entries", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Veltevik")).FullName;
             var files = two.Select((item, n) => {
-                var file = Path.Combine(folder, "Compare " + (n + 1) + ".log");
+                var file = Path.Combine(TempFolder, "Compare " + (n + 1) + ".log");
                 File.WriteAllText(file, item.Entry.OriginalLogEntry);
                 return "\"" + file + "\"";
             }).ToList();
