@@ -44,12 +44,14 @@ namespace Veltevik.Tests
             Text.Select(Text.Text.IndexOf("App.Worker"), 1);
             Assert.Equal(Color.Yellow.ToArgb(), Text.SelectionBackColor.ToArgb());
 
+            // The right-click that shows the text box's menu keeps the text selected for its Highlight.
             Text.Select(Text.Text.IndexOf("Job 42"), "Job 42".Length);
-            typeof(RichTextBox).GetMethod("OnSelectionChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Text, new object[] { System.EventArgs.Empty });
-            Click("btnHighLightOn");
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Text, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
+            var menu = (PopupMenu)typeof(LogViewer.Viewer.LogViewer).GetField("highlightMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+            menu.Close();
+            menu.ItemLinks.Single(l => l.Caption == "Highlight").Item.PerformClick();
             Assert.Equal(new[] { "app.worker", "Job 42" }, Grid.Highlights.Select(h => h.Text));
 
-            var menu = (PopupMenu)typeof(LogViewer.Viewer.LogViewer).GetField("highlightMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
             menu.ItemLinks.Single(l => l.Caption == "Remove All Highlights").Item.PerformClick();
             Assert.Empty(Grid.Highlights);
         }

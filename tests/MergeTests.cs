@@ -91,5 +91,18 @@ namespace Veltevik.Tests
             Click("btnReload");
             Assert.Equal(2, Grid.RowCount);
         }
+
+        [Fact]
+        public void MergeLogFileChangesTheSourcesOfTheSelectedMerge()
+        {
+            OpenBoth();
+            Choose("btnMerge", false, "one.log", "two.log");
+            var merge = (LogFileInMemory)viewer.CurrentLogFile;
+            var three = Open(Copy("three.log"));
+            viewer.Controller.Select(merge);
+            Choose("btnMergeFiles", false, "one.log", "three.log");
+            Assert.Equal(new object[] { one, three }, merge.Sources);
+            Assert.Equal(12, Grid.RowCount);
+        }
     }
 }

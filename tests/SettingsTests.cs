@@ -65,7 +65,8 @@ namespace Veltevik.Tests
                 AddEntry(settings, ProgramSettings.DataSourcesCategory, editor =>
                 {
                     Named<TextEdit>(editor, "Table").Text = "events";
-                    Named<DataGridView>(editor, "Columns").Rows[0].Cells[2].Value = SourceDataType.Timestamp;
+                    // Mono's combo column holds the type chosen as its text.
+                    Named<DataGridView>(editor, "Columns").Rows[0].Cells[2].Value = "Timestamp";
                 }, "btnEdit");
                 AddEntry(settings, ProgramSettings.NetworkSharesCategory, editor =>
                 {

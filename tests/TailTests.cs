@@ -56,8 +56,11 @@ namespace Veltevik.Tests
             var path = Copy("app.log");
             var logFile = Open(path);
             Click("btnTailChanges");
+            File.WriteAllText(path, "");
+            WaitFor(() => logFile.Items.Count == 0 && !logFile.Loading);
             File.WriteAllText(path, Appended);
-            WaitFor(() => logFile.Items.Count == 2 && !logFile.Loading);
+            WaitFor(() => logFile.Items.Count == 2);
+            Assert.Contains(logFile, viewer.Controller.TreeNodes.Children);
             Assert.Contains("app.log rolled over", StatusText);
 
             string message = null;

@@ -12,5 +12,13 @@ namespace Veltevik.LogViewer.Util
 		/// handled it.
 		/// </summary>
 		public static event Func<Exception, bool, bool> ReportException;
+
+		/// <summary>
+		/// Raises ReportException; whether a handler handled the exception.
+		/// </summary>
+		internal static bool Report(Exception exception, bool fatal)
+		{
+			return ReportException?.Invoke(exception, fatal) ?? false;
+		}
 	}
 }

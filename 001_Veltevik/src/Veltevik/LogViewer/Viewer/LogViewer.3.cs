@@ -1974,10 +1974,11 @@ namespace Veltevik.LogViewer.Viewer {
             if (chosen == null) {
                 return;
             }
-            if (CurrentMerge != null && checkedLogs.Count > 0) {
-                CurrentMerge.Sources.Clear();
-                CurrentMerge.Sources.AddRange(chosen);
-                Controller.Reload(CurrentMerge);
+            var merge = CurrentMerge;
+            if (merge != null && checkedLogs.Count > 0) {
+                merge.Sources.Clear();
+                merge.Sources.AddRange(chosen);
+                Controller.Reload(merge);
                 UpdateStatus(null, null);
             } else {
                 Controller.Select(Controller.Merge(chosen));
@@ -2592,10 +2593,14 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// A right click on the entry text box shows its menu.</summary>
+        /// A right click on the entry text box shows its menu; the text selected stays selected.</summary>
         private void txtLogItem_MouseUp(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Right) {
+                var start = skinTonePalette.SelectionStart;
+                var length = skinTonePalette.SelectionLength;
                 AppSettings_HighlightsChanged();
+                skinTonePalette.Select(start, length);
+                TxtLogItem_SelectionChanged(sender, e);
                 highlightMenu.ShowPopup(Cursor.Position);
             }
         }

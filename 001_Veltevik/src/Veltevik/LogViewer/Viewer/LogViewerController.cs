@@ -297,7 +297,8 @@ namespace Veltevik.LogViewer.Viewer
 				var length = Math.Min(file.Length, logFile.StopPosition);
 				logFile.Configuration = logFile.Configuration ?? ChooseConfiguration(file);
 				logFile.Parser = logFile.Configuration.CreateParser(file);
-				if (!ReadRange(logFile, file, logFile.StartPosition, length, out var lines))
+				// A reload that finds the file empty, as after a roll, keeps the log open.
+				if (!ReadRange(logFile, file, logFile.StartPosition, length, out var lines) && (!reload || length > 0))
 					throw new LogFileLoadException(Describe(ParseFailureReason.NoEntriesFound, file), lines, null);
 				logFile.ReadPosition = length;
 				Raise(() => Loaded(logFile, reload, null));

@@ -163,7 +163,8 @@ namespace Veltevik.FileSystem.Browser.Controls.Screens.Remote
 				entry.ConnectionString = connection.Text;
 				entry.Table = table.Text;
 				entry.Columns = grid.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[0].Value as string))
-					.Select(r => new LogTableColumn { Name = (string)r.Cells[0].Value, Field = (string)r.Cells[1].Value, Type = (SourceDataType)(r.Cells[2].Value ?? SourceDataType.String) }).ToList();
+					.Select(r => new LogTableColumn { Name = (string)r.Cells[0].Value, Field = (string)r.Cells[1].Value,
+						Type = r.Cells[2].Value is string type ? (SourceDataType)Enum.Parse(typeof(SourceDataType), type) : (SourceDataType)(r.Cells[2].Value ?? SourceDataType.String) }).ToList();
 				return entry;
 			}
 		}
