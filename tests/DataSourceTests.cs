@@ -8,6 +8,7 @@ using Veltevik.FileSystem;
 using Veltevik.FileSystem.Browser.Settings;
 using Veltevik.FileSystem.Remote;
 using Veltevik.FileSystem.Remote.Settings;
+using Veltevik.LogViewer.Common;
 using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.Settings;
 using Xunit;
@@ -121,6 +122,42 @@ namespace Veltevik.Tests
                 Assert.Contains(expected, message);
                 Assert.NotNull(logFile.LoadError);
             }
+        }
+
+        /// <summary>
+        /// A reader of one entry that keeps the tail states it is given.
+        /// </summary>
+        private sealed class TailReader : ILogReader, ITailChangedNotification
+        {
+            public readonly System.Collections.Generic.List<bool> States = new System.Collections.Generic.List<bool>();
+            public void SetTailInitialValue(bool enabled) => States.Add(enabled);
+            public void SetTailChanged(bool enabled) => States.Add(enabled);
+            public bool AllowProgressTracking => false;
+            public long ProgressPosition => 0;
+            public int LineNumber => 0;
+            public bool AllowTail => true;
+            public bool AcceptsConfiguration() => false;
+            public string Arguments => null;
+            public void Initialize(string arguments) { }
+            public System.Collections.Generic.List<string> GetWarnings() => null;
+            public bool HasNextBatch(long fileSize) => false;
+            public bool AtEndOfFile(long fileSize) => true;
+            public System.Collections.Generic.List<LogEntry> NextBatch() => null;
+            public System.Collections.Generic.List<LogEntry> InitializeRead(ILogMem memoryManager, System.IO.FileInfo file, long start, long stop) =>
+                new System.Collections.Generic.List<LogEntry> { new LogEntry { Message = "One" } };
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void AReaderThatWantsTheTailStateGetsItBeforeItsFirstReadAndOnEachChange()
+        {
+            var reader = new TailReader();
+            var logFile = viewer.Controller.OpenDataSource("events", () => reader);
+            viewer.Controller.Select(logFile);
+            WaitFor(() => !logFile.Loading);
+            Click("btnTailChanges");
+            Click("btnTailChanges");
+            Assert.Equal(new[] { false, true, false }, reader.States);
         }
 
         [Fact]

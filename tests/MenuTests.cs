@@ -45,6 +45,10 @@ namespace Veltevik.Tests
             File.AppendAllText(path, "2026-12-01 10:00:05,000 [9] INFO  App.Main - Stopped" + Environment.NewLine);
             Raise(viewer, "OnKeyUp", new KeyEventArgs(Keys.F5));
             WaitFor(() => !logFile.Loading && logFile.Items.Count == 7);
+            Grid.CurrentCell = Grid[4, 3];
+            Grid.Focus();
+            Raise(viewer, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.C));
+            Assert.StartsWith("2026-12-01 10:00:02,500 [4] ERROR", Clipboard.GetText());
             Raise(viewer, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.F4));
             Assert.Empty(logFile.Items);
         }

@@ -23,7 +23,8 @@ namespace Veltevik.Tests
             var logFile = Open(path);
             Click("btnFilterError");
             viewer.Controller.Select(logFile);
-            viewer.Filters.CreateTailFilter(logFile.TailEntry);
+            // The workspace panel's Filter Tail.
+            Named<System.Windows.Forms.Button>(viewer, "command0").PerformClick();
             var tail = (Filter)viewer.Controller.Selection;
             viewer.Controller.Select(logFile);
             Click("btnSession");

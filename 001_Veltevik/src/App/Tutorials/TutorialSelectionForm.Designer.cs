@@ -433,6 +433,7 @@ namespace App.Tutorials
         private void BtnOk_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;
+            Close();
         }
 
         /// <summary>

@@ -10,8 +10,9 @@ using Veltevik.LogViewer.Log;
 namespace Veltevik.LogViewer.Controls
 {
 	/// <summary>
-	/// The workspace panel of the start screen. It keeps the callbacks the main window gives it
-	/// and reports what the user does in it through its events.
+	/// The workspace panel. It keeps the callbacks the main window gives it: its buttons run the
+	/// numbered commands and the reset, Enter in its search box the search; it reports what the
+	/// user does with the workspace through its events.
 	/// </summary>
 	internal sealed class WorkspaceSettings : UserControl
 	{
@@ -26,8 +27,32 @@ namespace Veltevik.LogViewer.Controls
 		public event Action WorkspaceViewChanged;
 		public event Action NotesRefresh;
 
+		/// <summary>
+		/// The captions of the commands that RunCommand numbers 0 to 7.
+		/// </summary>
+		private static readonly string[] Commands = { "Filter Tail", "Tail", "Merged Tails", "View All Debug", "View All Info", "View All Warnings", "View All Errors", "View All Fatal" };
+
 		public WorkspaceSettings()
 		{
+			var buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
+			for (var i = 0; i < Commands.Length; i++)
+			{
+				var command = i;
+				var button = new Button { Name = "command" + i, Text = Commands[i], AutoSize = true };
+				button.Click += (s, e) => runCommand?.Invoke(command);
+				buttons.Controls.Add(button);
+			}
+			var resetButton = new Button { Name = "reset", Text = "Reset", AutoSize = true };
+			resetButton.Click += (s, e) => reset?.Invoke();
+			buttons.Controls.Add(resetButton);
+			var searchBox = new TextBox { Name = "search", Dock = DockStyle.Top };
+			searchBox.KeyDown += (s, e) =>
+			{
+				if (e.KeyCode == Keys.Enter)
+					search?.Invoke(searchBox.Text);
+			};
+			Controls.Add(buttons);
+			Controls.Add(searchBox);
 			Controls.Add(new Label { Text = "Workspace", Dock = DockStyle.Top, Padding = new Padding(6), AutoSize = true });
 			Bookmarks = new WorkspaceBookmarks(WorkspaceLogTracker);
 		}

@@ -124,7 +124,14 @@ namespace Veltevik.LogViewer.Viewer {
                     grid.SelectedItemsChanged += () => ShowSelection(grid);
                     // The user selecting the last row turns auto-scroll on, another row turns it off.
                     grid.CellMouseClick += (s, e) => autoScroll = e.RowIndex == grid.RowCount - 1;
-                    grid.KeyUp += (s, e) => autoScroll = grid.CurrentCell?.RowIndex == grid.RowCount - 1;
+                    grid.KeyUp += (s, e) => {
+                        if (e.KeyCode == Keys.End && e.Modifiers == Keys.None) {
+                            // End is Set Auto-Scroll's key.
+                            btnAutoScroll_ItemClick(this, null);
+                        } else {
+                            autoScroll = grid.CurrentCell?.RowIndex == grid.RowCount - 1;
+                        }
+                    };
                     grid.FindBookmark += OnGridDoubleClick;
                     grid.CellMouseClick += (s, e) => OnGridClick(grid, e);
                     grid.Show(CurrentLogFile, currentFilter?.Items);
@@ -138,6 +145,7 @@ namespace Veltevik.LogViewer.Viewer {
                     mainSplitter.Panel1.Controls.Add(grid);
                 }
                 grid.BringToFront();
+                ShowWorkspacePanel();
                 CurrentCounters.PropertyChanged += OnCountersChanged;
                 LogIndex.Select(view);
                 ShowSelection(grid);
@@ -562,7 +570,7 @@ namespace Veltevik.LogViewer.Viewer {
             var grids = logGrids.Where(p => p.Key == logFile).Select(p => p.Value)
                 .Concat(filterGrids.Where(p => p.Key.LogFile == logFile).Select(p => p.Value));
             foreach (var grid in grids.ToList()) {
-                if (grid.MainView.Columns.Count == 0 && logFile.Columns.Count > 0) {
+                if (grid.ShownColumns != logFile.Columns && logFile.Columns.Count > 0) {
                     grid.Show(logFile, grid.DataSource as List<LogItem>);
                 }
                 grid.RefreshRows();
@@ -755,7 +763,7 @@ namespace Veltevik.LogViewer.Viewer {
             themeMenu.Visibility = ea.mz.AddOns.OfType<ILogPostProcessor>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
             themeLinks.Enabled = themeMenu.Enabled = CurrentItems != null;
             // Commands, and My Reports while a command exists.
-            filterLinks.Visibility = BarItemVisibility.Always;
+            filterLinks.Visibility = filterMenu.Visibility = BarItemVisibility.Always;
             filterMenu.Enabled = hasLog && appSettings.Commands.Count > 0;
             // Notify.
             previousFileItem.Enabled = currentFilter != null;
@@ -1207,7 +1215,10 @@ namespace Veltevik.LogViewer.Viewer {
             FillMenu(sortMenu, appSettings.Workspaces.GetWorkspaceNames().Select(name => Tuple.Create(name, name == lastWorkspaceName, (Action)(() => OpenWorkspace(name)))));
         }
 
+        /// <summary>
+        /// The workspace panel shows below the tree of logs, where its commands act on the current log.</summary>
         private void ShowWorkspacePanel() {
+            contentSplitter.Panel2.Controls.Add(Workspace);
             Workspace.mgx(true);
             Workspace.BringToFront();
         }
@@ -1767,6 +1778,18 @@ namespace Veltevik.LogViewer.Viewer {
         /// The keys that the items' captions name without a shortcut of their own: F5, Ctrl+F4,
         /// Ctrl+, and Ctrl+. (with Shift, the selected highlight), Ctrl+O, and in the tree Ctrl+C,
         /// Ctrl+X and Ctrl+V on filters; Ctrl+C in the grids copies the entries.</summary>
+        /// <summary>
+        /// The control that has the focus, inside the containers that hold it.</summary>
+        private Control FocusedControl {
+            get {
+                Control control = this;
+                while (control is ContainerControl container && container.ActiveControl != null) {
+                    control = container.ActiveControl;
+                }
+                return control;
+            }
+        }
+
         private void LogViewerForm_KeyUp(object sender, KeyEventArgs e) {
             var control = (e.Modifiers & Keys.Control) != 0;
             if (e.KeyCode == Keys.F5 && e.Modifiers == Keys.None) {
@@ -1777,7 +1800,7 @@ namespace Veltevik.LogViewer.Viewer {
                 FindHighlight(e.KeyCode == Keys.Oemcomma ? -1 : 1);
             } else if (e.KeyCode == Keys.O && e.Modifiers == Keys.Control) {
                 btnOpenDirectory_ItemClick(this, null);
-            } else if (e.KeyCode == Keys.C && e.Modifiers == Keys.Control && ActiveControl is DataGridView) {
+            } else if (e.KeyCode == Keys.C && e.Modifiers == Keys.Control && FocusedControl is DataGridView) {
                 if (LogGridHost.ContainsFocus) {
                     btnCopyGridRowsBookmark_ItemClick(this, null);
                 } else {
@@ -2284,6 +2307,7 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private readonly PopupMenu placesMenu = new PopupMenu();
+        private readonly PopupMenu labelMenu = new PopupMenu();
 
         private static BarButtonItem MenuItem(string caption, Action click) {
             var item = new BarButtonItem { Caption = caption };
@@ -2395,6 +2419,13 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void LogViewerForm_Load(object sender, EventArgs e) {
             RefreshActions();
+            // A right click on the status bar offers Copy Text.
+            labelMenu.ItemLinks.Add(Selection.vm.CopyCommand);
+            statusBar.MouseUp += (s, a) => {
+                if (a.Button == MouseButtons.Right) {
+                    labelMenu.ShowPopup(Cursor.Position);
+                }
+            };
             appSettings.RecentFiles.AsEnumerable().Reverse().ToList().ForEach(p => recentCache.Add(new Cancellation.pr(p)));
             ViewportHost.Show(appSettings.RecentFiles);
             ViewportHost.OpenFile += OpenRecentFile;
@@ -2435,7 +2466,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Esc or Delete closes the current view, Ctrl+Delete every view, unless a text editor has
         /// the key; Ctrl+F6 tails every file and Ctrl+Shift+1 to 9 run the hot key commands.</summary>
         private void LogViewerForm_KeyDown(object sender, KeyEventArgs e) {
-            if (ActiveControl is TextBoxBase box && !box.ReadOnly) {
+            if (FocusedControl is TextBoxBase box && !box.ReadOnly) {
                 return;
             }
             if (e.KeyCode == Keys.Delete && e.Modifiers == Keys.None && LogGridHost.ContainsFocus) {

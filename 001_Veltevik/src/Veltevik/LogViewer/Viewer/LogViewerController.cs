@@ -324,6 +324,7 @@ namespace Veltevik.LogViewer.Viewer
 				{
 					logFile.Reader?.Dispose();
 					logFile.Reader = logFile.CreateReader();
+					(logFile.Reader as ITailChangedNotification)?.SetTailInitialValue(logFile.Tailing);
 				}
 				entries = (load ? logFile.Reader.InitializeRead(LogEntry.TemplateAlgorighm, logFile.File, 0, long.MaxValue) : logFile.Reader.NextBatch()) ?? new List<LogEntry>();
 			}
@@ -381,6 +382,7 @@ namespace Veltevik.LogViewer.Viewer
 		public void SetTailing(LogFile logFile, bool tailing)
 		{
 			logFile.Tailing = tailing;
+			((logFile as DatabaseLogFile)?.Reader as ITailChangedNotification)?.SetTailChanged(tailing);
 			if (tailTimer == null)
 			{
 				tailTimer = new System.Windows.Forms.Timer { Interval = 500 };

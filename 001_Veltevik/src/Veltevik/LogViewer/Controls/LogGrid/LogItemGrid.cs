@@ -53,6 +53,11 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 		internal LogFile LogFile { get; private set; }
 
 		/// <summary>
+		/// The log's columns that the grid shows, as they were when it was shown.
+		/// </summary>
+		internal List<FieldColumnInfo> ShownColumns { get; private set; }
+
+		/// <summary>
 		/// The highlights whose matches the grid paints.
 		/// </summary>
 		internal List<SearchHighlightCriteria> Highlights => styleSource.Highlights;
@@ -84,6 +89,7 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 		internal void Show(LogFile logFile, List<LogItem> items = null)
 		{
 			LogFile = logFile;
+			ShownColumns = logFile.Columns;
 			var view = MainView;
 			view.Columns.Clear();
 			// A merge shows first where each entry came from.
