@@ -329,6 +329,25 @@ namespace Veltevik.Tests
         }
 
         [Fact]
+        public void FilterAllBetweenRunsFromTheRowMenuOfARightClickOnOneOfTwoSelectedRows()
+        {
+            Open(Copy("app.log"));
+            Grid.ClearSelection();
+            Grid.Rows[1].Selected = true;
+            Grid.Rows[4].Selected = true;
+            var cell = Grid.GetCellDisplayRectangle(1, 4, false);
+            var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0);
+            foreach (var method in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { click });
+            Assert.Equal(2, Grid.SelectedItems.Count);
+            var menu = (DevExpress.XtraBars.PopupMenu)typeof(LogViewer.Viewer.LogViewer).GetField("bookmarkMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+            Assert.True(menu.Visible);
+            menu.Close();
+            menu.ItemLinks.Single(l => l.Caption == "Filter All Between").Item.PerformClick();
+            Assert.Equal(new[] { At(0.25), At(1), At(2.5), At(3) }, Current.Items.Select(i => i.Date));
+        }
+
+        [Fact]
         public void QueriesAndPatternsMatchAsTheirOptionsSay()
         {
             var query = FilterQuery.Parse("main | app.w*");

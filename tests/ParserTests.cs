@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraEditors;
@@ -53,14 +52,17 @@ namespace Veltevik.Tests
             {
                 Answer<global::LogViewer.Culture.AddCultureForm>(form =>
                 {
-                    Named<LookUpEdit>(form, "cboCulture").SelectedItem = CultureInfo.GetCultureInfo("fr-FR");
+                    Named<LookUpEdit>(form, "cboCulture").Text = "fr-FR";
                     Named<SimpleButton>(form, "btnAdd").PerformClick();
                 });
                 Named<SimpleButton>(editor, "btnAddCulture").PerformClick();
                 Named<ComboBoxEdit>(editor, "cboPattern").Text = "%date{dd MMMM yyyy HH:mm:ss,fff} [%thread] %-5level %logger - %message";
                 Apply(editor);
             });
-            Click("btnParserEdit");
+            // Ctrl+P, Ctrl+E: the chord of the Parser Editor, whose first key alone is Log Level Filter's.
+            foreach (var key in new[] { System.Windows.Forms.Keys.P, System.Windows.Forms.Keys.E })
+                typeof(DevExpress.XtraBars.Ribbon.RibbonForm).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(viewer, new object[] { new System.Windows.Forms.Message(), System.Windows.Forms.Keys.Control | key });
             WaitFor(() => !logFile.Loading);
             Assert.Equal("fr-FR", logFile.Configuration.Culture);
             Assert.Equal(new System.DateTime(2026, 12, 1, 10, 0, 5), logFile.Items.Single().Date);

@@ -109,14 +109,20 @@ namespace DevExpress.XtraBars.Docking
                     return;
                 visibility = value;
                 Visible = value != DockVisibility.Hidden;
-                // A panel shown for the first time takes the size it was designed with, and its
-                // edge of the form before the control that fills the rest.
+                // A panel shown for the first time takes the size it was designed with (one tabbed
+                // into another, that panel's edge), and its edge of the form before the controls
+                // that fill the rest: it docks after them in the collection.
                 if (Visible && (Width <= 1 || Height <= 1))
                 {
                     Size = OriginalSize;
-                    var fill = Parent?.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill);
-                    if (fill != null)
-                        Parent.Controls.SetChildIndex(this, Parent.Controls.GetChildIndex(fill) + 1);
+                    if (dock == DockingStyle.Fill && SavedParent != null)
+                        Dock = SavedParent.Dock;
+                    if (Parent != null)
+                    {
+                        var fill = Parent.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill).Select(Parent.Controls.GetChildIndex).DefaultIfEmpty(-1).Max();
+                        if (fill > Parent.Controls.GetChildIndex(this))
+                            Parent.Controls.SetChildIndex(this, fill);
+                    }
                 }
                 var args = new VisibilityChangedEventArgs(this);
                 VisibilityChanged?.Invoke(this, args);

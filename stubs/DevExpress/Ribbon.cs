@@ -1,6 +1,7 @@
 // Stands in for the DevExpress WinForms controls, which no registry serves here: the ribbon, its
-// pages and groups, its status bar and the ribbon form. The ribbon shows one tab per page; each
-// group is a tool strip of its item links with the group's caption beneath it.
+// pages and groups, its status bar and the ribbon form. The ribbon shows its quick access toolbar
+// above one tab per page; each group is a tool strip of its item links with the group's caption
+// beneath it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -136,8 +137,12 @@ namespace DevExpress.XtraBars.Ribbon
             Items = new RibbonBarItems(this);
             Manager.ShortcutItems = Items;
             Dock = DockStyle.Top;
-            Height = 128;
+            Height = 152;
             Controls.Add(tabs);
+            // The quick access toolbar, above the pages.
+            var quickToolbar = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, RenderMode = ToolStripRenderMode.System };
+            QuickToolbarItemLinks.Changed += (s, e) => QuickToolbarItemLinks.Fill(quickToolbar.Items, false);
+            Controls.Add(quickToolbar);
             Pages.Changed += (s, e) => Rebuild();
         }
 
@@ -221,9 +226,15 @@ namespace DevExpress.XtraBars.Ribbon
             strip.Enabled = group.Enabled;
             group.EnabledChanged += (s, e) => strip.Enabled = group.Enabled;
             var caption = new Label { Text = group.Text, AutoSize = false, Height = 16, ForeColor = SystemColors.GrayText, Dock = DockStyle.Bottom, TextAlign = ContentAlignment.MiddleCenter };
-            var width = Math.Max(strip.PreferredSize.Width, TextRenderer.MeasureText(group.Text ?? string.Empty, caption.Font).Width) + 8;
-            var panel = new Panel { Width = width, Height = 72, Margin = new Padding(2, 2, 6, 2), BorderStyle = BorderStyle.FixedSingle };
-            strip.Width = width;
+            var panel = new Panel { Height = 72, Margin = new Padding(2, 2, 6, 2), BorderStyle = BorderStyle.FixedSingle };
+            // The group is as wide as its visible items, also after their visibility changes.
+            EventHandler fit = (s, e) =>
+            {
+                var width = Math.Max(strip.PreferredSize.Width, TextRenderer.MeasureText(group.Text ?? string.Empty, caption.Font).Width) + 8;
+                panel.Width = strip.Width = width;
+            };
+            fit(null, EventArgs.Empty);
+            strip.Layout += (s, e) => fit(s, e);
             panel.Controls.Add(strip);
             panel.Controls.Add(caption);
             return panel;

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
@@ -445,35 +446,32 @@ namespace DevExpress.XtraBars
         internal IEnumerable<BarItem> ShortcutItems { get; set; } = new BarItem[0];
 
         /// <summary>
-        /// Runs the item whose shortcut is keys (or, for a chord, the key before and keys); false
-        /// when no enabled item has it.
+        /// Runs the item whose shortcut is keys; false when no enabled item has it. A key that
+        /// begins a chord waits for the next: the chord's item runs when that key completes it,
+        /// else the item whose shortcut is the first key alone. Modifier keys alone are passed on.
         /// </summary>
         internal bool ProcessShortcut(Keys keys)
         {
+            var code = keys & Keys.KeyCode;
+            if (code == Keys.None || code == Keys.ControlKey || code == Keys.ShiftKey || code == Keys.Menu)
+                return false;
             var first = pendingChord;
             pendingChord = Keys.None;
-            if (keys == Keys.None)
-                return false;
-            foreach (var item in ShortcutItems)
+            var items = ShortcutItems.Where(i => i.Enabled && i.Visibility != BarItemVisibility.Never && i.ItemShortcut != null).ToList();
+            if (first == Keys.None && items.Any(i => i.ItemShortcut.SecondKey != Keys.None && i.ItemShortcut.Key == keys))
             {
-                var shortcut = item.ItemShortcut;
-                if (!item.Enabled || item.Visibility == BarItemVisibility.Never || shortcut == null)
-                    continue;
-                if (first == Keys.None && shortcut.SecondKey != Keys.None && shortcut.Key == keys)
-                {
-                    pendingChord = keys;
-                    return true;
-                }
-                var matches = first == Keys.None ? shortcut.SecondKey == Keys.None && shortcut.Key == keys : shortcut.Key == first && shortcut.SecondKey == keys;
-                if (!matches)
-                    continue;
-                var args = new ShortcutItemClickEventArgs(item, shortcut);
-                ShortcutItemClick?.Invoke(this, args);
-                if (!args.Cancel)
-                    item.PerformClick();
+                pendingChord = keys;
                 return true;
             }
-            return false;
+            var item = items.FirstOrDefault(i => first != Keys.None && i.ItemShortcut.Key == first && i.ItemShortcut.SecondKey == keys)
+                ?? items.FirstOrDefault(i => i.ItemShortcut.SecondKey == Keys.None && i.ItemShortcut.Key == (first == Keys.None ? keys : first));
+            if (item == null)
+                return first != Keys.None;
+            var args = new ShortcutItemClickEventArgs(item, item.ItemShortcut);
+            ShortcutItemClick?.Invoke(this, args);
+            if (!args.Cancel)
+                item.PerformClick();
+            return true;
         }
     }
 

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -341,19 +342,36 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A text editor with a drop-down list of its items. F4, Alt+Down or a double click opens the
-    /// list; picking an item sets the text and raises SelectedIndexChanged.
+    /// A text editor with a drop-down list of its items, DropDownRows high and scrolled past
+    /// that. F4, Alt+Down or a double click opens the list; picking an item (a click, or Enter)
+    /// sets the text and raises SelectedIndexChanged.
     /// </summary>
     public class ComboBoxEdit : TextEdit
     {
-        private readonly ContextMenuStrip popup = new ContextMenuStrip();
+        private readonly ListBox list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.None };
+        private readonly ToolStripDropDown popup = new ToolStripDropDown { Padding = Padding.Empty };
         private int selectedIndex = -1;
 
         public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
 
         protected ComboBoxEdit(RepositoryItemComboBox properties) : base(properties)
         {
+            popup.Items.Add(new ToolStripControlHost(list) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty });
             popup.Closed += (s, e) => IsPopupOpen = false;
+            list.MouseClick += (s, e) => Pick(list.IndexFromPoint(e.Location));
+            list.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter)
+                    Pick(list.SelectedIndex);
+            };
+        }
+
+        private void Pick(int index)
+        {
+            if (index < 0)
+                return;
+            popup.Close();
+            SelectedIndex = index;
         }
 
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
@@ -367,7 +385,15 @@ namespace DevExpress.XtraEditors
         /// </summary>
         public int SelectedIndex
         {
-            get { return selectedIndex >= 0 ? selectedIndex : Properties.Items.IndexOf(Text); }
+            get
+            {
+                if (selectedIndex >= 0)
+                    return selectedIndex;
+                for (var i = 0; i < Properties.Items.Count; i++)
+                    if (Properties.Items[i]?.ToString() == Text)
+                        return i;
+                return -1;
+            }
             set
             {
                 if (value < -1 || value >= Properties.Items.Count)
@@ -382,7 +408,7 @@ namespace DevExpress.XtraEditors
 
         public object SelectedItem
         {
-            get { return selectedIndex < 0 ? null : Properties.Items[selectedIndex]; }
+            get { return SelectedIndex < 0 ? null : Properties.Items[SelectedIndex]; }
             set { SelectedIndex = Properties.Items.IndexOf(value); }
         }
 
@@ -399,16 +425,16 @@ namespace DevExpress.XtraEditors
 
         public void ShowPopup()
         {
-            popup.Items.Clear();
-            for (var i = 0; i < Properties.Items.Count; i++)
-            {
-                var index = i;
-                var item = new ToolStripMenuItem(Properties.Items[i]?.ToString()) { Checked = i == selectedIndex };
-                item.Click += (s, e) => SelectedIndex = index;
-                popup.Items.Add(item);
-            }
+            list.Items.Clear();
+            foreach (var item in Properties.Items)
+                list.Items.Add(item?.ToString() ?? string.Empty);
+            list.SelectedIndex = SelectedIndex;
+            list.Font = Font;
+            var rows = Math.Max(1, Math.Min(list.Items.Count, Properties.DropDownRows));
+            popup.Items[0].Size = new Size(Math.Max(Width, 120), rows * list.ItemHeight + 4);
             IsPopupOpen = true;
             popup.Show(this, new Point(0, Height));
+            list.Focus();
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -675,7 +701,14 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         public void SetError(Control control, string errorText)
         {
+            // An editor that reaches the right edge of its parent shows the icon inside its own
+            // right end, where the dialog still shows it: in front of the editor.
+            var inside = control.Parent != null && control.Right + provider.Icon.Width > control.Parent.ClientSize.Width;
+            if (inside)
+                provider.SetIconPadding(control, -provider.Icon.Width - 2);
             provider.SetError(control, errorText ?? string.Empty);
+            if (inside)
+                control.Parent.Controls.Cast<Control>().Where(c => c.GetType().Name == "ErrorWindow").ToList().ForEach(c => c.BringToFront());
         }
 
         public string GetError(Control control)

@@ -223,6 +223,18 @@ namespace DevExpress.XtraGrid
             PlaceFilterRow();
         }
 
+        /// <summary>
+        /// A right click on a selected row keeps the selection, as the real grid does; Mono's
+        /// grid would select the clicked row alone.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var row = HitTest(e.X, e.Y).RowIndex;
+            if (e.Button == MouseButtons.Right && row >= 0 && Rows[row].Selected)
+                return;
+            base.OnMouseDown(e);
+        }
+
         protected override void OnScroll(ScrollEventArgs e)
         {
             base.OnScroll(e);
