@@ -228,13 +228,9 @@ namespace DevExpress.XtraBars.Ribbon
             var caption = new Label { Text = group.Text, AutoSize = false, Height = 16, ForeColor = SystemColors.GrayText, Dock = DockStyle.Bottom, TextAlign = ContentAlignment.MiddleCenter };
             var panel = new Panel { Height = 72, Margin = new Padding(2, 2, 6, 2), BorderStyle = BorderStyle.FixedSingle };
             // The group is as wide as its visible items, also after their visibility changes.
-            EventHandler fit = (s, e) =>
-            {
-                var width = Math.Max(strip.PreferredSize.Width, TextRenderer.MeasureText(group.Text ?? string.Empty, caption.Font).Width) + 8;
-                panel.Width = strip.Width = width;
-            };
-            fit(null, EventArgs.Empty);
-            strip.Layout += (s, e) => fit(s, e);
+            Action fit = () => panel.Width = strip.Width = Math.Max(strip.PreferredSize.Width, TextRenderer.MeasureText(group.Text ?? string.Empty, caption.Font).Width) + 8;
+            fit();
+            strip.Layout += (s, e) => fit();
             panel.Controls.Add(strip);
             panel.Controls.Add(caption);
             return panel;

@@ -385,15 +385,7 @@ namespace DevExpress.XtraEditors
         /// </summary>
         public int SelectedIndex
         {
-            get
-            {
-                if (selectedIndex >= 0)
-                    return selectedIndex;
-                for (var i = 0; i < Properties.Items.Count; i++)
-                    if (Properties.Items[i]?.ToString() == Text)
-                        return i;
-                return -1;
-            }
+            get { return selectedIndex >= 0 ? selectedIndex : Properties.Items.FindIndex(item => item?.ToString() == Text); }
             set
             {
                 if (value < -1 || value >= Properties.Items.Count)

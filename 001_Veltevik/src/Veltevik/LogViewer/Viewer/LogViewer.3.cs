@@ -1775,10 +1775,6 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// The keys that the items' captions name without a shortcut of their own: F5, Ctrl+F4,
-        /// Ctrl+, and Ctrl+. (with Shift, the selected highlight), Ctrl+O, and in the tree Ctrl+C,
-        /// Ctrl+X and Ctrl+V on filters; Ctrl+C in the grids copies the entries.</summary>
-        /// <summary>
         /// The control that has the focus, inside the containers that hold it.</summary>
         private Control FocusedControl {
             get {
@@ -1790,6 +1786,10 @@ namespace Veltevik.LogViewer.Viewer {
             }
         }
 
+        /// <summary>
+        /// The keys that the items' captions name without a shortcut of their own: F5, Ctrl+F4,
+        /// Ctrl+, and Ctrl+. (with Shift, the selected highlight), Ctrl+O, and in the tree Ctrl+C,
+        /// Ctrl+X and Ctrl+V on filters; Ctrl+C in the grids copies the entries.</summary>
         private void LogViewerForm_KeyUp(object sender, KeyEventArgs e) {
             var control = (e.Modifiers & Keys.Control) != 0;
             if (e.KeyCode == Keys.F5 && e.Modifiers == Keys.None) {
