@@ -1527,6 +1527,7 @@ namespace Veltevik.LogViewer.Viewer {
                     appSettings.Commands[index] = made;
                 }
                 AppSettings.Save();
+                RefreshActions();
             }
         }
 
