@@ -208,6 +208,7 @@ namespace Veltevik.Tests
             Assert.Equal("Not Error | Fatal", Current.Name);
             Assert.Equal(4, Current.Items.Count);
             Assert.StartsWith("Records: 4", StatusText);
+            Assert.Contains(Grid.SelectedItems.Single().Message, All(viewer).OfType<Selection.LogItemTextBox>().Single().Text);
         }
 
         [Fact]

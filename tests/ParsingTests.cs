@@ -37,6 +37,21 @@ namespace Veltevik.Tests
         }
 
         [Fact]
+        public void ADateFollowedByASpaceTakesTheWholeDateThatItsFormatWrites()
+        {
+            var parser = new ParserConfiguration { Pattern = "%date %-5level %logger - %message%newline" }.CreateParser(new FileInfo("app.log"));
+            var entry = new LogEntry();
+            Assert.Equal(ParseResult.Success, parser.Parse("2026-12-01 10:00:00,250 WARN  Db.Pool - pool low", entry));
+            Assert.Equal(new DateTime(2026, 12, 1, 10, 0, 0, 250), entry.Date);
+            Assert.Equal(new[] { "WARN", "Db.Pool", "pool low" }, new[] { entry.Priority, entry.Logger, entry.Message });
+
+            parser = new ParserConfiguration { Pattern = "%date %message", DateFormat = "ddd dd MMM yyyy HH:mm" }.CreateParser(new FileInfo("app.log"));
+            Assert.Equal(ParseResult.Success, parser.Parse("Tue 01 Dec 2026 10:05 pool low", entry));
+            Assert.Equal(new DateTime(2026, 12, 1, 10, 5, 0), entry.Date);
+            Assert.Equal("pool low", entry.Message);
+        }
+
+        [Fact]
         public void APatternWarnsOfWhatItCannotRead()
         {
             Assert.Equal(new[] { "Unknown conversion element %foo; it is read as text." }, new PatternParser("%foo - %m").GetWarnings());

@@ -48,6 +48,7 @@ namespace Veltevik.LogViewer.LogParsers
 		private readonly List<Element> elements = new List<Element>();
 		private readonly List<string> warnings = new List<string>();
 		private Regex line;
+		private string dateFormat;
 
 		public PatternParser(string pattern)
 		{
@@ -62,9 +63,14 @@ namespace Veltevik.LogViewer.LogParsers
 		internal CultureInfo Culture { get; set; } = CultureInfo.InvariantCulture;
 
 		/// <summary>
-		/// The format of dates whose element names none; null or empty for ISO 8601.
+		/// The format of dates whose element names none; null or empty for ISO 8601. Setting it
+		/// builds the parser again, since a date takes the text that its format writes.
 		/// </summary>
-		internal string DateFormat { get; set; }
+		internal string DateFormat
+		{
+			get { return dateFormat; }
+			set { dateFormat = value; Initialize(Arguments); }
+		}
 
 		public DateOverrideType DateOverrideType { get; internal set; }
 
@@ -106,12 +112,13 @@ namespace Veltevik.LogViewer.LogParsers
 				if (type == ElementType.NewLine)
 					continue;
 				var group = "e" + elements.Count;
-				elements.Add(new Element(type, group, match.Groups["option"].Value));
+				var element = new Element(type, group, match.Groups["option"].Value);
+				elements.Add(element);
 				// A padded element is filled with spaces: after its text when the padding is
 				// negative (%-5level), before it otherwise.
 				var pad = match.Groups["pad"].Value;
 				regex.Append(pad.Length > 0 && !pad.StartsWith("-") ? " *" : string.Empty)
-					.Append("(?<").Append(group).Append(type == ElementType.Message ? ">.*)" : ">.*?)")
+					.Append("(?<").Append(group).Append(">").Append(type == ElementType.Message ? ".*" : element.IsDate ? element.Expression(this) : ".*?").Append(")")
 					.Append(pad.StartsWith("-") ? " *" : string.Empty);
 			}
 			regex.Append(Regex.Escape((arguments ?? string.Empty).Substring(at))).Append("$");
@@ -191,17 +198,73 @@ namespace Veltevik.LogViewer.LogParsers
 			internal bool IsDate => Type == ElementType.Date || Type == ElementType.UtcDate;
 
 			/// <summary>
-			/// Reads the date with the element's format, else the parser's, else ISO 8601, in the
-			/// parser's culture.
+			/// The element's format, else the parser's, else ISO 8601.
 			/// </summary>
-			internal bool TryDate(string text, PatternParser parser, out DateTime date)
+			private string[] Formats(PatternParser parser)
 			{
 				var format = string.IsNullOrEmpty(option) ? parser.DateFormat : option;
-				var formats = format == "ABSOLUTE" ? new[] { "HH:mm:ss,fff" }
+				return format == "ABSOLUTE" ? new[] { "HH:mm:ss,fff" }
 					: format == "DATE" ? new[] { "dd MMM yyyy HH:mm:ss,fff" }
 					: string.IsNullOrEmpty(format) || format == "ISO8601" ? Iso8601
 					: new[] { format };
-				return DateTime.TryParseExact(text.Trim(), formats, parser.Culture, DateTimeStyles.AllowWhiteSpaces, out date);
+			}
+
+			/// <summary>
+			/// Reads the date with the element's formats in the parser's culture.
+			/// </summary>
+			internal bool TryDate(string text, PatternParser parser, out DateTime date)
+			{
+				return DateTime.TryParseExact(text.Trim(), Formats(parser), parser.Culture, DateTimeStyles.AllowWhiteSpaces, out date);
+			}
+
+			/// <summary>
+			/// The text that the element's formats write, whatever follows it: digits for numbers,
+			/// letters for names, the format's other characters as they are; any text for a
+			/// standard one-letter format.
+			/// </summary>
+			internal string Expression(PatternParser parser)
+			{
+				var expressions = new List<string>();
+				foreach (var format in Formats(parser))
+				{
+					var expression = new StringBuilder();
+					for (var i = 0; i < format.Length && format.Length > 1; i++)
+					{
+						var c = format[i];
+						var count = 1;
+						while (char.IsLetter(c) && i + count < format.Length && format[i + count] == c)
+							count++;
+						if (c == '\'' || c == '"')
+						{
+							var end = format.IndexOf(c, i + 1);
+							end = end < 0 ? format.Length : end;
+							expression.Append(Regex.Escape(format.Substring(i + 1, end - i - 1)));
+							count = end - i + 1;
+						}
+						else if (c == '\\' && i + 1 < format.Length)
+						{
+							expression.Append(Regex.Escape(format[i + 1].ToString()));
+							count = 2;
+						}
+						else if ((c == 'd' || c == 'M') && count > 2)
+							expression.Append(@"\p{L}+\.?");
+						else if (c == 'f')
+							expression.Append(@"\d{" + count + "}");
+						else if ("yMdHhms".IndexOf(c) >= 0)
+							expression.Append(@"\d+");
+						else if (c == 'F')
+							expression.Append(@"\d*");
+						else if ("tzKg".IndexOf(c) >= 0)
+							expression.Append(@"\S*");
+						else if (c == ':' || c == '/')
+							expression.Append(@"\D+?");
+						else if (c != '%')
+							expression.Append(Regex.Escape(format.Substring(i, count)));
+						i += count - 1;
+					}
+					expressions.Add(format.Length > 1 ? expression.ToString() : ".*?");
+				}
+				return "(?:" + string.Join("|", expressions) + ")";
 			}
 
 			internal void Set(LogEntry entry, string text, PatternParser parser)

@@ -393,11 +393,15 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// Takes again the entries of a filter whose rule changed, and shows it anew.</summary>
+        /// Takes again the entries of a filter whose rule changed, and shows it anew, with the
+        /// entry text of the rows selected now.</summary>
         private void RefreshFilter(Filter filter) {
             filter.Refresh();
             LogIndex.RefreshNode(filter.LogFile);
             RefreshGrid(filter.LogFile);
+            if (CurrentGrid != null) {
+                ShowSelection(CurrentGrid);
+            }
             UpdateStatus(null, null);
         }
 
