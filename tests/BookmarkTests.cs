@@ -53,6 +53,18 @@ namespace Veltevik.Tests
         }
 
         [Fact]
+        public void ShowingThePanelResizesTheGridAndKeepsItsSelectedEntry()
+        {
+            var logFile = Open(Copy("app.log"));
+            Grid.CurrentCell = Grid[0, 3];
+            var height = Grid.Height;
+            Click("btnShowHideBookmarks");
+            Assert.NotEqual(height, Grid.Height);
+            Click("btnBookmark");
+            Assert.Equal(new[] { logFile.Items[3] }, Bookmarks);
+        }
+
+        [Fact]
         public void ThePanelFindsFiltersAndExportsItsBookmarks()
         {
             var logFile = Open(Copy("app.log"));

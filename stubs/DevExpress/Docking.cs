@@ -1,6 +1,6 @@
 // Stands in for the DevExpress WinForms controls, which no registry serves here: dock panels and
 // their manager. A panel docks to an edge of the manager's form, shows its caption in a header,
-// and is shown or hidden through its Visibility.
+// and is shown or hidden through its Visibility; a panel tabbed into another shares its place.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -108,6 +108,9 @@ namespace DevExpress.XtraBars.Docking
                 if (visibility == value)
                     return;
                 visibility = value;
+                // Tabbed panels are arranged while the panels concerned are shown.
+                if (value == DockVisibility.Hidden)
+                    Manager?.ArrangeTabs(this);
                 Visible = value != DockVisibility.Hidden;
                 // A panel shown for the first time takes the size it was designed with (one tabbed
                 // into another, that panel's edge), and its edge of the form before the controls
@@ -122,20 +125,94 @@ namespace DevExpress.XtraBars.Docking
                         var fill = Parent.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill).Select(Parent.Controls.GetChildIndex).DefaultIfEmpty(-1).Max();
                         if (fill > Parent.Controls.GetChildIndex(this))
                             Parent.Controls.SetChildIndex(this, fill);
+                        // At the top or bottom it takes at most half the height that the form's
+                        // own edges (ribbon, status bar) leave, so that what fills the rest keeps room.
+                        if (base.Dock == DockStyle.Top || base.Dock == DockStyle.Bottom)
+                            Height = Math.Min(Height, (Parent.ClientSize.Height - Parent.Controls.Cast<Control>()
+                                .Where(c => !(c is DockPanel) && c.Visible && (c.Dock == DockStyle.Top || c.Dock == DockStyle.Bottom)).Sum(c => c.Height)) / 2);
                     }
                 }
+                if (value != DockVisibility.Hidden)
+                    Manager?.ArrangeTabs(this);
                 var args = new VisibilityChangedEventArgs(this);
                 VisibilityChanged?.Invoke(this, args);
                 Manager?.OnVisibilityChanged(args);
             }
         }
 
+        /// <summary>
+        /// A panel tabbed into another (SavedTabbed) lies over that one's content while both show,
+        /// below its header; else it takes the other's edge of the form. The panel whose
+        /// visibility changed comes to the front.
+        /// </summary>
+        internal void Arrange(DockPanel changed)
+        {
+            var host = SavedParent;
+            var together = host.Visibility != DockVisibility.Hidden && visibility != DockVisibility.Hidden;
+            if (together && Parent != host)
+            {
+                host.Controls.Add(this);
+                base.Dock = DockStyle.Fill;
+                Padding = Padding.Empty;
+            }
+            else if (!together && Parent == host && host.Parent != null)
+            {
+                host.Parent.Controls.Add(this);
+                host.Parent.Controls.SetChildIndex(this, host.Parent.Controls.GetChildIndex(host));
+                Padding = host.Padding;
+                Size = host.Size;
+                Dock = host.Dock;
+            }
+            if (together && changed == this)
+                BringToFront();
+            else if (together && changed == host)
+                SendToBack();
+            host.Invalidate();
+        }
+
+        /// <summary>
+        /// The header's tabs: this panel's, then those of the shown panels tabbed into it.
+        /// </summary>
+        private List<Tuple<Control, Rectangle>> Tabs()
+        {
+            var tabs = new List<Tuple<Control, Rectangle>>();
+            foreach (var panel in new[] { this }.Concat(Controls.OfType<DockPanel>().Where(p => p.Visibility != DockVisibility.Hidden)))
+            {
+                var x = tabs.Count == 0 ? 0 : tabs[tabs.Count - 1].Item2.Right;
+                tabs.Add(Tuple.Create((Control)panel, new Rectangle(x, 0, TextRenderer.MeasureText(panel.Text, Font).Width + 12, HeaderHeight)));
+            }
+            return tabs;
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            var header = new Rectangle(0, 0, Width, HeaderHeight);
-            e.Graphics.FillRectangle(SystemBrushes.ControlLight, header);
-            TextRenderer.DrawText(e.Graphics, Text, Font, header, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
+            e.Graphics.FillRectangle(SystemBrushes.ControlLight, 0, 0, Width, HeaderHeight);
+            var tabs = Tabs();
+            var front = Controls.Count > 0 && Controls[0] is DockPanel ? Controls[0] : this;
+            foreach (var tab in tabs)
+            {
+                if (tabs.Count > 1 && tab.Item1 == front)
+                {
+                    e.Graphics.FillRectangle(SystemBrushes.Window, tab.Item2.X, 1, tab.Item2.Width - 1, HeaderHeight - 1);
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, tab.Item2.X, 1, tab.Item2.Width - 1, HeaderHeight - 1);
+                }
+                TextRenderer.DrawText(e.Graphics, tab.Item1.Text, Font, tab.Item2, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
+            }
+        }
+
+        /// <summary>
+        /// A click on a tab brings its panel to the front.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            var tab = Tabs().FirstOrDefault(t => t.Item2.Contains(e.Location))?.Item1;
+            if (tab == this)
+                Controls.OfType<DockPanel>().ToList().ForEach(p => p.SendToBack());
+            else
+                tab?.BringToFront();
+            Refresh();
         }
     }
 
@@ -216,6 +293,10 @@ namespace DevExpress.XtraBars.Docking
             // TopZIndexControls go last, the panels before them, and the form's own controls fill
             // what is left.
             form.Controls.SetChildIndex(panel, form.Controls.Count - 1);
+            // Panels at the left and right take the form's whole height, so that one at the
+            // bottom keeps below what fills the rest.
+            foreach (var side in panels.Where(p => p.Parent == form && (p.Dock == DockingStyle.Left || p.Dock == DockingStyle.Right)))
+                form.Controls.SetChildIndex(side, form.Controls.Count - 1);
             foreach (var control in new List<Control>(ControlsOf(form)))
                 if (TopZIndexControls.Contains(control.GetType().FullName) || TopZIndexControls.Contains(control.GetType().BaseType?.FullName))
                     form.Controls.SetChildIndex(control, form.Controls.Count - 1);
@@ -225,6 +306,12 @@ namespace DevExpress.XtraBars.Docking
         {
             foreach (Control control in parent.Controls)
                 yield return control;
+        }
+
+        internal void ArrangeTabs(DockPanel changed)
+        {
+            foreach (var panel in panels.Where(p => p.SavedTabbed && p.SavedParent != null))
+                panel.Arrange(changed);
         }
 
         internal void OnVisibilityChanged(VisibilityChangedEventArgs args)

@@ -422,7 +422,7 @@ namespace DevExpress.XtraEditors
                 list.Items.Add(item?.ToString() ?? string.Empty);
             list.SelectedIndex = SelectedIndex;
             list.Font = Font;
-            var rows = Math.Max(1, Math.Min(list.Items.Count, Properties.DropDownRows));
+            var rows = Math.Max(1, Properties.DropDownRows);
             popup.Items[0].Size = new Size(Math.Max(Width, 120), rows * list.ItemHeight + 4);
             IsPopupOpen = true;
             popup.Show(this, new Point(0, Height));

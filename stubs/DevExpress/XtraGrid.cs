@@ -137,10 +137,13 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
-        /// Makes the grid's columns those of the view that are visible, in their visible order.
+        /// Makes the grid's columns those of the view that are visible, in their visible order,
+        /// keeping the selected rows and the current row.
         /// </summary>
         internal void SyncColumns()
         {
+            var current = RowCount > 0 ? CurrentCell?.RowIndex ?? -1 : -1;
+            var selected = RowCount > 0 ? SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList() : new List<int>();
             Columns.Clear();
             if (mainView == null)
                 return;
@@ -157,6 +160,9 @@ namespace DevExpress.XtraGrid
             if (Columns.Count > 0)
                 Columns[Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             ShowFilterRow(mainView.OptionsView.ShowAutoFilterRow);
+            if (current >= 0 && current < RowCount && Columns.Count > 0)
+                CurrentCell = this[0, current];
+            selected.Where(row => row < RowCount).ToList().ForEach(row => Rows[row].Selected = true);
         }
 
         private string CellText(object row, GridColumn column)
