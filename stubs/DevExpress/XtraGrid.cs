@@ -137,18 +137,18 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
-        /// Makes the grid's columns those of the view that are visible, in their visible order,
-        /// keeping the selected rows and the current row.
+        /// Makes the grid's columns those of the view that are visible, in their visible order.
+        /// When they are already (a resize), the rows keep their selection and scroll position.
         /// </summary>
         internal void SyncColumns()
         {
-            var current = RowCount > 0 ? CurrentCell?.RowIndex ?? -1 : -1;
-            var selected = RowCount > 0 ? SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList() : new List<int>();
+            var visible = mainView?.Columns.FindAll(c => c.Visible);
+            visible?.Sort((a, b) => a.VisibleIndex.CompareTo(b.VisibleIndex));
+            if (visible != null && Columns.Count > 0 && Columns.Cast<DataGridViewColumn>().Select(c => c.Tag).SequenceEqual(visible))
+                return;
             Columns.Clear();
             if (mainView == null)
                 return;
-            var visible = mainView.Columns.FindAll(c => c.Visible);
-            visible.Sort((a, b) => a.VisibleIndex.CompareTo(b.VisibleIndex));
             foreach (var column in visible)
             {
                 var view = new DataGridViewTextBoxColumn { HeaderText = column.Caption ?? column.FieldName, Name = column.FieldName, Tag = column, SortMode = DataGridViewColumnSortMode.NotSortable };
@@ -160,9 +160,6 @@ namespace DevExpress.XtraGrid
             if (Columns.Count > 0)
                 Columns[Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             ShowFilterRow(mainView.OptionsView.ShowAutoFilterRow);
-            if (current >= 0 && current < RowCount && Columns.Count > 0)
-                CurrentCell = this[0, current];
-            selected.Where(row => row < RowCount).ToList().ForEach(row => Rows[row].Selected = true);
         }
 
         private string CellText(object row, GridColumn column)
