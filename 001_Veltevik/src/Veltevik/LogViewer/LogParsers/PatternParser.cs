@@ -69,7 +69,13 @@ namespace Veltevik.LogViewer.LogParsers
 		internal string DateFormat
 		{
 			get { return dateFormat; }
-			set { dateFormat = value; Initialize(Arguments); }
+			set
+			{
+				if (value == dateFormat)
+					return;
+				dateFormat = value;
+				Initialize(Arguments);
+			}
 		}
 
 		public DateOverrideType DateOverrideType { get; internal set; }
@@ -227,8 +233,13 @@ namespace Veltevik.LogViewer.LogParsers
 				var expressions = new List<string>();
 				foreach (var format in Formats(parser))
 				{
+					if (format.Length <= 1)
+					{
+						expressions.Add(".*?");
+						continue;
+					}
 					var expression = new StringBuilder();
-					for (var i = 0; i < format.Length && format.Length > 1; i++)
+					for (var i = 0; i < format.Length; i++)
 					{
 						var c = format[i];
 						var count = 1;
@@ -262,7 +273,7 @@ namespace Veltevik.LogViewer.LogParsers
 							expression.Append(Regex.Escape(format.Substring(i, count)));
 						i += count - 1;
 					}
-					expressions.Add(format.Length > 1 ? expression.ToString() : ".*?");
+					expressions.Add(expression.ToString());
 				}
 				return "(?:" + string.Join("|", expressions) + ")";
 			}
