@@ -49,6 +49,10 @@ namespace Veltevik.Tests
             Assert.Equal(ParseResult.Success, parser.Parse("Tue 01 Dec 2026 10:05 pool low", entry));
             Assert.Equal(new DateTime(2026, 12, 1, 10, 5, 0), entry.Date);
             Assert.Equal("pool low", entry.Message);
+
+            parser = new ParserConfiguration { Pattern = "%date %message", DateFormat = "G" }.CreateParser(new FileInfo("app.log"));
+            Assert.Equal(ParseResult.Success, parser.Parse("12/01/2026 10:05:00 pool low", entry));
+            Assert.Equal("pool low", entry.Message);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Veltevik.LogViewer.Common;
@@ -225,13 +226,13 @@ namespace Veltevik.LogViewer.LogParsers
 
 			/// <summary>
 			/// The text that the element's formats write, whatever follows it: digits for numbers,
-			/// letters for names, the format's other characters as they are; any text for a
-			/// standard one-letter format.
+			/// letters for names, the format's other characters as they are. A standard one-letter
+			/// format writes one of the culture's patterns for it; any other letter, any text.
 			/// </summary>
 			internal string Expression(PatternParser parser)
 			{
 				var expressions = new List<string>();
-				foreach (var format in Formats(parser))
+				foreach (var format in Formats(parser).SelectMany(f => f.Length == 1 && "dDfFgGmMoOrRsStTuUyY".IndexOf(f[0]) >= 0 ? parser.Culture.DateTimeFormat.GetAllDateTimePatterns(f[0]) : new[] { f }))
 				{
 					if (format.Length <= 1)
 					{
