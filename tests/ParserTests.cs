@@ -2,7 +2,9 @@ using System.IO;
 using System.Linq;
 using DevExpress.XtraEditors;
 using Veltevik.LogViewer.LogParsers;
+using Veltevik.LogViewer.Plugins;
 using Veltevik.LogViewer.Settings;
+using Veltevik.LogViewer.Viewer;
 using Xunit;
 
 namespace Veltevik.Tests
@@ -67,6 +69,30 @@ namespace Veltevik.Tests
             Assert.Equal("fr-FR", logFile.Configuration.Culture);
             Assert.Equal(new System.DateTime(2026, 12, 1, 10, 0, 5), logFile.Items.Single().Date);
             Assert.Contains("fr-FR", AppSettings.Current.Cultures);
+        }
+
+        [Fact]
+        public void ASavedPatternThatAlsoReadsTheDefaultLayoutLeavesItToTheDefaultPattern()
+        {
+            var saved = new ParserConfiguration { Pattern = "%date %-5level %logger - %message%newline" };
+            AppSettings.Current.Parsers.Insert(0, saved);
+            ParserSelector.idx();
+            WaitFor(() => ParserSelector.Configurations.Contains(saved));
+            try
+            {
+                var path = Copy("default.log");
+                var ranked = LogViewerController.RankConfigurations(new FileInfo(path));
+                Assert.Equal(ranked[0].Value, ranked.Single(r => r.Key == saved).Value);
+                var logFile = Open(path);
+                Assert.Equal(ParserSelector.DefaultPattern, logFile.Configuration.Pattern);
+                Assert.Equal("WARN", logFile.Items[2].Level);
+            }
+            finally
+            {
+                AppSettings.Current.Parsers.Remove(saved);
+                ParserSelector.idx();
+                WaitFor(() => !ParserSelector.Configurations.Contains(saved));
+            }
         }
     }
 }

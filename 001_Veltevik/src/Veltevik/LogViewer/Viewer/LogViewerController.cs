@@ -468,14 +468,17 @@ namespace Veltevik.LogViewer.Viewer
 
 		/// <summary>
 		/// The known configurations with the number of the file's first lines that their parsers
-		/// read as entries, the most first; a sort that keeps the order of equal ones.
+		/// read as entries, the most first; of those that read as many, the one whose parser has more
+		/// columns first. The sort keeps the order of equal ones.
 		/// </summary>
 		internal static List<KeyValuePair<ParserConfiguration, int>> RankConfigurations(FileInfo file)
 		{
 			var lines = File.ReadLines(file.FullName).Take(50).ToList();
 			return ParserSelector.Configurations
-				.Select(c => new KeyValuePair<ParserConfiguration, int>(c, lines.Count(c.CreateParser(file).IsLogEntry)))
-				.OrderByDescending(c => c.Value).ToList();
+				.Select(c => new { Configuration = c, Parser = c.CreateParser(file) })
+				.Select(c => new { c.Configuration, Read = lines.Count(c.Parser.IsLogEntry), Columns = (c.Parser as IColumnManagement)?.GetSupportedTypes().Count ?? 0 })
+				.OrderByDescending(c => c.Read).ThenByDescending(c => c.Columns)
+				.Select(c => new KeyValuePair<ParserConfiguration, int>(c.Configuration, c.Read)).ToList();
 		}
 
 		internal static string Describe(ParseFailureReason reason, FileInfo file)
