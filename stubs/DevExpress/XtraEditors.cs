@@ -342,14 +342,15 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A text editor with a drop-down list of its items, DropDownRows high and scrolled past
-    /// that. F4, Alt+Down or a double click opens the list; picking an item (a click, or Enter)
-    /// sets the text and raises SelectedIndexChanged.
+    /// A text editor with a drop-down list of its items, at most DropDownRows high and scrolled
+    /// past that. F4, Alt+Down or a double click opens the list, Up and Down move through it;
+    /// picking an item (a click, or Enter) sets the text and raises SelectedIndexChanged, and the
+    /// editor has the focus again.
     /// </summary>
     public class ComboBoxEdit : TextEdit
     {
-        private readonly ListBox list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.None };
-        private readonly ToolStripDropDown popup = new ToolStripDropDown { Padding = Padding.Empty };
+        private readonly ListBox list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.None, BackColor = SystemColors.Window };
+        private readonly ListPopup popup = new ListPopup { Padding = Padding.Empty };
         private int selectedIndex = -1;
 
         public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
@@ -357,13 +358,47 @@ namespace DevExpress.XtraEditors
         protected ComboBoxEdit(RepositoryItemComboBox properties) : base(properties)
         {
             popup.Items.Add(new ToolStripControlHost(list) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty });
-            popup.Closed += (s, e) => IsPopupOpen = false;
-            list.MouseClick += (s, e) => Pick(list.IndexFromPoint(e.Location));
-            list.KeyDown += (s, e) =>
+            popup.Closed += (s, e) =>
             {
-                if (e.KeyCode == Keys.Enter)
-                    Pick(list.SelectedIndex);
+                IsPopupOpen = false;
+                if (list.Focused)
+                    Focus();
             };
+            list.MouseClick += (s, e) => Pick(list.IndexFromPoint(e.Location));
+            popup.Key = key =>
+            {
+                if (key == Keys.Enter)
+                    Pick(list.SelectedIndex);
+                else if (key == Keys.Up || key == Keys.Down)
+                {
+                    var index = list.SelectedIndex + (key == Keys.Down ? 1 : -1);
+                    if (index >= 0 && index < list.Items.Count)
+                        list.SelectedIndex = index;
+                }
+                else
+                    return false;
+                return true;
+            };
+        }
+
+        /// <summary>
+        /// The list's drop-down, which gets the keys while it is open (the list does not).
+        /// </summary>
+        private sealed class ListPopup : ToolStripDropDown
+        {
+            internal Func<Keys, bool> Key;
+
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => Key(keyData) || base.ProcessCmdKey(ref msg, keyData);
+
+            /// <summary>
+            /// Mono keeps sending the keys to a drop-down that Close() hid, until an item of it is
+            /// clicked.
+            /// </summary>
+            protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+            {
+                base.OnClosed(e);
+                OnItemClicked(new ToolStripItemClickedEventArgs(Items[0]));
+            }
         }
 
         private void Pick(int index)
@@ -422,10 +457,11 @@ namespace DevExpress.XtraEditors
                 list.Items.Add(item?.ToString() ?? string.Empty);
             list.SelectedIndex = SelectedIndex;
             list.Font = Font;
-            var rows = Math.Max(1, Properties.DropDownRows);
+            var rows = Math.Max(1, Math.Min(list.Items.Count, Properties.DropDownRows));
             popup.Items[0].Size = new Size(Math.Max(Width, 120), rows * list.ItemHeight + 4);
             IsPopupOpen = true;
             popup.Show(this, new Point(0, Height));
+            list.Location = Point.Empty;
             list.Focus();
         }
 
@@ -438,6 +474,8 @@ namespace DevExpress.XtraEditors
                 e.Handled = true;
             }
         }
+
+        protected override bool IsInputKey(Keys keyData) => keyData == (Keys.Alt | Keys.Down) || base.IsInputKey(keyData);
 
         protected override void OnDoubleClick(EventArgs e)
         {
