@@ -71,21 +71,17 @@ namespace Veltevik.Tests
             Assert.Contains("fr-FR", AppSettings.Current.Cultures);
         }
 
-        [Fact]
-        public void ASavedPatternThatAlsoReadsTheDefaultLayoutLeavesItToTheDefaultPattern()
+        /// <summary>
+        /// Runs the steps with the configuration saved first among the parsers.
+        /// </summary>
+        private static void WithSaved(ParserConfiguration saved, System.Action steps)
         {
-            var saved = new ParserConfiguration { Pattern = "%date %-5level %logger - %message%newline" };
             AppSettings.Current.Parsers.Insert(0, saved);
             ParserSelector.idx();
             WaitFor(() => ParserSelector.Configurations.Contains(saved));
             try
             {
-                var path = Copy("default.log");
-                var ranked = LogViewerController.RankConfigurations(new FileInfo(path));
-                Assert.Equal(ranked[0].Value, ranked.Single(r => r.Key == saved).Value);
-                var logFile = Open(path);
-                Assert.Equal(ParserSelector.DefaultPattern, logFile.Configuration.Pattern);
-                Assert.Equal("WARN", logFile.Items[2].Level);
+                steps();
             }
             finally
             {
@@ -93,6 +89,35 @@ namespace Veltevik.Tests
                 ParserSelector.idx();
                 WaitFor(() => !ParserSelector.Configurations.Contains(saved));
             }
+        }
+
+        [Fact]
+        public void ASavedPatternThatAlsoReadsTheDefaultLayoutLeavesItToTheDefaultPattern()
+        {
+            var saved = new ParserConfiguration { Pattern = "%date %-5level %logger - %message%newline" };
+            WithSaved(saved, () =>
+            {
+                var path = Copy("default.log");
+                var ranked = LogViewerController.RankConfigurations(new FileInfo(path));
+                Assert.Equal(ranked[0].Value, ranked.Single(r => r.Key == saved).Value);
+                var logFile = Open(path);
+                Assert.Equal(ParserSelector.DefaultPattern, logFile.Configuration.Pattern);
+                Assert.Equal("WARN", logFile.Items[2].Level);
+            });
+        }
+
+        [Fact]
+        public void ASavedOneLetterCustomDateFormatReadsItsHourAndLeavesOtherLogsAlone()
+        {
+            var saved = new ParserConfiguration { Pattern = "%date %-5level %logger - %message", DateFormat = "H" };
+            WithSaved(saved, () =>
+            {
+                var hours = Path.Combine(folder, "hours.log");
+                File.WriteAllLines(hours, new[] { "10 INFO  App.Main - Started" });
+                Assert.Equal(saved, LogViewerController.RankConfigurations(new FileInfo(hours))[0].Key);
+                Assert.Equal(10, Open(hours).Items.Single().Date.Hour);
+                Assert.Equal("WARN", Open(Copy("default.log")).Items[2].Level);
+            });
         }
     }
 }

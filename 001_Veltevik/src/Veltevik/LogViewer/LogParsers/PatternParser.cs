@@ -202,10 +202,13 @@ namespace Veltevik.LogViewer.LogParsers
 
 			internal string Group { get; }
 
+			private const string StandardFormats = "dDfFgGmMoOrRsStTuUyY";
+
 			internal bool IsDate => Type == ElementType.Date || Type == ElementType.UtcDate;
 
 			/// <summary>
-			/// The element's format, else the parser's, else ISO 8601.
+			/// The element's format, else the parser's, else ISO 8601. A one-letter format that is
+			/// not a standard one is a custom format of one specifier, which .NET writes with a %.
 			/// </summary>
 			private string[] Formats(PatternParser parser)
 			{
@@ -213,7 +216,7 @@ namespace Veltevik.LogViewer.LogParsers
 				return format == "ABSOLUTE" ? new[] { "HH:mm:ss,fff" }
 					: format == "DATE" ? new[] { "dd MMM yyyy HH:mm:ss,fff" }
 					: string.IsNullOrEmpty(format) || format == "ISO8601" ? Iso8601
-					: new[] { format };
+					: new[] { format.Length == 1 && StandardFormats.IndexOf(format[0]) < 0 ? "%" + format : format };
 			}
 
 			/// <summary>
@@ -232,7 +235,7 @@ namespace Veltevik.LogViewer.LogParsers
 			internal string Expression(PatternParser parser)
 			{
 				var expressions = new List<string>();
-				foreach (var format in Formats(parser).SelectMany(f => f.Length == 1 && "dDfFgGmMoOrRsStTuUyY".IndexOf(f[0]) >= 0 ? parser.Culture.DateTimeFormat.GetAllDateTimePatterns(f[0]) : new[] { f }))
+				foreach (var format in Formats(parser).SelectMany(f => f.Length == 1 ? parser.Culture.DateTimeFormat.GetAllDateTimePatterns(f[0]) : new[] { f }))
 				{
 					if (format.Length <= 1)
 					{
