@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using DevExpress.XtraEditors;
 using Veltevik.LogViewer.Log;
 using Veltevik.LogViewer.Settings;
 using Xunit;
@@ -45,6 +46,24 @@ namespace Veltevik.Tests
             ChooseInMenu("btnWorkspaces", "review");
             Assert.Contains("two.log", message);
             Assert.Equal(new[] { "one.log" }, viewer.Controller.TreeNodes.Children.Select(l => l.Name));
+        }
+
+        [Fact]
+        public void AWorkspaceReopensTheHighlightOfItsFilter()
+        {
+            Open(Copy("app.log"));
+            Answer<App.TextFilters.TextFilterForm>(form =>
+            {
+                Named<ComboBoxEdit>(form, "cboSearch").Text = "app.worker";
+                Named<CheckEdit>(form, "chkWithHighlight").Checked = true;
+                Named<SimpleButton>(form, "btnApply").PerformClick();
+            });
+            Click("btnFilterBySearch");
+            Enter("btnSaveWorkspace", "marked");
+            Click("btnCloseWorkspace");
+
+            ChooseInMenu("btnWorkspaces", "marked");
+            Assert.Equal("app.worker", Grid.Highlights.Single().Text);
         }
 
         [Fact]

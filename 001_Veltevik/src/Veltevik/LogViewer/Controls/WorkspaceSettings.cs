@@ -73,6 +73,14 @@ namespace Veltevik.LogViewer.Controls
 		}
 
 		/// <summary>
+		/// Raises SetHighLights with the highlights that an opened workspace keeps.
+		/// </summary>
+		internal void SetHighlights(IEnumerable<Util.Workspace.Highlight> saved)
+		{
+			SetHighLights?.Invoke(saved.Select(h => new SearchHighlightCriteria(h.Text, h.CaseSensitive, h.FindWholeWord, h.IsRegex, h.ForeColorArgb, h.BackColorArgb, true)).ToList());
+		}
+
+		/// <summary>
 		/// Whether the panel takes part in the window; false takes it out of view.
 		/// </summary>
 		internal bool IsActive { get; private set; }

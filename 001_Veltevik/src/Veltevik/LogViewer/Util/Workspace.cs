@@ -5,13 +5,16 @@ using Properties2;
 namespace Veltevik.LogViewer.Util
 {
 	/// <summary>
-	/// A saved set of log files with their filters, categories, bookmarks and notes.
+	/// A saved set of log files with their filters, categories, bookmarks and notes, and the
+	/// highlights included in it.
 	/// </summary>
 	public sealed class Workspace
 	{
 		public string Name { get; set; }
 
 		public List<Log> Logs { get; set; } = new List<Log>();
+
+		public List<Highlight> Highlights { get; set; } = new List<Highlight>();
 
 		/// <summary>
 		/// A log file of a workspace.
@@ -25,6 +28,24 @@ namespace Veltevik.LogViewer.Util
 			public List<SavedFilter> Filters { get; set; } = new List<SavedFilter>();
 
 			public List<Bookmark> Bookmarks { get; set; } = new List<Bookmark>();
+		}
+
+		/// <summary>
+		/// A highlight kept with a workspace, as its SearchHighlightCriteria holds it.
+		/// </summary>
+		public sealed class Highlight
+		{
+			public string Text { get; set; }
+
+			public bool CaseSensitive { get; set; }
+
+			public bool FindWholeWord { get; set; }
+
+			public bool IsRegex { get; set; }
+
+			public int ForeColorArgb { get; set; }
+
+			public int BackColorArgb { get; set; }
 		}
 
 		/// <summary>

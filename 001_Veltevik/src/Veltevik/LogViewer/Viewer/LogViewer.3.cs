@@ -145,6 +145,10 @@ namespace Veltevik.LogViewer.Viewer {
                     mainSplitter.Panel1.Controls.Add(grid);
                 }
                 grid.BringToFront();
+                if (mainSplitter.Panel1.ContainsFocus) {
+                    // The keys go to the grid shown, not to the one now behind it.
+                    grid.Focus();
+                }
                 ShowWorkspacePanel();
                 CurrentCounters.PropertyChanged += OnCountersChanged;
                 LogIndex.Select(view);
@@ -574,9 +578,6 @@ namespace Veltevik.LogViewer.Viewer {
             var grids = logGrids.Where(p => p.Key == logFile).Select(p => p.Value)
                 .Concat(filterGrids.Where(p => p.Key.LogFile == logFile).Select(p => p.Value));
             foreach (var grid in grids.ToList()) {
-                if (grid.ShownColumns != logFile.Columns && logFile.Columns.Count > 0) {
-                    grid.Show(logFile, grid.DataSource as List<LogItem>);
-                }
                 grid.RefreshRows();
             }
             TabHost.RefreshRows();
@@ -1127,8 +1128,8 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         /// <summary>
-        /// A workspace of the logs with their categories, filters, bookmarks and notes; a log's
-        /// path is its name alone with relativePaths.</summary>
+        /// A workspace of the logs with their categories, filters, bookmarks and notes, and the
+        /// highlights included in workspaces; a log's path is its name alone with relativePaths.</summary>
         private SavedWorkspace Describe(string name, IEnumerable<LogFile> logs, bool relativePaths) {
             return new SavedWorkspace {
                 Name = name,
@@ -1137,6 +1138,9 @@ namespace Veltevik.LogViewer.Viewer {
                     Category = l.Category,
                     Filters = l.Filters.Select(Save).ToList(),
                     Bookmarks = Workspace.Bookmarks.Items.Where(i => i.LogFile == l).Select(i => new SavedWorkspace.Bookmark { Index = i.Index, Note = i.Note }).ToList()
+                }).ToList(),
+                Highlights = highlightCriteria.Values.Where(h => h.IncludeInWorkspace).Select(h => new SavedWorkspace.Highlight {
+                    Text = h.Text, CaseSensitive = h.CaseSensitive, FindWholeWord = h.FindWholeWord, IsRegex = h.IsRegex, ForeColorArgb = h.ForeColorArgb, BackColorArgb = h.BackColorArgb
                 }).ToList()
             };
         }
@@ -1174,8 +1178,8 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// Closes every view and opens the workspace's files, relative to folder when one is given,
-        /// with their categories, filters and bookmarks; files that are gone are named in a
-        /// message.</summary>
+        /// with their categories, filters and bookmarks, and shows its highlights; files that are
+        /// gone are named in a message.</summary>
         private void OpenWorkspace(SavedWorkspace workspace, string folder) {
             btnCloseAll_ItemClick(this, null);
             var missing = new List<string>();
@@ -1193,6 +1197,7 @@ namespace Veltevik.LogViewer.Viewer {
                 first = first ?? logFile;
             }
             Controller.Select(first);
+            Workspace.SetHighlights(workspace.Highlights);
             if (missing.Count > 0) {
                 Masks.MessageDialog.Show(this, "These files of the workspace no longer exist:" + Environment.NewLine + string.Join(Environment.NewLine, missing),
                     @"Open Workspace", MessageBoxButtons.OK, MessageBoxIcon.Warning);

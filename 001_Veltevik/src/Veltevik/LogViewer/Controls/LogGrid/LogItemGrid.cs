@@ -122,10 +122,16 @@ namespace Veltevik.LogViewer.Controls.LogGrid
 		/// <summary>
 		/// Shows the rows the log holds now, with a colour rule for each level key among them.
 		/// Only the items added since the last call are looked at for new keys; after the log's
-		/// items were cleared, all of them are.
+		/// items were cleared, all of them are. A grid shown before the log's columns were known
+		/// is shown again with them.
 		/// </summary>
 		internal void RefreshRows()
 		{
+			if (LogFile != null && ShownColumns != LogFile.Columns && LogFile.Columns.Count > 0)
+			{
+				Show(LogFile, DataSource as List<LogItem>);
+				return;
+			}
 			RefreshDataSource();
 			if (LogFile == null)
 				return;
