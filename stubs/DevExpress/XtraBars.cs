@@ -335,7 +335,7 @@ namespace DevExpress.XtraBars
 
         internal override ToolStripItem CreateView(BarItemLink link, bool inMenu)
         {
-            var view = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+            var view = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton { DropDown = new RibbonDropDown() };
             view.DropDownItems.Add(new ToolStripMenuItem());
             view.DropDownOpening += (s, e) =>
             {
@@ -345,6 +345,27 @@ namespace DevExpress.XtraBars
             };
             Bind(view, link);
             return view;
+        }
+    }
+
+    /// <summary>
+    /// The menu of a ribbon's item. Mono keeps sending the keys to a menu that a pick closed, and
+    /// after Esc to the ribbon group; this one gives them back to the control with the focus.
+    /// </summary>
+    internal sealed class RibbonDropDown : ToolStripDropDownMenu
+    {
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Escape)
+                return base.ProcessDialogKey(keyData);
+            Close(ToolStripDropDownCloseReason.Keyboard);
+            return true;
+        }
+
+        protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+        {
+            base.OnClosed(e);
+            OnItemClicked(new ToolStripItemClickedEventArgs(null));
         }
     }
 

@@ -365,6 +365,7 @@ namespace DevExpress.XtraEditors
                     Focus();
             };
             list.MouseClick += (s, e) => Pick(list.IndexFromPoint(e.Location));
+            popup.Preview = msg => ProcessKeyPreview(ref msg);
             popup.Key = key =>
             {
                 if (key == Keys.Enter)
@@ -382,13 +383,15 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>
-        /// The list's drop-down, which gets the keys while it is open (the list does not).
+        /// The list's drop-down, which gets the keys while it is open (the list does not). The
+        /// editor's form previews them first, as it does the editor's own.
         /// </summary>
         private sealed class ListPopup : ToolStripDropDown
         {
             internal Func<Keys, bool> Key;
+            internal Func<Message, bool> Preview;
 
-            protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => Key(keyData) || base.ProcessCmdKey(ref msg, keyData);
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => Preview(msg) || Key(keyData) || base.ProcessCmdKey(ref msg, keyData);
 
             /// <summary>
             /// Mono keeps sending the keys to a drop-down that Close() hid, until an item of it is

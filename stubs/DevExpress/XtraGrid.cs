@@ -123,7 +123,7 @@ namespace DevExpress.XtraGrid
         internal IList Rows2 => rows;
 
         /// <summary>
-        /// Shows the data source's current rows.
+        /// Shows the data source's current rows, once the grid has columns.
         /// </summary>
         public void RefreshDataSource()
         {
@@ -131,14 +131,16 @@ namespace DevExpress.XtraGrid
             var filters = filterBoxes.Where(b => b.Text.Length > 0).ToList();
             if (filters.Count > 0)
                 rows = rows.Cast<object>().Where(row => filters.All(b => CellText(row, (GridColumn)b.Tag).IndexOf(b.Text, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
-            if (RowCount != rows.Count)
+            // Rows wait for columns: Mono's grid throws when rows are added to one with none.
+            if (RowCount != rows.Count && ColumnCount > 0)
                 RowCount = rows.Count;
             Invalidate();
         }
 
         /// <summary>
         /// Makes the grid's columns those of the view that are visible, in their visible order.
-        /// When they are already (a resize), the rows keep their selection and scroll position.
+        /// When they are already (a resize), the rows keep their selection and scroll position;
+        /// else the current row stays current.
         /// </summary>
         internal void SyncColumns()
         {
@@ -146,6 +148,7 @@ namespace DevExpress.XtraGrid
             visible?.Sort((a, b) => a.VisibleIndex.CompareTo(b.VisibleIndex));
             if (visible != null && Columns.Count > 0 && Columns.Cast<DataGridViewColumn>().Select(c => c.Tag).SequenceEqual(visible))
                 return;
+            var current = CurrentCell?.RowIndex ?? -1;
             Columns.Clear();
             if (mainView == null)
                 return;
@@ -160,6 +163,16 @@ namespace DevExpress.XtraGrid
             if (Columns.Count > 0)
                 Columns[Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             ShowFilterRow(mainView.OptionsView.ShowAutoFilterRow);
+            MakeCurrent(current);
+        }
+
+        /// <summary>
+        /// Makes the row current again after its cells were made anew.
+        /// </summary>
+        private void MakeCurrent(int row)
+        {
+            if (row >= 0 && row < RowCount && Columns.Count > 0)
+                CurrentCell = this[0, row];
         }
 
         private string CellText(object row, GridColumn column)
@@ -181,8 +194,10 @@ namespace DevExpress.XtraGrid
             {
                 RowTemplate.Height = height;
                 var count = RowCount;
+                var current = CurrentCell?.RowIndex ?? -1;
                 RowCount = 0;
                 RowCount = count;
+                MakeCurrent(current);
             }
         }
 
