@@ -230,18 +230,13 @@ namespace Veltevik.LogViewer.LogParsers
 			/// <summary>
 			/// The text that the element's formats write, whatever follows it: digits for numbers,
 			/// letters for names, the format's other characters as they are. A standard one-letter
-			/// format writes one of the culture's patterns for it; any other letter, any text.
+			/// format writes one of the culture's patterns for it.
 			/// </summary>
 			internal string Expression(PatternParser parser)
 			{
 				var expressions = new List<string>();
 				foreach (var format in Formats(parser).SelectMany(f => f.Length == 1 ? parser.Culture.DateTimeFormat.GetAllDateTimePatterns(f[0]) : new[] { f }))
 				{
-					if (format.Length <= 1)
-					{
-						expressions.Add(".*?");
-						continue;
-					}
 					var expression = new StringBuilder();
 					for (var i = 0; i < format.Length; i++)
 					{
