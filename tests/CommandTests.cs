@@ -26,11 +26,18 @@ namespace Veltevik.Tests
             Open(Copy("app.log"));
             var output = Path.Combine(folder, "out.txt");
             var refused = false;
+            var warnings = new System.Collections.Generic.List<string>();
+            string folderError = null;
             Answer<FormCommandSettingsAction>(form =>
             {
+                AnswerMessage(warnings.Add);
                 Named<SimpleButton>(form, "btnCreate").PerformClick();
                 refused = form.Visible;
                 Named<TextEdit>(form, "txtName").Text = "append";
+                Named<TextEdit>(form, "txtProgram").Text = folder;
+                AnswerMessage(warnings.Add);
+                Named<SimpleButton>(form, "btnCreate").PerformClick();
+                folderError = ((DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider)typeof(FormCommandSettingsAction).GetField("ErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).GetError(Named<TextEdit>(form, "txtProgram"));
                 Named<TextEdit>(form, "txtProgram").Text = "/bin/sh";
                 Named<MemoEdit>(form, "txtArguments").Text = "-c \"echo '{Message}' >> out.txt\"";
                 Named<TextEdit>(form, "txtExecutionDirectory").Text = folder;
@@ -39,6 +46,8 @@ namespace Veltevik.Tests
             });
             ChooseInMenu("btnCommands", "New HotKey...");
             Assert.True(refused);
+            Assert.Equal(2, warnings.Count(w => w.Contains("Unable to create command")));
+            Assert.Equal("Unable to find the program.", folderError);
             Assert.Equal("/bin/sh", AppSettings.Current.Commands.Single().Program);
 
             Grid.ClearSelection();

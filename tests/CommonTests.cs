@@ -38,6 +38,15 @@ namespace Veltevik.Tests
             entry.AddProperty("user", "ann");
             entry.AddProperty("user", "bob");
             Assert.Equal("bob", entry.Properties["user"]);
+
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, entry);
+                stream.Position = 0;
+                var copy = (LogEntry)new BinaryFormatter().Deserialize(stream);
+                Assert.Equal("App.Main", copy.Logger);
+                Assert.Equal(new[] { "part one and two" }, copy.Unknown);
+            }
         }
 
         [Fact]
@@ -156,7 +165,7 @@ namespace Veltevik.Tests
                 var copy = (LogFileLoadException)formatter.Deserialize(stream);
                 Assert.Equal("cannot load", copy.Message);
                 Assert.IsType<IOException>(copy.InnerException);
-                Assert.Equal(0, copy.LineNumber);
+                Assert.Equal(12, copy.LineNumber);
             }
         }
     }

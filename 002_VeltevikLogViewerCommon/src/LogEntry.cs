@@ -536,6 +536,7 @@ namespace Veltevik.LogViewer.Common
     /// <summary>
     /// An extendable, durable log entry field
     /// </summary>
+    [Serializable]
     internal sealed class LogEntryFields
     {
         /// <summary>

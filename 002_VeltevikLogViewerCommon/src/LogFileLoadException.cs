@@ -21,12 +21,14 @@ namespace Veltevik.LogViewer.Common
         }
 
         /// <summary>
-        /// Needed so the exception can be serialized. LineNumber is written by GetObjectData but is
-        /// not read back here, so it is 0 after deserialization.
+        /// Needed so the exception can be serialized. LineNumber is read back as GetObjectData
+        /// wrote it.
         /// </summary>
         protected LogFileLoadException(SerializationInfo info, StreamingContext context)
             : base(info, context)
-        { }
+        {
+            LineNumber = info.GetInt64("LineNumber");
+        }
 
         [SecurityPermission(SecurityAction.Demand, SerializationFormatter = true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)

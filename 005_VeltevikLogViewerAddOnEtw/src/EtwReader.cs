@@ -192,10 +192,10 @@ namespace Veltevik.LogViewer.AddOn.Etw
 
             if (_traceFiltering)
             {
-                // Lower numeric levels are more severe, so only events strictly more severe than
-                // the minimum are kept. With a minimum of Warning (3), Error (2) passes but
-                // Warning is dropped.
-                if (traceEvent.Level >= _traceLevel)
+                // Lower numeric levels are more severe, so events at the minimum or more severe
+                // are kept. With a minimum of Warning (3), Warning and Error (2) pass but
+                // Informational (4) is dropped.
+                if (traceEvent.Level > _traceLevel)
                 {
                     return;
                 }

@@ -85,7 +85,9 @@ namespace CommandSettingsUi
 
             bool processedExt = ValidateInputs();
 
-            if (valid && processedExt)
+            // ValidateInputs is true when an editor shows an error, so the warning goes with any
+            // error left after the checks, the first time as well.
+            if (processedExt)
             {
                 Masks.MessageDialog.Show(this, "Unable to create command.  Please correct the errors shown.", "Invalid Settings", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -114,7 +116,13 @@ namespace CommandSettingsUi
             string evaluated = PathResolver.MergeEnvironmentVariablesInPath(programEdit.Text);
 
             if (!System.IO.File.Exists(evaluated))
+            {
+                // A folder passes TryIsValid_Process, so it is marked here; an error already
+                // shown on the program is kept.
+                if (string.IsNullOrEmpty(_errorProvider.GetError(programEdit)))
+                    _errorProvider.SetError(programEdit, "Unable to find the program.");
                 return false;
+            }
 
             // ProgramPath is set only after the file has been found; a failed check leaves it
             // unchanged.

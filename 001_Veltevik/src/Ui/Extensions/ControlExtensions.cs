@@ -28,6 +28,10 @@ namespace Ui.Extensions
 				int end
 				= text.IndexOf( ">", index + 1, StringComparison.OrdinalIgnoreCase );
 
+				// A tag that is never closed is left as it is.
+				if ( end < 0 )
+					break;
+
 				text = $"{text.Substring( 0, index )}<color={color.R}, {color.G}, {color.B}>{text.Substring( end + 1 )}";
 
 				// Steps past the rewritten tag's "<" so it is not matched again.

@@ -235,9 +235,9 @@ namespace Veltevik.FileSystem.Browser.Settings.UI
 
         private void OnOkClick(object sender, System.EventArgs e)
         {
-            // Only pages the user opened are validated and applied, in dictionary order. If a
-            // later page fails validation, the earlier pages have already been applied and the
-            // dialog stays open.
+            // Only pages the user opened are validated and applied, in dictionary order. All are
+            // validated before any is applied, so if a page fails validation nothing is applied
+            // and the dialog stays open.
             foreach (var setting in this.settingsList.Values)
             {
                 if (setting.IsValueCreated)
@@ -249,9 +249,12 @@ namespace Veltevik.FileSystem.Browser.Settings.UI
                         control.BringToFront();
                         return;
                     }
-
-                    @base.Apply();
                 }
+            }
+            foreach (var setting in this.settingsList.Values)
+            {
+                if (setting.IsValueCreated)
+                    ((IConfigurable)setting.Value).Apply();
             }
             this.DialogResult = DialogResult.OK;
         }

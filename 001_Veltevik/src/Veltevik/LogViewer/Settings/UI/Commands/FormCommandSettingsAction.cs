@@ -264,10 +264,9 @@ namespace Veltevik.LogViewer.Settings.UI.Commands
 
       // finally, test critical missing values and update the view accordingly
       bool hasErrors;
-      // The non-short-circuit & always runs HasErrors a second time, so hasErrors is always
-      // assigned and reflects the checks made above. The warning appears only when errors existed
-      // both before and after this dialog's own checks.
-      if (hadErrors & (hasErrors = HasErrors()))
+      // The warning appears whenever errors remain after this dialog's own checks, on the first
+      // save as well.
+      if (hasErrors = HasErrors())
         MessageDialog.Show(this, "Unable to create command.  Please correct the errors shown.", "Invalid Settings", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
       return !hasErrors;
