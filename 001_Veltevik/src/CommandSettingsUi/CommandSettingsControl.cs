@@ -74,8 +74,6 @@ namespace CommandSettingsUi
         {
             ErrorCollector mcp = new ErrorCollector(_errorProvider);
 
-            bool valid = ValidateInputs();
-
             // Returns false when the expanded executable path does not exist, which ends
             // validation here.
             bool processed = ValidateCommand(mcp);

@@ -233,7 +233,6 @@ namespace Veltevik.LogViewer.Settings.UI.Commands
     {
       // ask to validate all fields in the editing panels
       var validationProvider = new ErrorCollector(ErrorProvider);
-      var hadErrors = HasErrors();
 
       // then we add some validation directly in this dialog
       cmd.ValidateCommand(validationProvider);
