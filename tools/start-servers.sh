@@ -40,7 +40,12 @@ INSERT INTO app_log VALUES ('2026-12-01 10:00:00', 'INFO', '1', 'App.Main', 'Sta
 
 pg_version=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_lsclusters -h | grep -q "^$pg_version main" || pg_createcluster "$pg_version" main
-pg_ctlcluster "$pg_version" main status >/dev/null 2>&1 || pg_ctlcluster "$pg_version" main start
+# A machine brought back from a snapshot keeps the lock file of a server that is gone, and its pid
+# may now be another process's: only a server that takes connections counts as running.
+if ! (exec 3<>/dev/tcp/127.0.0.1/5432) 2>/dev/null; then
+    rm -f "$(pg_lsclusters -h | awk -v v="$pg_version" '$1 == v && $2 == "main" {print $6}')/postmaster.pid"
+    pg_ctlcluster "$pg_version" main start
+fi
 su postgres -c "psql -q" <<END
 DROP DATABASE IF EXISTS vlvlogs WITH (FORCE);
 DROP ROLE IF EXISTS vlvlogs;
