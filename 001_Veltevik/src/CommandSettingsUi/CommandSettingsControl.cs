@@ -117,8 +117,7 @@ namespace CommandSettingsUi
             {
                 // A folder passes TryIsValid_Process, so it is marked here; an error already
                 // shown on the program is kept.
-                if (string.IsNullOrEmpty(_errorProvider.GetError(programEdit)))
-                    _errorProvider.SetError(programEdit, "Unable to find the program.");
+                mcp.ValidationCondition(edit => string.IsNullOrEmpty(_errorProvider.GetError(edit)), programEdit, "Unable to find the program.");
                 return false;
             }
 
