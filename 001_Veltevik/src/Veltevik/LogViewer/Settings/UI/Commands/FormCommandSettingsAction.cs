@@ -262,10 +262,10 @@ namespace Veltevik.LogViewer.Settings.UI.Commands
         validationProvider.ValidationCondition(e => ((ComboBoxEdit)e).SelectedIndex == 0, cboWorkspaces, "Target workspace is required.");
 
       // finally, test critical missing values and update the view accordingly
-      bool hasErrors;
       // The warning appears whenever errors remain after this dialog's own checks, on the first
       // save as well.
-      if (hasErrors = HasErrors())
+      bool hasErrors = HasErrors();
+      if (hasErrors)
         MessageDialog.Show(this, "Unable to create command.  Please correct the errors shown.", "Invalid Settings", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
       return !hasErrors;
