@@ -59,7 +59,7 @@ namespace Veltevik.LogViewer.AddOn.Etw
         public long ProgressPosition => 0;
 
         /// <summary>
-        /// Counts nothing in the shown code, so the reported line number stays zero.
+        /// Nothing counts the entries, so the reported line number stays zero.
         /// </summary>
         public int LineNumber => _entriesProcessed;
 
@@ -79,7 +79,6 @@ namespace Veltevik.LogViewer.AddOn.Etw
             _settings = EtwSettings.FromJson(arguments);
             // A minimum level of zero turns level filtering off entirely.
             _traceFiltering = _settings.MinimumLogLevel != 0;
-            _traceLevel = (TraceEventLevel)_settings.MinimumLogLevel;
             _traceLevel = (TraceEventLevel)_settings.MinimumLogLevel;
             // Process filters compare by exact, case-sensitive name; duplicates collapse in the
             // set.
@@ -135,13 +134,11 @@ namespace Veltevik.LogViewer.AddOn.Etw
             };
 
             // Filter By Level
-            var level = (TraceEventLevel)_settings.MinimumLogLevel;
-
             if (_settings.UserModeProviders != null)
             {
                 foreach (var eventName in _settings.UserModeProviders)
                 {
-                    _userSession.EnableProvider(eventName, level);
+                    _userSession.EnableProvider(eventName, _traceLevel);
                 }
             }
 
