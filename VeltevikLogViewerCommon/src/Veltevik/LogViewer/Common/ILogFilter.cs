@@ -4,7 +4,7 @@ namespace Veltevik.LogViewer.Common
     /// <summary>
     /// A log filter provides a logic when iterating the log file to determine
     /// whether a particular LogEntry should be kept or not.
-    /// /// </summary>
+    /// </summary>
     public interface ILogFilter
     {
         /// <summary>

@@ -73,7 +73,7 @@ namespace Veltevik.LogViewer.Common
             if (ReferenceEquals(a, b))
                 return true;
 
-            // a is non-null here, since both null was caught above.
+            // Both null was caught above, so when a is null b is not.
             if (ReferenceEquals(a, null))
                 return false;
 
