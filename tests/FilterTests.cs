@@ -7,7 +7,9 @@ using App.TextFilters;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTab;
+using Veltevik.LogViewer.Controls;
 using Veltevik.LogViewer.Controls.LogGrid;
+using Veltevik.LogViewer.Controls.NavBar;
 using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 using Xunit;
@@ -102,10 +104,10 @@ namespace Veltevik.Tests
             var refused = false;
             Answer<DateFilterForm>(form =>
             {
-                All(form).OfType<g.RangeTimeEditor>().Single().SetRange(At(3), At(1));
+                All(form).OfType<RangeTimeEditor>().Single().SetRange(At(3), At(1));
                 Apply(form);
                 refused = form.Visible;
-                All(form).OfType<g.RangeTimeEditor>().Single().SetRange(At(1), At(3));
+                All(form).OfType<RangeTimeEditor>().Single().SetRange(At(1), At(3));
                 Apply(form);
             });
             Click("btnFilterByTime");
@@ -116,7 +118,7 @@ namespace Veltevik.Tests
             Answer<DateFilterForm>(form =>
             {
                 Named<XtraTabControl>(form, "tabFilterType").SelectedTabPageIndex = 1;
-                All(form).OfType<g.TailTimeEditor>().Single().SetValue(TimeSpan.FromSeconds(1));
+                All(form).OfType<TailTimeEditor>().Single().SetValue(TimeSpan.FromSeconds(1));
                 Apply(form);
             });
             Click("btnFilterByTime");
@@ -126,7 +128,7 @@ namespace Veltevik.Tests
             Answer<DateFilterForm>(form =>
             {
                 Named<XtraTabControl>(form, "tabFilterType").SelectedTabPageIndex = 2;
-                All(form).OfType<g.PointInTimeEditor>().Single().SetDateTime(At(0.25), true, true);
+                All(form).OfType<PointInTimeEditor>().Single().SetDateTime(At(0.25), true, true);
                 Apply(form);
             });
             Click("btnFilterByTime");
@@ -284,7 +286,7 @@ namespace Veltevik.Tests
             Click("btnForward");
             Assert.Same(issues, viewer.Controller.Selection);
 
-            var bar = All(viewer).OfType<cp.NavBarControl>().Single();
+            var bar = All(viewer).OfType<NavBarControl>().Single();
             Action<int> clickZone = zone => typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, bar.Height * (2 * zone + 1) / 8, 0) });
             clickZone(3);
@@ -310,7 +312,7 @@ namespace Veltevik.Tests
             Assert.Equal(new[] { At(1), At(2.5), At(3), At(4) }, Current.Items.Select(i => i.Date));
             Answer<DateFilterForm>(form =>
             {
-                All(form).OfType<g.PointInTimeEditor>().Single().SetDateTime(At(3), true, true);
+                All(form).OfType<PointInTimeEditor>().Single().SetDateTime(At(3), true, true);
                 Apply(form);
             });
             Click("btnEditFilter");
@@ -358,11 +360,11 @@ namespace Veltevik.Tests
             Assert.Equal("!app.w*", FilterQuery.ExtractPatterns(" !main | app.w*", true));
             Assert.False(FilterQuery.HasMultipleTerms("main | "));
 
-            Assert.True(new cs.PatternMatcher("JOB", false, true, false, null).IsMatch("a job failed"));
-            Assert.False(new cs.PatternMatcher("JOB", true, false, false, null).IsMatch("a job failed"));
-            Assert.False(new cs.PatternMatcher("job", false, true, false, null).IsMatch("jobs"));
+            Assert.True(new PatternMatcher("JOB", false, true, false, null).IsMatch("a job failed"));
+            Assert.False(new PatternMatcher("JOB", true, false, false, null).IsMatch("a job failed"));
+            Assert.False(new PatternMatcher("job", false, true, false, null).IsMatch("jobs"));
             Assert.True(Properties2.FilterDefinition.jba("j?b*d", false, false, null).IsMatch("the job failed"));
-            Assert.False(new cs.PatternMatcher("a.c", false, false, false, null).IsMatch("abc"));
+            Assert.False(new PatternMatcher("a.c", false, false, false, null).IsMatch("abc"));
         }
     }
 }

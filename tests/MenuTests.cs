@@ -65,7 +65,7 @@ namespace Veltevik.Tests
             var restarted = MainWindowCollection.StartViewer();
             restarted.Show();
             Application.DoEvents();
-            var list = All(restarted).OfType<cq.RecentView>().Single().Controls.OfType<ListBox>().Single();
+            var list = All(restarted).OfType<LogViewer.Controls.RecentView>().Single().Controls.OfType<ListBox>().Single();
             Assert.Equal(new object[] { two, one }, list.Items.Cast<object>().Take(2));
 
             File.Delete(one);

@@ -39,7 +39,7 @@ namespace Veltevik.Tests
         public void TheWindowStartsWithItsAddOnsAndClosesCleanly()
         {
             var viewer = MainWindowCollection.StartViewer();
-            var addOns = ea.mz.AddOns.Select(a => a.GetType()).ToList();
+            var addOns = LogViewer.Plugins.AddOnLoader.AddOns.Select(a => a.GetType()).ToList();
             Assert.Contains(typeof(LzmaDecompress), addOns);
             Assert.Contains(typeof(Ecc), addOns);
             Assert.Contains(typeof(EtwReader), addOns);

@@ -792,7 +792,7 @@ namespace KeyConflict.Forms {
 
         Action<string> SelectChild { get; set; }
 
-        Action<be.OpenRequest> HandleOpenRequest { get; set; }
+        Action<Veltevik.FileSystem.Browser.OpenRequest> HandleOpenRequest { get; set; }
 
         bool InFilterMode { get; set; }
 
@@ -1142,7 +1142,7 @@ namespace FileSystems {
 
         Shell.IShellInfoLookup ShellInfoLookup { get; }
 
-        cz.LogSession Log { get; }
+        LogSession Log { get; }
 
         int IconId { get; }
 

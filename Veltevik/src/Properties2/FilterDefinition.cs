@@ -1,4 +1,4 @@
-using cs;
+using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 
 namespace Properties2

@@ -6,7 +6,7 @@ using Veltevik.LogViewer.Log;
 using DevExpress.XtraEditors;
 using Masks;
 using Properties2;
-using g;
+using Veltevik.LogViewer.Controls;
 using Keys = System.Windows.Forms.Keys;
 
 namespace App.TextFilters

@@ -1,6 +1,6 @@
 using Veltevik.LogViewer.Settings;
 using Masks;
-using cs;
+using Veltevik.LogViewer.Filters;
 using Properties2;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
@@ -171,7 +171,7 @@ namespace App.TextFilters
 			{
 				try
 				{
-					PatternMatcher.xit(pattern, isRegex);
+					PatternMatcher.ValidatePattern(pattern, isRegex);
 				}
 				catch(Exception ex)
 				{
@@ -192,7 +192,7 @@ namespace App.TextFilters
 
 			PatternMatcher matcher;
 
-			if(!isRegex && PatternMatcher.xjc(pattern))
+			if(!isRegex && PatternMatcher.HasWildcard(pattern))
 			{
 				matcher = FilterDefinition.jba(pattern, caseSensitive, wholeWord, column);
 			}

@@ -13,7 +13,6 @@ namespace App.Tutorials
     using Veltevik.Collections;
     using Veltevik.LogViewer.Settings;
     using Veltevik.Windows.Common.Controls;
-    using ca;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;

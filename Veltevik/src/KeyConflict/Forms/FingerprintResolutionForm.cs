@@ -38,7 +38,7 @@ namespace KeyConflict.Forms
         /// Call before showing; it sets the title, the reason text and which fingerprint rows are
         /// visible.
         /// </summary>
-        public void DisplayConflict(an.ServerKeyInfo keyInfo, string serverFingerprint)
+        public void DisplayConflict(Veltevik.FileSystem.Remote.ServerKeyInfo keyInfo, string serverFingerprint)
         {
             lblServerKeyFingerprint.Text = ValueOrDefault(serverFingerprint, "[EMPTY]");
 

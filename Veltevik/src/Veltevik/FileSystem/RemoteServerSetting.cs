@@ -28,7 +28,7 @@ namespace Veltevik.FileSystem
 		/// <summary>
 		/// The host key fingerprint the user trusted.
 		/// </summary>
-		public an.ServerKeyInfo KeyInfo { get; set; } = new an.ServerKeyInfo();
+		public ServerKeyInfo KeyInfo { get; set; } = new ServerKeyInfo();
 
 		public string StartFolder { get; set; }
 
@@ -46,7 +46,7 @@ namespace Veltevik.FileSystem
 		public object Clone()
 		{
 			var clone = (RemoteServerSetting)MemberwiseClone();
-			clone.KeyInfo = new an.ServerKeyInfo { ServerFingerprint = KeyInfo?.ServerFingerprint };
+			clone.KeyInfo = new ServerKeyInfo { ServerFingerprint = KeyInfo?.ServerFingerprint };
 			clone.Columns = Columns.ConvertAll(c => new LogTableColumn { Name = c.Name, Field = c.Field, Type = c.Type });
 			return clone;
 		}

@@ -16,9 +16,9 @@ namespace Veltevik.FileSystem.Remote
 	public sealed class SftpFileTransfer
 	{
 		private readonly RemoteServerSetting server;
-		private readonly Func<an.ServerKeyInfo, string, bool> trust;
+		private readonly Func<ServerKeyInfo, string, bool> trust;
 
-		public SftpFileTransfer(RemoteServerSetting server, Func<an.ServerKeyInfo, string, bool> trust)
+		public SftpFileTransfer(RemoteServerSetting server, Func<ServerKeyInfo, string, bool> trust)
 		{
 			this.server = server;
 			this.trust = trust;
@@ -70,7 +70,7 @@ namespace Veltevik.FileSystem.Remote
 					rejected = !e.CanTrust;
 					if (e.CanTrust)
 					{
-						server.KeyInfo = new an.ServerKeyInfo { ServerFingerprint = fingerprint };
+						server.KeyInfo = new ServerKeyInfo { ServerFingerprint = fingerprint };
 						LogViewer.Settings.AppSettings.Save();
 					}
 				};

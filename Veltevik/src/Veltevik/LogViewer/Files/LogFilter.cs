@@ -45,7 +45,7 @@ namespace Veltevik.LogViewer.Files
 		/// </summary>
 		private Common.ILogFilter CreateCustom()
 		{
-			var addOn = ea.mz.AddOns.OfType<Common.ILogFilter>().FirstOrDefault(f => f.Name == Target);
+			var addOn = Plugins.AddOnLoader.AddOns.OfType<Common.ILogFilter>().FirstOrDefault(f => f.Name == Target);
 			var filter = addOn == null ? null : (Common.ILogFilter)System.Activator.CreateInstance(addOn.GetType());
 			filter?.Initialize(Text);
 			return filter;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Veltevik.LogViewer.Common;
+using Veltevik.LogViewer.Controls;
 using Veltevik.LogViewer.Settings;
 
 namespace Veltevik.LogViewer.LogParsers
@@ -38,7 +39,7 @@ namespace Veltevik.LogViewer.LogParsers
 			ShowInTaskbar = false;
 			ClientSize = new System.Drawing.Size(640, 420);
 			cboParser.Properties.Items.Add(PatternParserName);
-			cboParser.Properties.Items.AddRange(ea.mz.AddOns.OfType<ILogParser>().Select(p => p.GetType().FullName).ToArray());
+			cboParser.Properties.Items.AddRange(Plugins.AddOnLoader.AddOns.OfType<ILogParser>().Select(p => p.GetType().FullName).ToArray());
 			cboParser.SelectedItem = configuration.ParserType ?? PatternParserName;
 			cboPattern.Properties.Items.AddRange(patterns.ToArray());
 			cboPattern.Text = configuration.Pattern;
@@ -50,7 +51,7 @@ namespace Veltevik.LogViewer.LogParsers
 			cboDateOverride.SelectedItem = configuration.DateOverride.ToString();
 			var addCulture = new SimpleButton { Name = "btnAddCulture", Text = "Add Culture...", Dock = DockStyle.Left, Width = 110 };
 			addCulture.Click += (s, e) => AddCulture();
-			var fields = g.RangeTimeEditor.Layout("Parser:", cboParser, "Pattern:", cboPattern, "Date format:", txtDateFormat,
+			var fields = RangeTimeEditor.Layout("Parser:", cboParser, "Pattern:", cboPattern, "Date format:", txtDateFormat,
 				"Culture:", cboCulture, string.Empty, addCulture, "Date override:", cboDateOverride);
 			fields.Dock = DockStyle.Top;
 			fields.AutoSize = true;

@@ -44,7 +44,7 @@ namespace Veltevik.LogViewer.Settings
 		/// </summary>
 		internal ILogParser CreateParser(FileInfo file)
 		{
-			var addOn = ea.mz.AddOns.FirstOrDefault(a => a.GetType().FullName == ParserType);
+			var addOn = Plugins.AddOnLoader.AddOns.FirstOrDefault(a => a.GetType().FullName == ParserType);
 			var parser = addOn == null ? new PatternParser(Pattern) : (ILogParser)Activator.CreateInstance(addOn.GetType());
 			if (addOn != null)
 				parser.Initialize(Pattern);

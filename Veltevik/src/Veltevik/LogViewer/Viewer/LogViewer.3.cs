@@ -14,7 +14,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using App.TextFilters;
-using cs;
 using Properties2;
 using Veltevik.LogViewer.Common;
 using Veltevik.LogViewer.Files;
@@ -764,8 +763,8 @@ namespace Veltevik.LogViewer.Viewer {
             wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
             ToolbarSync.Sync();
             // My Filters and My Analyzers while add-ons give them.
-            themeLinks.Visibility = ea.mz.AddOns.OfType<ILogFilter>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
-            themeMenu.Visibility = ea.mz.AddOns.OfType<ILogPostProcessor>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
+            themeLinks.Visibility = AddOnLoader.AddOns.OfType<ILogFilter>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
+            themeMenu.Visibility = AddOnLoader.AddOns.OfType<ILogPostProcessor>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
             themeLinks.Enabled = themeMenu.Enabled = CurrentItems != null;
             // Commands, and My Reports while a command exists.
             filterLinks.Visibility = filterMenu.Visibility = BarItemVisibility.Always;
@@ -1155,7 +1154,7 @@ namespace Veltevik.LogViewer.Viewer {
             appSettings.Workspaces.Add(Describe(name.Trim(), Controller.TreeNodes.Children.Where(l => !l.IsInMemory()), false));
             AppSettings.Save();
             lastWorkspaceName = name.Trim();
-            WorkspaceHost.nvi();
+            WorkspaceHost.LoadWorkspaces();
         }
 
         private void btnSaveWorkspace_ItemClick(object sender, ItemClickEventArgs e) {
@@ -1249,7 +1248,7 @@ namespace Veltevik.LogViewer.Viewer {
             RefreshActions();
         }
 
-        private static string TemplateTypes => string.Join("|", ca.asf.Types.Select(t => t.Value + " (*." + t.Key + ")|*." + t.Key));
+        private static string TemplateTypes => string.Join("|", Util.SavedFileTypes.Types.Select(t => t.Value + " (*." + t.Key + ")|*." + t.Key));
 
         /// <summary>
         /// Save Template: the selected filter, with those below it, under a name.</summary>
@@ -1305,7 +1304,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// My Filters: the add-ons' filters; the one chosen, given the arguments asked for, keeps
         /// below the current view the entries that it shows.</summary>
         private void CustomFiltersMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(themeLinks, ea.mz.AddOns.OfType<ILogFilter>().Select(addOn => Tuple.Create(addOn.Name, false, (Action)(() => {
+            FillMenu(themeLinks, AddOnLoader.AddOns.OfType<ILogFilter>().Select(addOn => Tuple.Create(addOn.Name, false, (Action)(() => {
                 var arguments = Masks.InputDialog.Ask(this, addOn.Name + @": Arguments", string.Empty, false);
                 if (arguments != null) {
                     var filter = new LogFilter();
@@ -1319,7 +1318,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// My Analyzers: the add-ons' post processors; the one chosen changes each entry of the
         /// current view.</summary>
         private void CustomAnalyzersMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(themeMenu, ea.mz.AddOns.OfType<ILogPostProcessor>().Select(addOn => Tuple.Create(addOn.GetType().Name, false, (Action)(() => {
+            FillMenu(themeMenu, AddOnLoader.AddOns.OfType<ILogPostProcessor>().Select(addOn => Tuple.Create(addOn.GetType().Name, false, (Action)(() => {
                 CurrentItems?.ForEach(i => addOn.Modify(i.Entry));
                 CurrentGrid?.Invalidate();
             }))));
@@ -1360,7 +1359,7 @@ namespace Veltevik.LogViewer.Viewer {
             items.Add(Tuple.Create("Add Category...", false, (Action)(() => {
                 var category = Masks.InputDialog.Ask(this, @"Add Category", string.Empty, false);
                 if (!string.IsNullOrWhiteSpace(category)) {
-                    cv.ug.OnCategoryAddition(category.Trim());
+                    CategoryEvents.OnCategoryAddition(category.Trim());
                     set(category);
                 }
             })));
@@ -2359,7 +2358,7 @@ namespace Veltevik.LogViewer.Viewer {
             if (source.ServerType != Veltevik.FileSystem.Remote.ServerType.Etw) {
                 return new Veltevik.Database.DatabaseLogReader(source);
             }
-            var addOn = ea.mz.AddOns.OfType<ILogReader>().FirstOrDefault() ?? throw new NotSupportedException("No reader for ETW data sources is present.");
+            var addOn = AddOnLoader.AddOns.OfType<ILogReader>().FirstOrDefault() ?? throw new NotSupportedException("No reader for ETW data sources is present.");
             var reader = (ILogReader)Activator.CreateInstance(addOn.GetType());
             reader.Initialize(source.ConnectionString);
             return reader;
@@ -2368,7 +2367,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Asks, on the window's thread, whether to trust a server's host key that is unknown or
         /// does not match the stored one.</summary>
-        private bool TrustServerKey(an.ServerKeyInfo keyInfo, string fingerprint) {
+        private bool TrustServerKey(Veltevik.FileSystem.Remote.ServerKeyInfo keyInfo, string fingerprint) {
             return (bool)Invoke(new Func<bool>(() => {
                 using (var form = new KeyConflict.Forms.FingerprintResolutionForm()) {
                     form.DisplayConflict(keyInfo, fingerprint);

@@ -195,7 +195,7 @@ namespace Veltevik.LogViewer.Viewer
             panelGroup = new RibbonPageGroup();
             statusBar = new RibbonStatusBar();
             mainSplitter = new SplitContainerControl();
-            shortcutBinder = new cp.NavBarControl();
+            shortcutBinder = new Controls.NavBar.NavBarControl();
             skinTonePalette = new Selection.LogItemTextBox();
             statusInfoLabel = new LabelControl();
             contentSplitter = new SplitContainerControl();
@@ -210,8 +210,8 @@ namespace Veltevik.LogViewer.Viewer
             rowMenu = new PopupMenu(components);
             rightSplitter = new SplitContainerControl();
             lowerSplitter = new SplitContainerControl();
-            WorkspaceHost = new cq.WorkspaceGrid();
-            ViewportHost = new cq.RecentView();
+            WorkspaceHost = new Controls.WorkspaceGrid();
+            ViewportHost = new Controls.RecentView();
             messageTimer = new System.Windows.Forms.Timer(components);
             dockManager = new DockManager(components);
             rightDockPanel = new DockPanel();

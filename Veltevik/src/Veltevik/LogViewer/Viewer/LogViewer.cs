@@ -25,7 +25,7 @@ namespace Veltevik.LogViewer.Viewer {
       #region Fields 
 
       private bool isLoadingWorkspace;
-      private df.xm WorkspaceTracker;
+      private WorkspaceTracker WorkspaceTracker;
       private readonly DockState dockState;
       private readonly DevExpress.XtraBars.ViewInfo.RibbonSelectionInfo ribbonSelection;
       internal readonly Cancellation.qk TabHost;
@@ -38,15 +38,15 @@ namespace Veltevik.LogViewer.Viewer {
       private Veltevik.LogViewer.Log.LogFile currentLogFile;
       private LogViewerController controller;
       private readonly Cancellation.qa loadManager;
-      private readonly aj.hh bookmarkHandler;
+      private readonly BookmarkHandler bookmarkHandler;
       private readonly Veltevik.LogViewer.Viewer.Basic.ArchiveManagement archiveManager;
       internal readonly Veltevik.LogViewer.Viewer.Basic.VersionManagement Versions;
-      internal readonly l.LogStore LogStore;
-      internal readonly l.LogIndex LogIndex;
+      internal readonly LogStore LogStore;
+      internal readonly LogIndex LogIndex;
       internal readonly Veltevik.LogViewer.Viewer.Core.LogFileManagement LogFiles;
       internal readonly Veltevik.LogViewer.Viewer.Core.FilterManagement Filters;
-      internal readonly aj.hm NoteManager;
-      internal readonly aj.hl ToolbarSync;
+      internal readonly NoteManager NoteManager;
+      internal readonly SessionToolbarSync ToolbarSync;
       private readonly Veltevik.LogViewer.Rules.RuleManager ruleManager;
       private Windows.Common.Images.Cache.ImageLoader imageLoader;
       private System.ComponentModel.IContainer components;
@@ -151,7 +151,7 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraBars.BarButtonItem unmarkItem;
       private DevExpress.XtraBars.BarButtonItem noteItem;
       private BarButtonItem removeNoteItem;
-      private cp.NavBarControl shortcutBinder;
+      private Controls.NavBar.NavBarControl shortcutBinder;
       private BarCheckItem wordWrapItem;
       private DevExpress.XtraBars.BarButtonItem fontIncreaseItem;
       private BarButtonItem fontDecreaseItem;
@@ -159,9 +159,9 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraBars.BarEditItem statusEditItem;
       private DevExpress.XtraEditors.Repository.RepositoryItemMarqueeProgressBar marqueeProgressRepository;
       private BarCheckItem liveTailItem;
-      private cq.RecentView ViewportHost;
+      private Controls.RecentView ViewportHost;
       private SplitContainerControl rightSplitter;
-      private cq.WorkspaceGrid WorkspaceHost;
+      private Controls.WorkspaceGrid WorkspaceHost;
       private SplitContainerControl lowerSplitter;
       private RibbonPage workspacePage;
       private DevExpress.XtraBars.BarButtonItem newWorkspaceItem;
@@ -241,7 +241,7 @@ namespace Veltevik.LogViewer.Viewer {
 
       #region Static Fields 
 
-      private static dy.ur pluginRegistry;
+      private static PluginRegistry pluginRegistry;
 
 		#endregion Static Fields 
 
@@ -264,7 +264,7 @@ namespace Veltevik.LogViewer.Viewer {
 			<Veltevik.LogViewer.Log.Filter, Veltevik.LogViewer.Common.SearchHighlightCriteria>();
 		private readonly Fonts.art<Cancellation.pr> recentCache = new Fonts.art
 			<Cancellation.pr>(50);
-		internal readonly aj.he workspaceEvents = new aj.he();
+		internal readonly WorkspaceEvents workspaceEvents = new WorkspaceEvents();
 
 		#endregion Instance Fields 
 
@@ -307,14 +307,14 @@ namespace Veltevik.LogViewer.Viewer {
          LoadManager.LoadComplete += LoadManager_LoadComplete;
 
          database = new Rows.DatabaseHandle(this, new System.Windows.Forms.Timer(components));
-         LogStore = new l.LogStore(this, skinTonePalette);
-         LogIndex = new l.LogIndex(this, treeList, TreeColumnSecond);
+         LogStore = new LogStore(this, skinTonePalette);
+         LogIndex = new LogIndex(this, treeList, TreeColumnSecond);
          LogFiles = new Veltevik.LogViewer.Viewer.Core.LogFileManagement(this);
-         NoteManager = new aj.hm(this, TreeColumnSecond);
+         NoteManager = new NoteManager(this, TreeColumnSecond);
          Filters = new Veltevik.LogViewer.Viewer.Core.FilterManagement(this);
-         ToolbarSync = new aj.hl(this, liveTailItem);
+         ToolbarSync = new SessionToolbarSync(this, liveTailItem);
          ruleManager = new Veltevik.LogViewer.Rules.RuleManager(this);
-         bookmarkHandler = new aj.hh(this);
+         bookmarkHandler = new BookmarkHandler(this);
          archiveManager = new Veltevik.LogViewer.Viewer.Basic.ArchiveManagement(this);
          Versions = new Veltevik.LogViewer.Viewer.Basic.VersionManagement(this, preferencesItem);
       }
@@ -423,13 +423,13 @@ namespace Veltevik.LogViewer.Viewer {
 
 			Requests.ane.wqi = GetProxy;
 
-			var extensions = new aj.hk(this);
-			b.agu.tyh(extensions.dke, extensions.dkd);
-			b.agu.IssueResolution += extensions.dkh;
+			var extensions = new IssueResolver(this);
+			IssueReporter.SetCallbacks(extensions.First, extensions.Second);
+			IssueReporter.IssueResolution += extensions.OnIssueResolution;
 
-			m.aij.OnItemsDeleted += LogFiles.dam;
+			Veltevik.FileSystem.FileDeletion.OnItemsDeleted += LogFiles.dam;
 
-			Veltevik.LogViewer.Common.LogEntry.TemplateAlgorighm = new af.amk();
+			Veltevik.LogViewer.Common.LogEntry.TemplateAlgorighm = new LogMemoryManager();
 
 			contentSplitter.Panel2.MinSize = 202;
 
@@ -455,7 +455,7 @@ namespace Veltevik.LogViewer.Viewer {
 			Settings.AppSettings.dog = s[2];
 			Settings.AppSettings.doh = s[3];
 
-			cq.wl.Images = Veltevik.FileSystem.Browser.Utils.FileSystemManager.SmallImages;
+			Veltevik.LogViewer.Controls.StartScreenImages.Images = Veltevik.FileSystem.Browser.Utils.FileSystemManager.SmallImages;
 			ribbonControl.Images = Settings.AppSettings.doe;
 			ribbonControl.LargeImages = Settings.AppSettings.dof;
 			treeList.StateImageList = Settings.AppSettings.dog;
@@ -468,30 +468,30 @@ namespace Veltevik.LogViewer.Viewer {
 
 			// %d gives the day without a leading zero, MMM the abbreviated month name and yyyy the
 			// four-digit year.
-			g.RangeTimeEditor.DateMask = "%d MMM yyyy";
-			g.RangeTimeEditor.TimeMask = Settings.AppSettings.dnv;
+			Veltevik.LogViewer.Controls.RangeTimeEditor.DateMask = "%d MMM yyyy";
+			Veltevik.LogViewer.Controls.RangeTimeEditor.TimeMask = Settings.AppSettings.dnv;
 
 			statusInfoLabel.ImageOptions.Images = Settings.AppSettings.doe;
 			// The index refers to the doe list assigned to Images just above, so that assignment
 			// has to come first.
 			statusInfoLabel.ImageOptions.ImageIndex = 86;
 
-			eg.ux.AddDirectoryWorkspace += LogFiles.daz;
-			eg.ux.CloseFile += LogFiles.czv;
+			Veltevik.FileSystem.Browser.FileBrowserRequests.AddDirectoryWorkspace += LogFiles.daz;
+			Veltevik.FileSystem.Browser.FileBrowserRequests.CloseFile += LogFiles.czv;
 
 			FileSystems.zc.pmh += GetTabImage;
 
 			uiTimer.Tick += UpdateStatus;
 
-			ca.asf.yko("LogViewPlus Template", "LVPTP");
+			SavedFileTypes.Register("LogViewPlus Template", "LVPTP");
 
 			workspaceEvents.WorkspaceUserActionChange += EnableBookmarkActions;
 
-			WorkspaceHost.nvi();
+			WorkspaceHost.LoadWorkspaces();
 			WorkspaceHost.OpenWorkspace += LogFiles.dar;
 
 			BindTreeNodes();
-			shortcutBinder.mul(navBar, Filters.cwl, Filters.cwm, Filters.cwn, RefreshActions, Filters.cwo);
+			shortcutBinder.Initialize(navBar, Filters.cwl, Filters.cwm, Filters.cwn, RefreshActions, Filters.cwo);
 
 			ResizeEnd += LogViewer_ResizeEnd;
 
@@ -505,7 +505,7 @@ namespace Veltevik.LogViewer.Viewer {
 			Workspace.mgt(grid, RunCommand, ShowWorkspacePanel, OnWorkspaceSearch, OnWorkspaceReset, LogFiles.czi);
 			Workspace.SetHighLights += OnSetHighlights;
 			Workspace.WorkspaceViewChanged += OnWorkspaceViewChanged;
-			Workspace.NotesRefresh += NoteManager.dlf;
+			Workspace.NotesRefresh += NoteManager.RefreshNotes;
 
 			Workspace.WorkspaceLogTracker.BookmarksUpdated += OnBookmarksUpdated;
 
@@ -514,17 +514,17 @@ namespace Veltevik.LogViewer.Viewer {
 			Workspace.WorkspaceLogTracker.InMemoryFileLookup += Controller.cpk;
 			Controller.LogClosed += Workspace.WorkspaceLogTracker.OnLogClosed;
 
-			Settings.Notification.Notification.Notify += new aj.hi(this).djq;
-			Workspace.Bookmarks.FindBookmark += bookmarkHandler.dji;
+			Settings.Notification.Notification.Notify += new NotificationHandler(this).Notify;
+			Workspace.Bookmarks.FindBookmark += bookmarkHandler.ShowBookmark;
 			// These handlers are anonymous lambdas, so they cannot be removed with -= later.
 			Workspace.Bookmarks.ShowPopup += (i, o, f) => ShowBookmarkPopup(i, o, f);
 
-			grid.FindBookmark += bookmarkHandler.dji;
+			grid.FindBookmark += bookmarkHandler.ShowBookmark;
 			grid.ShowPopup += (i, o, f) => ShowBookmarkPopup(i, o, f);
 			grid.HandleFloatingWindowKeyDown += HandleFloatingKeyDown;
 			TabHost.HandleFloatingWindowKeyDown += HandleFloatingKeyDown;
 
-			TabHost.FindLogItem += bookmarkHandler.djj;
+			TabHost.FindLogItem += bookmarkHandler.ShowSearchResult;
 
 			Workspace.mgx(true);
 
@@ -543,7 +543,7 @@ namespace Veltevik.LogViewer.Viewer {
 
 			#endregion
 
-			cv.ug.CategoryAddition += LogIndex.deb;
+			CategoryEvents.CategoryAddition += LogIndex.AddCategory;
 
 			// Wait returns false once 30000 ms pass without completion. Pending window messages
 			// are processed before the dialog is shown.
@@ -576,7 +576,7 @@ namespace Veltevik.LogViewer.Viewer {
 		/// Reads doe, so it must run after the image lists are assigned in SetupWorkspace.
 		/// </summary>
 		private void ApplyIconSettings() {
-			g.RangeTimeEditor.vdo = Highlights.ImageScaler.yqn(Settings.AppSettings.doe, 18);
+			Veltevik.LogViewer.Controls.RangeTimeEditor.Images = Highlights.ImageScaler.yqn(Settings.AppSettings.doe, 18);
 		}
 
 		/// <summary>
@@ -584,10 +584,10 @@ namespace Veltevik.LogViewer.Viewer {
 		/// disposables. The list holds a reference to each of them for the form's lifetime.
 		/// </summary>
 		private void AddPluginItems() {
-			foreach (var o in ea.mz.icl()) {
+			foreach (var o in Plugins.AddOnLoader.Load()) {
 				disposables.Add(o);
 			}
-			disposables.Add(aj.hj.djv(this));
+			disposables.Add(ViewerPluginItem.Create(this));
 		}
 
 		/// <summary>
@@ -695,7 +695,7 @@ namespace Veltevik.LogViewer.Viewer {
 			}
 
 			database.kmw();
-			ViewportHost.nuk();
+			ViewportHost.Rescale();
 		}
 
 		#endregion Methods 

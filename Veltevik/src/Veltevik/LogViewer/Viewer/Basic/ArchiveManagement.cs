@@ -67,7 +67,7 @@ namespace Veltevik.LogViewer.Viewer.Basic
 
 		private static IArchiveDecompress FindDecompress(FileInfo file)
 		{
-			return ea.mz.AddOns.OfType<IArchiveDecompress>()
+			return Plugins.AddOnLoader.AddOns.OfType<IArchiveDecompress>()
 				.FirstOrDefault(d => d.SupportedFileExtensions.Any(e => string.Equals(e, file.Extension, StringComparison.OrdinalIgnoreCase)));
 		}
 	}

@@ -1,0 +1,9 @@
+namespace Veltevik.FileSystem.Browser
+{
+	/// <summary>
+	/// A request to open what a browser view shows.
+	/// </summary>
+	public sealed class OpenRequest
+	{
+	}
+}

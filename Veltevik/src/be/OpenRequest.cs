@@ -1,9 +1,0 @@
-namespace be
-{
-	/// <summary>
-	/// A request to open what a browser view shows.
-	/// </summary>
-	public sealed class OpenRequest
-	{
-	}
-}

@@ -1,9 +1,0 @@
-namespace cz
-{
-	/// <summary>
-	/// The log of a file system's session.
-	/// </summary>
-	public sealed class LogSession
-	{
-	}
-}

@@ -1,9 +1,0 @@
-namespace df
-{
-	/// <summary>
-	/// Held by the main window; nothing sets it yet.
-	/// </summary>
-	internal sealed class xm
-	{
-	}
-}
