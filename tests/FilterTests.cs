@@ -166,7 +166,7 @@ namespace Veltevik.Tests
             Click("btnFilterBySearch");
             Assert.Equal(@"Message: job \d+", Current.Name);
             Assert.Equal("ERROR", Current.Items.Single().Level);
-            Assert.Equal(@"job \d+", LogViewer.Settings.AppSettings.Current.dop.Last().Text);
+            Assert.Equal(@"job \d+", LogViewer.Settings.AppSettings.Current.RecentFilters.Last().Text);
         }
 
         [Fact]
@@ -363,7 +363,7 @@ namespace Veltevik.Tests
             Assert.True(new PatternMatcher("JOB", false, true, false, null).IsMatch("a job failed"));
             Assert.False(new PatternMatcher("JOB", true, false, false, null).IsMatch("a job failed"));
             Assert.False(new PatternMatcher("job", false, true, false, null).IsMatch("jobs"));
-            Assert.True(Properties2.FilterDefinition.jba("j?b*d", false, false, null).IsMatch("the job failed"));
+            Assert.True(Properties2.FilterDefinition.WildcardMatcher("j?b*d", false, false, null).IsMatch("the job failed"));
             Assert.False(new PatternMatcher("a.c", false, false, false, null).IsMatch("abc"));
         }
     }

@@ -77,7 +77,7 @@ namespace Veltevik.Tests
         private static void WithSaved(ParserConfiguration saved, System.Action steps)
         {
             AppSettings.Current.Parsers.Insert(0, saved);
-            ParserSelector.idx();
+            ParserSelector.LoadDefinitions();
             WaitFor(() => ParserSelector.Configurations.Contains(saved));
             try
             {
@@ -86,7 +86,7 @@ namespace Veltevik.Tests
             finally
             {
                 AppSettings.Current.Parsers.Remove(saved);
-                ParserSelector.idx();
+                ParserSelector.LoadDefinitions();
                 WaitFor(() => !ParserSelector.Configurations.Contains(saved));
             }
         }

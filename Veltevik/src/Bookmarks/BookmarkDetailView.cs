@@ -41,7 +41,7 @@ namespace Bookmarks
 		/// <summary>
 		/// Sets the controller that gives the panel's bars their look.
 		/// </summary>
-		internal void ovc(BarAndDockingController controller)
+		internal void SetBarController(BarAndDockingController controller)
 		{
 			this.controller = controller;
 		}

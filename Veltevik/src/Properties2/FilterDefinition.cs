@@ -33,7 +33,7 @@ namespace Properties2
 		/// <summary>
 		/// A matcher for a wildcard pattern.
 		/// </summary>
-		internal static PatternMatcher jba(string pattern, bool caseSensitive, bool wholeWord, string column)
+		internal static PatternMatcher WildcardMatcher(string pattern, bool caseSensitive, bool wholeWord, string column)
 		{
 			return new PatternMatcher(pattern, caseSensitive, wholeWord, true, column) { IsWildcardOriginally = true };
 		}

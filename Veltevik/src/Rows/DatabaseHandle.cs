@@ -22,7 +22,7 @@ namespace Rows
 		/// <summary>
 		/// Called when the window's DPI changes.
 		/// </summary>
-		internal void kmw()
+		internal void Rescale()
 		{
 		}
 

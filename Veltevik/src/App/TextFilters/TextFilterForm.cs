@@ -130,7 +130,7 @@ namespace App.TextFilters
 		{
 			cboSearch.Properties.Items.Clear();
 
-			List<FilterDefinition> recent = AppSettings.Current.dop;
+			List<FilterDefinition> recent = AppSettings.Current.RecentFilters;
 
 			// Recent filters are appended at the end, so walking backwards lists the newest first.
 			for(int index = recent.Count-1;index>=0;index--)
@@ -194,7 +194,7 @@ namespace App.TextFilters
 
 			if(!isRegex && PatternMatcher.HasWildcard(pattern))
 			{
-				matcher = FilterDefinition.jba(pattern, caseSensitive, wholeWord, column);
+				matcher = FilterDefinition.WildcardMatcher(pattern, caseSensitive, wholeWord, column);
 			}
 			else
 			{
@@ -226,7 +226,7 @@ namespace App.TextFilters
 				copy.ShowInSearchResults = definition.ShowInSearchResults;
 				copy.Include = definition.Include;
 
-				List<FilterDefinition> recent = AppSettings.Current.dop;
+				List<FilterDefinition> recent = AppSettings.Current.RecentFilters;
 
 				// Nulls and entries with the same text (ordinal) are dropped before appending, so
 				// each text appears once and the reapplied one becomes newest.

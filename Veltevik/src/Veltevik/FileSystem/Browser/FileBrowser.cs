@@ -5,11 +5,11 @@ namespace Veltevik.FileSystem.Browser
 	/// </summary>
 	internal static class FileBrowser
 	{
-		internal static void qru()
+		internal static void Initialize()
 		{
 		}
 
-		internal static void qrv()
+		internal static void Start()
 		{
 		}
 	}

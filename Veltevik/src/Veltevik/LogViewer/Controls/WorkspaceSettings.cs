@@ -88,7 +88,7 @@ namespace Veltevik.LogViewer.Controls
 		/// <summary>
 		/// Gives the panel the grid it works with and the main window's callbacks.
 		/// </summary>
-		internal void mgt(LogItemGrid grid, Action<int> runCommand, Action showPanel, Action<string> search, Action reset, Func<IReadOnlyList<LogFile>> openFiles)
+		internal void Initialize(LogItemGrid grid, Action<int> runCommand, Action showPanel, Action<string> search, Action reset, Func<IReadOnlyList<LogFile>> openFiles)
 		{
 			this.grid = grid;
 			this.runCommand = runCommand;
@@ -101,7 +101,7 @@ namespace Veltevik.LogViewer.Controls
 		/// <summary>
 		/// Activates or deactivates the panel.
 		/// </summary>
-		internal void mgx(bool active)
+		internal void SetActive(bool active)
 		{
 			IsActive = active;
 			Visible = active;

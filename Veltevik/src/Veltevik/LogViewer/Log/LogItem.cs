@@ -79,7 +79,7 @@ namespace Veltevik.LogViewer.Log
 		/// <summary>
 		/// The format that dates are shown in.
 		/// </summary>
-		internal static string DateFormat => "yyyy-MM-dd " + AppSettings.dnv;
+		internal static string DateFormat => "yyyy-MM-dd " + AppSettings.TimeMask;
 
 		/// <summary>
 		/// The text of the field of that name (Date, Thread, Level, LogLevel, Logger, Message,

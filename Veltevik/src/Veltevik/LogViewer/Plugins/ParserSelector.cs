@@ -35,7 +35,7 @@ namespace Veltevik.LogViewer.Plugins
 		/// <summary>
 		/// Loads the parser definitions in the background.
 		/// </summary>
-		internal static Task idx()
+		internal static Task LoadDefinitions()
 		{
 			return Task.Run(() =>
 			{

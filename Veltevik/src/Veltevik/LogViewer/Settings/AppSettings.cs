@@ -29,18 +29,18 @@ namespace Veltevik.LogViewer.Settings
 		public static AppearanceSettings Appearance => Current.AppearanceSettings;
 
 		/// <summary>
-		/// The image lists: large (dof) and small (doe) ribbon images, tree state images (dog)
-		/// and the fourth list (doh).
+		/// The image lists: the ribbon's large and small images, the tree's state images and a
+		/// fourth list.
 		/// </summary>
-		public static ImageList dof;
-		public static ImageList doe;
-		public static ImageList dog;
-		public static ImageList doh;
+		public static ImageList LargeImages;
+		public static ImageList SmallImages;
+		public static ImageList StateImages;
+		public static ImageList ExtraImages;
 
 		/// <summary>
 		/// The mask that time editors show times with.
 		/// </summary>
-		public static string dnv = "HH:mm:ss.fff";
+		public static string TimeMask = "HH:mm:ss.fff";
 
 		public static event Action SkinChanged;
 		public static event Action<AppSettings> SettingsChanged;
@@ -60,7 +60,7 @@ namespace Veltevik.LogViewer.Settings
 		/// The text filters made most recently, the newest last.
 		/// </summary>
 		[XmlArray("RecentFilters")]
-		public List<Properties2.FilterDefinition> dop { get; set; } = new List<Properties2.FilterDefinition>();
+		public List<Properties2.FilterDefinition> RecentFilters { get; set; } = new List<Properties2.FilterDefinition>();
 
 		/// <summary>
 		/// The parser configurations made in the parser editor and wizard.
@@ -226,12 +226,12 @@ namespace Veltevik.LogViewer.Settings
 		/// </summary>
 		public string CompareTool { get; set; }
 
-		internal bool eha()
+		internal bool IsProcessLogging()
 		{
 			return ProcessLogging;
 		}
 
-		internal List<string> elc()
+		internal List<string> GetEncodings()
 		{
 			return Encodings;
 		}

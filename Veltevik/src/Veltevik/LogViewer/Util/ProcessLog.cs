@@ -7,7 +7,7 @@ namespace Veltevik.LogViewer.Util
 	{
 		internal static bool Enabled { get; private set; }
 
-		internal static void jsh(bool enabled)
+		internal static void SetEnabled(bool enabled)
 		{
 			Enabled = enabled;
 		}

@@ -9,7 +9,7 @@ namespace Veltevik.LogViewer.Util
 	/// </summary>
 	internal static class SkinMenuBuilder
 	{
-		internal static void jwt(BarLinkContainerItem menu, Action<string> onSkinSelected)
+		internal static void Build(BarLinkContainerItem menu, Action<string> onSkinSelected)
 		{
 			menu.ItemLinks.Clear();
 			foreach (var tone in Enum.GetNames(typeof(ApplicationSkinTone)))

@@ -1227,7 +1227,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// The workspace panel shows below the tree of logs, where its commands act on the current log.</summary>
         private void ShowWorkspacePanel() {
             contentSplitter.Panel2.Controls.Add(Workspace);
-            Workspace.mgx(true);
+            Workspace.SetActive(true);
             Workspace.BringToFront();
         }
 
@@ -1490,7 +1490,7 @@ namespace Veltevik.LogViewer.Viewer {
                 UseParser(CurrentLogFile, configuration);
             } else {
                 AppSettings.Save();
-                ParserSelector.idx().Wait();
+                ParserSelector.LoadDefinitions().Wait();
                 Controller.Select(Controller.Open(file, configuration));
             }
         }
@@ -1505,7 +1505,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Saves the settings, and reads the log again with the configuration.</summary>
         private void UseParser(LogFile logFile, ParserConfiguration configuration) {
             AppSettings.Save();
-            ParserSelector.idx().Wait();
+            ParserSelector.LoadDefinitions().Wait();
             logFile.Configuration = configuration;
             Controller.Reload(logFile);
         }
@@ -2172,8 +2172,8 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Applies the settings that take effect at once.</summary>
         private void AppSettings_SettingsChanged(AppSettings settings) {
-            Util.ProcessLog.jsh(settings.Options.eha());
-            Codes.alu.wbn(Codes.alo.vwu = settings.Options.elc().ToArray());
+            Util.ProcessLog.SetEnabled(settings.Options.IsProcessLogging());
+            Codes.alu.wbn(Codes.alo.vwu = settings.Options.GetEncodings().ToArray());
         }
 
         private void LogViewer_ResizeEnd(object sender, EventArgs e) {

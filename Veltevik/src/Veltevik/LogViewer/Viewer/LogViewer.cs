@@ -281,8 +281,8 @@ namespace Veltevik.LogViewer.Viewer {
             // the form's current DPI.
             Highlights.asz.yqr(DeviceDpi);
             imageLoader = new Windows.Common.Images.Cache.ImageLoader(typeof(LogViewer), "Veltevik.LogViewer.Images.Data", 4);
-            imageLoader.yta();
-            Veltevik.FileSystem.Browser.FileBrowser.qru();
+            imageLoader.StartLoading();
+            Veltevik.FileSystem.Browser.FileBrowser.Initialize();
          }
 
          Selection.vp.nay(@"Initializing...");
@@ -417,9 +417,9 @@ namespace Veltevik.LogViewer.Viewer {
 			// The parser task starts here, and the rest of setup runs while it loads. It is only
 			// waited on near the end, so the wiring in between must not depend on parser
 			// definitions.
-			var parserSelectorTask = Plugins.ParserSelector.idx();
+			var parserSelectorTask = Plugins.ParserSelector.LoadDefinitions();
 
-			Util.ProcessLog.jsh(appSettings.Options.eha());
+			Util.ProcessLog.SetEnabled(appSettings.Options.IsProcessLogging());
 
 			Requests.ane.wqi = GetProxy;
 
@@ -427,7 +427,7 @@ namespace Veltevik.LogViewer.Viewer {
 			IssueReporter.SetCallbacks(extensions.First, extensions.Second);
 			IssueReporter.IssueResolution += extensions.OnIssueResolution;
 
-			Veltevik.FileSystem.FileDeletion.OnItemsDeleted += LogFiles.dam;
+			Veltevik.FileSystem.FileDeletion.OnItemsDeleted += LogFiles.CloseDeleted;
 
 			Veltevik.LogViewer.Common.LogEntry.TemplateAlgorighm = new LogMemoryManager();
 
@@ -435,14 +435,14 @@ namespace Veltevik.LogViewer.Viewer {
 
 			// The assignment inside the call stores the array in vwu and passes that same array to
 			// wbn.
-			Codes.alu.wbn(Codes.alo.vwu = appSettings.Options.elc().ToArray());
+			Codes.alu.wbn(Codes.alo.vwu = appSettings.Options.GetEncodings().ToArray());
 			BuildMenuLinks();
 
-         Veltevik.FileSystem.Browser.FileBrowser.qrv();
+         Veltevik.FileSystem.Browser.FileBrowser.Start();
 
 			// The loader was created with 4 in the constructor, and its result is read at indices
 			// 0 to 3, so it must hold at least four image sets.
-			var s = imageLoader.ytb();
+			var s = imageLoader.GetImageLists();
 			// The loader is released once its images are copied out. imageLoader is null from here
 			// on, which is one reason this method cannot run a second time.
 			imageLoader.Dispose();
@@ -450,34 +450,34 @@ namespace Veltevik.LogViewer.Viewer {
 
 			// Index mapping: 0 goes to the ribbon's large images, 1 to its small images, 2 to the
 			// tree state images and image combo, and 3 is only stored.
-			Settings.AppSettings.dof = s[0];
-			Settings.AppSettings.doe = s[1];
-			Settings.AppSettings.dog = s[2];
-			Settings.AppSettings.doh = s[3];
+			Settings.AppSettings.LargeImages = s[0];
+			Settings.AppSettings.SmallImages = s[1];
+			Settings.AppSettings.StateImages = s[2];
+			Settings.AppSettings.ExtraImages = s[3];
 
 			Veltevik.LogViewer.Controls.StartScreenImages.Images = Veltevik.FileSystem.Browser.Utils.FileSystemManager.SmallImages;
-			ribbonControl.Images = Settings.AppSettings.doe;
-			ribbonControl.LargeImages = Settings.AppSettings.dof;
-			treeList.StateImageList = Settings.AppSettings.dog;
-			imageComboRepository.SmallImages = Settings.AppSettings.dog;
+			ribbonControl.Images = Settings.AppSettings.SmallImages;
+			ribbonControl.LargeImages = Settings.AppSettings.LargeImages;
+			treeList.StateImageList = Settings.AppSettings.StateImages;
+			imageComboRepository.SmallImages = Settings.AppSettings.StateImages;
 			// SmallImages alone only sets the list; AddImages also creates a combo item for each
 			// image in it.
-			imageComboRepository.AddImages(Settings.AppSettings.dog);
+			imageComboRepository.AddImages(Settings.AppSettings.StateImages);
 
-			Highlights.ImageScaler.yqj = Settings.AppSettings.doe;
+			Highlights.ImageScaler.yqj = Settings.AppSettings.SmallImages;
 
 			// %d gives the day without a leading zero, MMM the abbreviated month name and yyyy the
 			// four-digit year.
 			Veltevik.LogViewer.Controls.RangeTimeEditor.DateMask = "%d MMM yyyy";
-			Veltevik.LogViewer.Controls.RangeTimeEditor.TimeMask = Settings.AppSettings.dnv;
+			Veltevik.LogViewer.Controls.RangeTimeEditor.TimeMask = Settings.AppSettings.TimeMask;
 
-			statusInfoLabel.ImageOptions.Images = Settings.AppSettings.doe;
-			// The index refers to the doe list assigned to Images just above, so that assignment
+			statusInfoLabel.ImageOptions.Images = Settings.AppSettings.SmallImages;
+			// The index refers to the SmallImages list assigned to Images just above, so that assignment
 			// has to come first.
 			statusInfoLabel.ImageOptions.ImageIndex = 86;
 
-			Veltevik.FileSystem.Browser.FileBrowserRequests.AddDirectoryWorkspace += LogFiles.daz;
-			Veltevik.FileSystem.Browser.FileBrowserRequests.CloseFile += LogFiles.czv;
+			Veltevik.FileSystem.Browser.FileBrowserRequests.AddDirectoryWorkspace += LogFiles.OpenDirectory;
+			Veltevik.FileSystem.Browser.FileBrowserRequests.CloseFile += LogFiles.CloseFile;
 
 			FileSystems.zc.pmh += GetTabImage;
 
@@ -488,10 +488,10 @@ namespace Veltevik.LogViewer.Viewer {
 			workspaceEvents.WorkspaceUserActionChange += EnableBookmarkActions;
 
 			WorkspaceHost.LoadWorkspaces();
-			WorkspaceHost.OpenWorkspace += LogFiles.dar;
+			WorkspaceHost.OpenWorkspace += LogFiles.OpenWorkspace;
 
 			BindTreeNodes();
-			shortcutBinder.Initialize(navBar, Filters.cwl, Filters.cwm, Filters.cwn, RefreshActions, Filters.cwo);
+			shortcutBinder.Initialize(navBar, Filters.PreviousFilter, Filters.NextFilter, Filters.PreviousEntry, RefreshActions, Filters.NextEntry);
 
 			ResizeEnd += LogViewer_ResizeEnd;
 
@@ -502,7 +502,7 @@ namespace Veltevik.LogViewer.Viewer {
 			Settings.AppSettings.HighlightsChanged += AppSettings_HighlightsChanged;
 
          var grid = LogGridHost.Grid;
-			Workspace.mgt(grid, RunCommand, ShowWorkspacePanel, OnWorkspaceSearch, OnWorkspaceReset, LogFiles.czi);
+			Workspace.Initialize(grid, RunCommand, ShowWorkspacePanel, OnWorkspaceSearch, OnWorkspaceReset, LogFiles.GetOpenFiles);
 			Workspace.SetHighLights += OnSetHighlights;
 			Workspace.WorkspaceViewChanged += OnWorkspaceViewChanged;
 			Workspace.NotesRefresh += NoteManager.RefreshNotes;
@@ -511,7 +511,7 @@ namespace Veltevik.LogViewer.Viewer {
 
 			// Controller is dereferenced here and on the next line, so it must already be assigned
 			// when setup reaches this point.
-			Workspace.WorkspaceLogTracker.InMemoryFileLookup += Controller.cpk;
+			Workspace.WorkspaceLogTracker.InMemoryFileLookup += Controller.FindInMemoryLog;
 			Controller.LogClosed += Workspace.WorkspaceLogTracker.OnLogClosed;
 
 			Settings.Notification.Notification.Notify += new NotificationHandler(this).Notify;
@@ -526,7 +526,7 @@ namespace Veltevik.LogViewer.Viewer {
 
 			TabHost.FindLogItem += bookmarkHandler.ShowSearchResult;
 
-			Workspace.mgx(true);
+			Workspace.SetActive(true);
 
 			#region UI Helpers
 
@@ -573,10 +573,10 @@ namespace Veltevik.LogViewer.Viewer {
 		}
 
 		/// <summary>
-		/// Reads doe, so it must run after the image lists are assigned in SetupWorkspace.
+		/// Reads SmallImages, so it must run after the image lists are assigned in SetupWorkspace.
 		/// </summary>
 		private void ApplyIconSettings() {
-			Veltevik.LogViewer.Controls.RangeTimeEditor.Images = Highlights.ImageScaler.yqn(Settings.AppSettings.doe, 18);
+			Veltevik.LogViewer.Controls.RangeTimeEditor.Images = Highlights.ImageScaler.yqn(Settings.AppSettings.SmallImages, 18);
 		}
 
 		/// <summary>
@@ -616,7 +616,7 @@ namespace Veltevik.LogViewer.Viewer {
 			// Removes the breadcrumb editor from this form's control collection.
 			Controls.Remove(breadCrumbEdit);
 
-			LogGridHost.ovc(barDockingController);
+			LogGridHost.SetBarController(barDockingController);
 		}
 
 		/// <summary>
@@ -637,7 +637,7 @@ namespace Veltevik.LogViewer.Viewer {
 			timestampCheckItem.GroupIndex 			= 1001;
 			threadCheckItem.GroupIndex 			= 1001;
 
-			Util.SkinMenuBuilder.jwt(skinLinks, OnSkinSelected);
+			Util.SkinMenuBuilder.Build(skinLinks, OnSkinSelected);
 		}
 
 		/// <summary>
@@ -681,7 +681,7 @@ namespace Veltevik.LogViewer.Viewer {
              base.OnDpiChanged(e);
          }
 
-         Veltevik.FileSystem.Browser.Utils.FileSystemManager.rat();
+         Veltevik.FileSystem.Browser.Utils.FileSystemManager.Rescale();
 
 			RescaleUi();
 
@@ -694,7 +694,7 @@ namespace Veltevik.LogViewer.Viewer {
 				programSettings = null;
 			}
 
-			database.kmw();
+			database.Rescale();
 			ViewportHost.Rescale();
 		}
 

@@ -538,7 +538,7 @@ namespace Veltevik.LogViewer.Viewer
 		/// <summary>
 		/// The open in-memory log with the given name, or null.
 		/// </summary>
-		public LogFile cpk(string name)
+		public LogFile FindInMemoryLog(string name)
 		{
 			return TreeNodes.Children.Find(f => f.IsInMemory() && string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
 		}

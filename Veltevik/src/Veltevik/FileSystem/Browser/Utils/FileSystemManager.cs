@@ -15,7 +15,7 @@ namespace Veltevik.FileSystem.Browser.Utils
 		/// <summary>
 		/// Called when the main window's DPI changes.
 		/// </summary>
-		internal static void rat()
+		internal static void Rescale()
 		{
 		}
 	}

@@ -68,13 +68,13 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// The navigation bar's commands: show the previous and next filter, the previous and next
 		/// matching entry.
 		/// </summary>
-		internal void cwl() => StepFilter(-1);
+		internal void PreviousFilter() => StepFilter(-1);
 
-		internal void cwm() => StepFilter(1);
+		internal void NextFilter() => StepFilter(1);
 
-		internal void cwn() => StepEntry(-1);
+		internal void PreviousEntry() => StepEntry(-1);
 
-		internal void cwo() => StepEntry(1);
+		internal void NextEntry() => StepEntry(1);
 
 		private static IEnumerable<object> Below(List<Filter> filters)
 		{

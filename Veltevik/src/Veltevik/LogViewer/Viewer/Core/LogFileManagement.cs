@@ -21,16 +21,16 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// <summary>
 		/// Closes the open logs whose files were deleted.
 		/// </summary>
-		internal void dam(IReadOnlyList<string> paths)
+		internal void CloseDeleted(IReadOnlyList<string> paths)
 		{
 			foreach (var path in paths)
-				czv(path);
+				CloseFile(path);
 		}
 
 		/// <summary>
 		/// Opens each file of the folder.
 		/// </summary>
-		internal void daz(DirectoryInfo directory)
+		internal void OpenDirectory(DirectoryInfo directory)
 		{
 			viewer.OpenFilesAndDirectories(new[] { directory.FullName }, true);
 		}
@@ -38,7 +38,7 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// <summary>
 		/// Closes the open log of the file at path.
 		/// </summary>
-		internal void czv(string path)
+		internal void CloseFile(string path)
 		{
 			var logFile = viewer.Controller.TreeNodes.Children.Find(f => string.Equals(f.File.FullName, path, StringComparison.OrdinalIgnoreCase));
 			if (logFile != null)
@@ -48,7 +48,7 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// <summary>
 		/// Opens the saved workspace of the given name.
 		/// </summary>
-		internal void dar(string workspaceName)
+		internal void OpenWorkspace(string workspaceName)
 		{
 			viewer.OpenWorkspace(workspaceName);
 		}
@@ -56,7 +56,7 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// <summary>
 		/// The open log files.
 		/// </summary>
-		internal IReadOnlyList<LogFile> czi()
+		internal IReadOnlyList<LogFile> GetOpenFiles()
 		{
 			return viewer.Controller.TreeNodes.Children;
 		}

@@ -28,7 +28,7 @@ namespace Veltevik.Windows.Common.Images.Cache
 		/// <summary>
 		/// Starts reading the image lists in the background.
 		/// </summary>
-		internal void yta()
+		internal void StartLoading()
 		{
 			if (loading == null)
 				loading = Task.Run(() => Load());
@@ -37,9 +37,9 @@ namespace Veltevik.Windows.Common.Images.Cache
 		/// <summary>
 		/// The image lists, in the order the resource holds them, once they are read.
 		/// </summary>
-		internal ImageList[] ytb()
+		internal ImageList[] GetImageLists()
 		{
-			yta();
+			StartLoading();
 			return loading.Result;
 		}
 
