@@ -7,11 +7,11 @@ namespace Fonts
 	/// </summary>
 	internal static class ControlHelper
 	{
-		public static Func<bool> yfj;
+		public static Func<bool> IsDarkSkin;
 
 		internal static bool UsesDarkTheme()
 		{
-			return yfj != null && yfj();
+			return IsDarkSkin != null && IsDarkSkin();
 		}
 	}
 }

@@ -12,21 +12,21 @@ namespace Highlights
 		/// <summary>
 		/// The program's small images.
 		/// </summary>
-		public static ImageList yqj;
+		public static ImageList SmallImages;
 
 		/// <summary>
 		/// Shows the small image of that index in the picture box.
 		/// </summary>
 		internal static void SetImage(PictureBox box, int index)
 		{
-			if (yqj != null && index < yqj.Images.Count)
-				box.Image = yqj.Images[index];
+			if (SmallImages != null && index < SmallImages.Images.Count)
+				box.Image = SmallImages.Images[index];
 		}
 
 		/// <summary>
 		/// A copy of the images, each drawn at size by size pixels.
 		/// </summary>
-		internal static ImageList yqn(ImageList images, int size)
+		internal static ImageList Scale(ImageList images, int size)
 		{
 			var scaled = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(size, size) };
 			foreach (Image image in images.Images)

@@ -631,7 +631,7 @@ namespace States {
 
 namespace Callbacks {
     #region ResultHandler
-    internal delegate void ResultHandler(object sender, axn e);
+    internal delegate void ResultHandler(object sender, ResultArgs e);
     #endregion
     #region MessageHandler
     internal delegate void MessageHandler(string message);
@@ -642,7 +642,7 @@ namespace Callbacks {
     }
     #endregion
     #region EventHandlerCallback
-    internal delegate void EventHandlerCallback(object sender, axt e);
+    internal delegate void EventHandlerCallback(object sender, CallbackArgs e);
     #endregion
     #region CallbackMode
     /// <summary>
@@ -784,7 +784,7 @@ namespace KeyConflict.Forms {
 
         void BindBarManager(BarManager barManager);
 
-        afl Notifier { get; set; }
+        BrowserViewNotifier Notifier { get; set; }
 
         Func<System.Drawing.Point> GetRowPosition { get; set; }
 
@@ -808,7 +808,7 @@ namespace KeyConflict.Forms {
 
         bool IsHistory { get; }
 
-        void ConfigureView(afl notifier, ISelectionSource selectionSource, Action beginRename, Action<string> selectChild, bool inFilterMode);
+        void ConfigureView(BrowserViewNotifier notifier, ISelectionSource selectionSource, Action beginRename, Action<string> selectChild, bool inFilterMode);
     }
 
     internal interface IUriListReceiver {
@@ -970,7 +970,7 @@ namespace Shell {
 
     public interface IFolderNode : IFileSystemNode {
         List<FolderNode> Folders { get; }
-        List<zh> Files { get; }
+        List<FileNode> Files { get; }
         bool HasChildren { get; }
     }
 
@@ -1192,7 +1192,7 @@ namespace FileSystems {
         bool IsEnabledSearch { get; }
 
         IEnumerable<Shell.IFolderNode> GetFolderNodes(List<IFileSystemNode> nodes);
-        IEnumerable<Shell.zh> GetFileNodes(List<IFileSystemNode> spec);
+        IEnumerable<Shell.FileNode> GetFileNodes(List<IFileSystemNode> spec);
 
         IFileSystemNode GetNode(Uri uri);
 

@@ -8,7 +8,7 @@ namespace KeyConflict.Forms
 		/// <summary>
 		/// What the fingerprint came from: the server name given, else "the server".
 		/// </summary>
-		internal static string thf(Veltevik.FileSystem.Remote.ServerKeyInfo keyInfo, string serverName)
+		internal static string DescribeSource(Veltevik.FileSystem.Remote.ServerKeyInfo keyInfo, string serverName)
 		{
 			return string.IsNullOrEmpty(serverName) ? "the server" : serverName;
 		}

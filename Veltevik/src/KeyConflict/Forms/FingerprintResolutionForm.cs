@@ -42,7 +42,7 @@ namespace KeyConflict.Forms
         {
             lblServerKeyFingerprint.Text = ValueOrDefault(serverFingerprint, "[EMPTY]");
 
-            var implicitLabel = FingerprintHelper.thf(keyInfo, null);
+            var implicitLabel = FingerprintHelper.DescribeSource(keyInfo, null);
             var fingerprint = keyInfo?.ServerFingerprint;
             string reasons;
             // A null keyInfo or a blank or whitespace-only stored fingerprint counts as unknown,

@@ -10,7 +10,7 @@ namespace Ui.Extensions
 	{
 		internal static void ApplyColorMarkup( this LabelControl labelControl )
 		{
-			Color color = Masks.atr.yvq();
+			Color color = Masks.MarkupColors.LinkColor();
 
 			var text = FixText( labelControl.Text, color );
 			labelControl.Text = text;

@@ -1873,7 +1873,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Remembers the file opened, newest first, in the settings and the start screen.</summary>
         private void AddRecentFile(LogFile logFile) {
             if (logFile is DatabaseLogFileSource && logFile.StartPosition == 0 && logFile.StopPosition == long.MaxValue) {
-                recentCache.Add(new Cancellation.pr(logFile.File.FullName));
+                recentCache.Add(new Cancellation.RecentFile(logFile.File.FullName));
                 ShowRecentFiles();
             }
         }
@@ -1891,7 +1891,7 @@ namespace Veltevik.LogViewer.Viewer {
                 OpenFilesAndDirectories(new[] { path }, false);
                 return;
             }
-            recentCache.Remove(new Cancellation.pr(path));
+            recentCache.Remove(new Cancellation.RecentFile(path));
             ShowRecentFiles();
             Masks.MessageDialog.Show(this, path + " no longer exists.", @"Recent Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -2173,7 +2173,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Applies the settings that take effect at once.</summary>
         private void AppSettings_SettingsChanged(AppSettings settings) {
             Util.ProcessLog.SetEnabled(settings.Options.IsProcessLogging());
-            Codes.alu.wbn(Codes.alo.vwu = settings.Options.GetEncodings().ToArray());
+            Codes.EncodingReader.SetEncodings(Codes.ReloadEncodings.Names = settings.Options.GetEncodings().ToArray());
         }
 
         private void LogViewer_ResizeEnd(object sender, EventArgs e) {
@@ -2429,13 +2429,13 @@ namespace Veltevik.LogViewer.Viewer {
         private void LogViewerForm_Load(object sender, EventArgs e) {
             RefreshActions();
             // A right click on the status bar offers Copy Text.
-            labelMenu.ItemLinks.Add(Selection.vm.CopyCommand);
+            labelMenu.ItemLinks.Add(Selection.SelectionCommands.CopyCommand);
             statusBar.MouseUp += (s, a) => {
                 if (a.Button == MouseButtons.Right) {
                     labelMenu.ShowPopup(Cursor.Position);
                 }
             };
-            appSettings.RecentFiles.AsEnumerable().Reverse().ToList().ForEach(p => recentCache.Add(new Cancellation.pr(p)));
+            appSettings.RecentFiles.AsEnumerable().Reverse().ToList().ForEach(p => recentCache.Add(new Cancellation.RecentFile(p)));
             ViewportHost.Show(appSettings.RecentFiles);
             ViewportHost.OpenFile += OpenRecentFile;
             if (appSettings.Options.EntryHeight > 0) {
@@ -2453,7 +2453,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void LogViewerForm_Shown(object sender, EventArgs e) {
             Initialized = true;
             IsReady = true;
-            Selection.vp.nay(@"Ready");
+            Selection.StartupStatus.SetStatus(@"Ready");
             Versions.CheckWhenDue();
             if (!appSettings.Options.HideTipsOnStartup) {
                 new App.Tutorials.TutorialSelectionForm().Show(this);

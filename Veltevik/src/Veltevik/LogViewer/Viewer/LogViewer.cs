@@ -28,7 +28,7 @@ namespace Veltevik.LogViewer.Viewer {
       private WorkspaceTracker WorkspaceTracker;
       private readonly DockState dockState;
       private readonly DevExpress.XtraBars.ViewInfo.RibbonSelectionInfo ribbonSelection;
-      internal readonly Cancellation.qk TabHost;
+      internal readonly Cancellation.SearchResultsHost TabHost;
       private readonly Rows.DatabaseHandle database;
       internal bool IsReady;
       private bool selectionChanging;
@@ -37,7 +37,7 @@ namespace Veltevik.LogViewer.Viewer {
       private bool formClosing;
       private Veltevik.LogViewer.Log.LogFile currentLogFile;
       private LogViewerController controller;
-      private readonly Cancellation.qa loadManager;
+      private readonly Cancellation.LoadManager loadManager;
       private readonly BookmarkHandler bookmarkHandler;
       private readonly Veltevik.LogViewer.Viewer.Basic.ArchiveManagement archiveManager;
       internal readonly Veltevik.LogViewer.Viewer.Basic.VersionManagement Versions;
@@ -262,8 +262,8 @@ namespace Veltevik.LogViewer.Viewer {
 			, Veltevik.LogViewer.Common.SearchHighlightCriteria> highlightCriteria
 			= new System.Collections.Generic.Dictionary
 			<Veltevik.LogViewer.Log.Filter, Veltevik.LogViewer.Common.SearchHighlightCriteria>();
-		private readonly Fonts.art<Cancellation.pr> recentCache = new Fonts.art
-			<Cancellation.pr>(50);
+		private readonly Fonts.RecentList<Cancellation.RecentFile> recentCache = new Fonts.RecentList
+			<Cancellation.RecentFile>(50);
 		internal readonly WorkspaceEvents workspaceEvents = new WorkspaceEvents();
 
 		#endregion Instance Fields 
@@ -279,17 +279,17 @@ namespace Veltevik.LogViewer.Viewer {
          if (!DesignMode) {
             // The same call is repeated with the new value in OnDpiChanged, so it always reflects
             // the form's current DPI.
-            Highlights.asz.yqr(DeviceDpi);
+            Highlights.WindowDpi.SetDpi(DeviceDpi);
             imageLoader = new Windows.Common.Images.Cache.ImageLoader(typeof(LogViewer), "Veltevik.LogViewer.Images.Data", 4);
             imageLoader.StartLoading();
             Veltevik.FileSystem.Browser.FileBrowser.Initialize();
          }
 
-         Selection.vp.nay(@"Initializing...");
+         Selection.StartupStatus.SetStatus(@"Initializing...");
 
          DevExpress.XtraLayout.LayoutControl.AllowCustomizationDefaultValue = false;
-         Fonts.ControlHelper.yfj = IsDarkSkin;
-         Fonts.arm.yer = GetSkinTone;
+         Fonts.ControlHelper.IsDarkSkin = IsDarkSkin;
+         Fonts.SkinToneProvider.GetSkinTone = GetSkinTone;
          Fonts.FontSettings.DefaultFont = new System.Drawing.Font(Settings.AppSettings.Appearance.FontFamily, 9.75f);
 
          InitializeComponent();
@@ -299,9 +299,9 @@ namespace Veltevik.LogViewer.Viewer {
          // ribbonControl, which only exists after InitializeComponent.
          ribbonSelection = ReadRibbonSelection();
          dockState = new DockState(dockManager, rightDockPanel, leftDockPanel, bottomDockPanel);
-         TabHost = new Cancellation.qk(documentTabs, bottomDockPanel, showStatusBarItem);
+         TabHost = new Cancellation.SearchResultsHost(documentTabs, bottomDockPanel, showStatusBarItem);
 
-         loadManager = new Cancellation.qa();
+         loadManager = new Cancellation.LoadManager();
          // Subscribed through the LoadManager property, which returns the loadManager field
          // created on the line above.
          LoadManager.LoadComplete += LoadManager_LoadComplete;
@@ -383,7 +383,7 @@ namespace Veltevik.LogViewer.Viewer {
           }
       }
 
-      internal Cancellation.qa LoadManager {
+      internal Cancellation.LoadManager LoadManager {
           get {
               return loadManager;
           }
@@ -400,7 +400,7 @@ namespace Veltevik.LogViewer.Viewer {
 		/// are never applied.
 		/// </summary>
 		internal bool SetupWorkspace() {
-			Selection.vp.nay(@"Setting Workspace...");
+			Selection.StartupStatus.SetStatus(@"Setting Workspace...");
 
 			// This handler is added on every call, which is another reason the method runs only
 			// once.
@@ -421,7 +421,7 @@ namespace Veltevik.LogViewer.Viewer {
 
 			Util.ProcessLog.SetEnabled(appSettings.Options.IsProcessLogging());
 
-			Requests.ane.wqi = GetProxy;
+			Requests.WebProxySource.GetProxy = GetProxy;
 
 			var extensions = new IssueResolver(this);
 			IssueReporter.SetCallbacks(extensions.First, extensions.Second);
@@ -433,9 +433,9 @@ namespace Veltevik.LogViewer.Viewer {
 
 			contentSplitter.Panel2.MinSize = 202;
 
-			// The assignment inside the call stores the array in vwu and passes that same array to
-			// wbn.
-			Codes.alu.wbn(Codes.alo.vwu = appSettings.Options.GetEncodings().ToArray());
+			// The assignment inside the call stores the array in Names and passes that same array to
+			// SetEncodings.
+			Codes.EncodingReader.SetEncodings(Codes.ReloadEncodings.Names = appSettings.Options.GetEncodings().ToArray());
 			BuildMenuLinks();
 
          Veltevik.FileSystem.Browser.FileBrowser.Start();
@@ -464,7 +464,7 @@ namespace Veltevik.LogViewer.Viewer {
 			// image in it.
 			imageComboRepository.AddImages(Settings.AppSettings.StateImages);
 
-			Highlights.ImageScaler.yqj = Settings.AppSettings.SmallImages;
+			Highlights.ImageScaler.SmallImages = Settings.AppSettings.SmallImages;
 
 			// %d gives the day without a leading zero, MMM the abbreviated month name and yyyy the
 			// four-digit year.
@@ -479,7 +479,7 @@ namespace Veltevik.LogViewer.Viewer {
 			Veltevik.FileSystem.Browser.FileBrowserRequests.AddDirectoryWorkspace += LogFiles.OpenDirectory;
 			Veltevik.FileSystem.Browser.FileBrowserRequests.CloseFile += LogFiles.CloseFile;
 
-			FileSystems.zc.pmh += GetTabImage;
+			FileSystems.BrowserTabImages.GetImage += GetTabImage;
 
 			uiTimer.Tick += UpdateStatus;
 
@@ -495,7 +495,7 @@ namespace Veltevik.LogViewer.Viewer {
 
 			ResizeEnd += LogViewer_ResizeEnd;
 
-			Selection.vm.CopyCommand = copyCommand;
+			Selection.SelectionCommands.CopyCommand = copyCommand;
 
 			Settings.AppSettings.SkinChanged += AppSettings_SkinChanged;
 			Settings.AppSettings.SettingsChanged += AppSettings_SettingsChanged;
@@ -535,11 +535,11 @@ namespace Veltevik.LogViewer.Viewer {
 			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSettingScp.HelpUri			= @"https://help.example/docs/scp_access.html";
 			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSettingHttps.HelpUri		= @"https://help.example/docs/https_servers.html";
 			Veltevik.FileSystem.Browser.Settings.UI.CreateServerSettingDatabase.HelpUri		= @"https://help.example/docs/databases.html";
-			PuttyImport.aeq.HelpUri		= @"https://help.example/docs/windows_events.html";
-			PuttyImport.aeh.HelpUri			= @"https://help.example/docs/etw_event_tracing.html";
-			PuttyImport.aep.HelpUri	= @"https://help.example/docs/udp.html";
-			PuttyImport.aeo.HelpUri	= @"https://help.example/docs/tcp.html";
-			PuttyImport.aem.HelpUri		= @"https://help.example/docs/syslog.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateWindowsEventSource.HelpUri		= @"https://help.example/docs/windows_events.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateEtwSource.HelpUri			= @"https://help.example/docs/etw_event_tracing.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateUdpSource.HelpUri	= @"https://help.example/docs/udp.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateTcpSource.HelpUri	= @"https://help.example/docs/tcp.html";
+			Veltevik.FileSystem.Browser.Settings.UI.CreateSyslogSource.HelpUri		= @"https://help.example/docs/syslog.html";
 
 			#endregion
 
@@ -576,7 +576,7 @@ namespace Veltevik.LogViewer.Viewer {
 		/// Reads SmallImages, so it must run after the image lists are assigned in SetupWorkspace.
 		/// </summary>
 		private void ApplyIconSettings() {
-			Veltevik.LogViewer.Controls.RangeTimeEditor.Images = Highlights.ImageScaler.yqn(Settings.AppSettings.SmallImages, 18);
+			Veltevik.LogViewer.Controls.RangeTimeEditor.Images = Highlights.ImageScaler.Scale(Settings.AppSettings.SmallImages, 18);
 		}
 
 		/// <summary>
@@ -673,7 +673,7 @@ namespace Veltevik.LogViewer.Viewer {
 		/// <inheritdoc />
 		protected override void OnDpiChanged(DpiChangedEventArgs e) {
          // Updated before the base handler runs, with the DPI the form now reports.
-         Highlights.asz.yqr(DeviceDpi);
+         Highlights.WindowDpi.SetDpi(DeviceDpi);
 
          // e may be null, in which case the base handler is skipped. This lets the method be
          // called directly to rescale without a DPI event.

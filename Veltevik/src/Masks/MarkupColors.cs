@@ -5,12 +5,12 @@ namespace Masks
 	/// <summary>
 	/// The colours of the program's markup.
 	/// </summary>
-	internal static class atr
+	internal static class MarkupColors
 	{
 		/// <summary>
 		/// The colour links are shown in, lighter on a dark skin.
 		/// </summary>
-		internal static Color yvq()
+		internal static Color LinkColor()
 		{
 			return Fonts.ControlHelper.UsesDarkTheme() ? Color.LightSkyBlue : Color.RoyalBlue;
 		}

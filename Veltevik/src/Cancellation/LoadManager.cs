@@ -5,7 +5,7 @@ namespace Cancellation
 	/// <summary>
 	/// Follows the loads in progress and reports when they are all done.
 	/// </summary>
-	internal sealed class qa : IDisposable
+	internal sealed class LoadManager : IDisposable
 	{
 		public event EventHandler LoadComplete;
 

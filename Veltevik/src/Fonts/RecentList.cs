@@ -5,12 +5,12 @@ namespace Fonts
 	/// <summary>
 	/// The most recent items, up to a fixed number; adding past it drops the oldest.
 	/// </summary>
-	internal sealed class art<T>
+	internal sealed class RecentList<T>
 	{
 		private readonly int capacity;
 		private readonly List<T> items = new List<T>();
 
-		internal art(int capacity)
+		internal RecentList(int capacity)
 		{
 			this.capacity = capacity;
 		}

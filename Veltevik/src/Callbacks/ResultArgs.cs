@@ -3,7 +3,7 @@ namespace Callbacks
 	/// <summary>
 	/// The data a ResultHandler receives.
 	/// </summary>
-	internal sealed class axn
+	internal sealed class ResultArgs
 	{
 	}
 }

@@ -6,8 +6,8 @@ namespace Requests
 	/// <summary>
 	/// Gives web requests the proxy the program is set to use.
 	/// </summary>
-	internal static class ane
+	internal static class WebProxySource
 	{
-		public static Func<IWebProxy> wqi;
+		public static Func<IWebProxy> GetProxy;
 	}
 }

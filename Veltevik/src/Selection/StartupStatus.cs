@@ -3,11 +3,11 @@ namespace Selection
 	/// <summary>
 	/// The program's current start-up status.
 	/// </summary>
-	internal static class vp
+	internal static class StartupStatus
 	{
 		internal static string Status { get; private set; }
 
-		internal static void nay(string status)
+		internal static void SetStatus(string status)
 		{
 			Status = status;
 		}

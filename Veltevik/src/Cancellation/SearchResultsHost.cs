@@ -12,13 +12,13 @@ namespace Cancellation
 	/// <summary>
 	/// Hosts the search results tabs in their dock panel.
 	/// </summary>
-	internal sealed class qk
+	internal sealed class SearchResultsHost
 	{
 		private readonly XtraTabControl tabs;
 		private readonly DockPanel panel;
 		private readonly BarCheckItem showButton;
 
-		internal qk(XtraTabControl tabs, DockPanel panel, BarCheckItem showButton)
+		internal SearchResultsHost(XtraTabControl tabs, DockPanel panel, BarCheckItem showButton)
 		{
 			this.tabs = tabs;
 			this.panel = panel;

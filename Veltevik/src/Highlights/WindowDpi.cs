@@ -3,11 +3,11 @@ namespace Highlights
 	/// <summary>
 	/// The DPI the main window shows at, for the code that scales highlight marks.
 	/// </summary>
-	internal static class asz
+	internal static class WindowDpi
 	{
 		internal static int Dpi { get; private set; } = 96;
 
-		internal static void yqr(int dpi)
+		internal static void SetDpi(int dpi)
 		{
 			Dpi = dpi;
 		}

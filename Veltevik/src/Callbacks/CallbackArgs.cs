@@ -3,7 +3,7 @@ namespace Callbacks
 	/// <summary>
 	/// The data an EventHandlerCallback receives.
 	/// </summary>
-	internal sealed class axt
+	internal sealed class CallbackArgs
 	{
 	}
 }

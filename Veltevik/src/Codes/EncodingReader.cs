@@ -3,11 +3,11 @@ namespace Codes
 	/// <summary>
 	/// Reads files with the encodings it is given.
 	/// </summary>
-	internal static class alu
+	internal static class EncodingReader
 	{
 		internal static string[] Encodings { get; private set; } = new string[0];
 
-		internal static void wbn(string[] encodings)
+		internal static void SetEncodings(string[] encodings)
 		{
 			Encodings = encodings;
 		}

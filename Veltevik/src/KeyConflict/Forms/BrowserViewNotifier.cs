@@ -3,7 +3,7 @@ namespace KeyConflict.Forms
 	/// <summary>
 	/// Notifies a browser view's owner of what happens in it.
 	/// </summary>
-	public sealed class afl
+	public sealed class BrowserViewNotifier
 	{
 	}
 }

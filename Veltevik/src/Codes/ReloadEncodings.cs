@@ -3,8 +3,8 @@ namespace Codes
 	/// <summary>
 	/// The encodings offered for reloading a file.
 	/// </summary>
-	internal static class alo
+	internal static class ReloadEncodings
 	{
-		public static string[] vwu;
+		public static string[] Names;
 	}
 }

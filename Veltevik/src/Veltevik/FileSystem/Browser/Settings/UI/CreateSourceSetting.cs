@@ -1,29 +1,29 @@
-namespace PuttyImport
+namespace Veltevik.FileSystem.Browser.Settings.UI
 {
 	/// <summary>
 	/// The help pages of the data source dialogs: Windows events, ETW, UDP, TCP and syslog.
 	/// </summary>
-	internal static class aeq
+	internal static class CreateWindowsEventSource
 	{
 		public static string HelpUri;
 	}
 
-	internal static class aeh
+	internal static class CreateEtwSource
 	{
 		public static string HelpUri;
 	}
 
-	internal static class aep
+	internal static class CreateUdpSource
 	{
 		public static string HelpUri;
 	}
 
-	internal static class aeo
+	internal static class CreateTcpSource
 	{
 		public static string HelpUri;
 	}
 
-	internal static class aem
+	internal static class CreateSyslogSource
 	{
 		public static string HelpUri;
 	}

@@ -6,8 +6,8 @@ namespace Fonts
 	/// <summary>
 	/// Lets controls ask for the skin tone the program shows.
 	/// </summary>
-	internal static class arm
+	internal static class SkinToneProvider
 	{
-		public static Func<ApplicationSkinTone> yer;
+		public static Func<ApplicationSkinTone> GetSkinTone;
 	}
 }

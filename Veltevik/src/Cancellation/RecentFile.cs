@@ -3,9 +3,9 @@ namespace Cancellation
 	/// <summary>
 	/// An entry of the main window's recent cache: a file opened before.
 	/// </summary>
-	internal sealed class pr
+	internal sealed class RecentFile
 	{
-		internal pr(string path)
+		internal RecentFile(string path)
 		{
 			Path = path;
 		}
@@ -14,7 +14,7 @@ namespace Cancellation
 
 		public override bool Equals(object obj)
 		{
-			return obj is pr other && string.Equals(other.Path, Path, System.StringComparison.OrdinalIgnoreCase);
+			return obj is RecentFile other && string.Equals(other.Path, Path, System.StringComparison.OrdinalIgnoreCase);
 		}
 
 		public override int GetHashCode()

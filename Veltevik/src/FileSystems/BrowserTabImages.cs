@@ -6,8 +6,8 @@ namespace FileSystems
 	/// <summary>
 	/// Asks for the image of a file browser tab.
 	/// </summary>
-	internal static class zc
+	internal static class BrowserTabImages
 	{
-		public static event Func<Uri, Image> pmh;
+		public static event Func<Uri, Image> GetImage;
 	}
 }

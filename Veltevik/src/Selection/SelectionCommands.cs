@@ -5,7 +5,7 @@ namespace Selection
 	/// <summary>
 	/// The command that copies selected text.
 	/// </summary>
-	internal static class vm
+	internal static class SelectionCommands
 	{
 		public static BarButtonItem CopyCommand;
 	}

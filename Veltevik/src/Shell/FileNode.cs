@@ -3,7 +3,7 @@ namespace Shell
 	/// <summary>
 	/// A file node of a file system.
 	/// </summary>
-	public sealed class zh
+	public sealed class FileNode
 	{
 	}
 }
