@@ -363,7 +363,7 @@ namespace Veltevik.Tests
             Assert.True(new PatternMatcher("JOB", false, true, false, null).IsMatch("a job failed"));
             Assert.False(new PatternMatcher("JOB", true, false, false, null).IsMatch("a job failed"));
             Assert.False(new PatternMatcher("job", false, true, false, null).IsMatch("jobs"));
-            Assert.True(Properties2.FilterDefinition.WildcardMatcher("j?b*d", false, false, null).IsMatch("the job failed"));
+            Assert.True(FilterDefinition.WildcardMatcher("j?b*d", false, false, null).IsMatch("the job failed"));
             Assert.False(new PatternMatcher("a.c", false, false, false, null).IsMatch("abc"));
         }
     }

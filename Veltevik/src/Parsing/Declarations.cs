@@ -89,7 +89,7 @@ namespace Parsing {
     #endregion
 }
 
-namespace Options2 {
+namespace Options {
     #region OptionSource
     internal enum OptionSource {
         Option0, Option1
@@ -117,7 +117,7 @@ namespace Mapping {
     #endregion
 }
 
-namespace Options2 {
+namespace Options {
     #region OptionTarget
     internal enum OptionTarget {
         Option0,
@@ -241,7 +241,7 @@ namespace App.TextFilters {
     #endregion
 }
 
-namespace Flags2 {
+namespace Flags {
     #region FlagKind
     internal enum FlagKind {
         Option0,
@@ -575,7 +575,7 @@ namespace Sorting {
     #endregion
 }
 
-namespace Views2 {
+namespace Views {
     #region ViewKind
     internal enum ViewKind {
         Option0,
@@ -917,7 +917,7 @@ namespace Masks {
     #endregion
 }
 
-namespace Configuration2 {
+namespace Configuration {
     #region IConfigurable
     internal interface IConfigurable {
         void Initialize();
@@ -1004,7 +1004,7 @@ namespace Archives {
     #endregion
 }
 
-namespace Properties2 {
+namespace Veltevik.LogViewer.Filters {
     using System;
 
     using Veltevik.LogViewer.Log;
@@ -1314,7 +1314,7 @@ namespace Levels {
     #endregion
 }
 
-namespace Modes2 {
+namespace Modes {
     #region ToggleMode
     internal enum ToggleMode {
         Option0, Option1
@@ -1327,7 +1327,7 @@ namespace Modes2 {
     #endregion
 }
 
-namespace Tasks2 {
+namespace Tasks {
     #region ITaskProgress
     internal interface ITaskProgress {
         void ReportProgress(object state, int percent);
@@ -1418,7 +1418,7 @@ namespace Scanning {
 }
 
 namespace PuttyImport {
-    using Configuration2;
+    using Configuration;
 
     /// <summary>
     /// Adds to IConfigSink a call that carries a save flag alongside the scope and configuration.

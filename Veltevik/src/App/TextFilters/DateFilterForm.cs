@@ -5,7 +5,7 @@ using Veltevik.LogViewer.Settings;
 using Veltevik.LogViewer.Log;
 using DevExpress.XtraEditors;
 using Masks;
-using Properties2;
+using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Controls;
 using Keys = System.Windows.Forms.Keys;
 

@@ -1,7 +1,6 @@
 using Veltevik.LogViewer.Settings;
 using Masks;
 using Veltevik.LogViewer.Filters;
-using Properties2;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using System;

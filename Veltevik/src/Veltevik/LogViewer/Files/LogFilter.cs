@@ -1,6 +1,6 @@
 using System.Linq;
 using App.TextFilters;
-using Properties2;
+using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 
 namespace Veltevik.LogViewer.Files

@@ -9,7 +9,7 @@ using DevExpress.XtraLayout;
 using Veltevik.Automation;
 using Veltevik.LogViewer.Files;
 using App.TextFilters;
-using Properties2;
+using Veltevik.LogViewer.Filters;
 using Masks;
 using Highlights;
 using Fonts;

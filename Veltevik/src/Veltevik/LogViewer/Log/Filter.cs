@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Counting;
 using DevExpress.XtraTreeList;
-using Properties2;
+using Veltevik.LogViewer.Filters;
 
 namespace Veltevik.LogViewer.Log
 {

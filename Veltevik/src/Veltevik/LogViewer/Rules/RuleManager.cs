@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Properties2;
+using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 
 namespace Veltevik.LogViewer.Rules

@@ -60,7 +60,7 @@ namespace Veltevik.LogViewer.Settings
 		/// The text filters made most recently, the newest last.
 		/// </summary>
 		[XmlArray("RecentFilters")]
-		public List<Properties2.FilterDefinition> RecentFilters { get; set; } = new List<Properties2.FilterDefinition>();
+		public List<Filters.FilterDefinition> RecentFilters { get; set; } = new List<Filters.FilterDefinition>();
 
 		/// <summary>
 		/// The parser configurations made in the parser editor and wizard.

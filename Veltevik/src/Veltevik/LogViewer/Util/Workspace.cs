@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Properties2;
+using Veltevik.LogViewer.Filters;
 
 namespace Veltevik.LogViewer.Util
 {

@@ -1,5 +1,5 @@
 using DevExpress.XtraBars;
-using Properties2;
+using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 
 namespace Veltevik.LogViewer.Viewer

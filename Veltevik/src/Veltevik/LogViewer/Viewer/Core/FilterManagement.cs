@@ -24,7 +24,7 @@ namespace Veltevik.LogViewer.Viewer.Core
 		/// </summary>
 		internal void CreateTailFilter(LogItem item)
 		{
-			var tail = new Properties2.SessionFilter { FirstIndex = item == null ? 0 : item.Index + 1 };
+			var tail = new Filters.SessionFilter { FirstIndex = item == null ? 0 : item.Index + 1 };
 			viewer.Controller.AddFilter(viewer.CurrentLogFile, tail.GetFilter());
 		}
 

@@ -7,7 +7,7 @@ using Veltevik.FileSystem.Browser;
 using Veltevik.FileSystem.Browser.Controls.Screens.Remote;
 using Veltevik.Windows.Common;
 using Veltevik.Windows.Common.Controls;
-using Configuration2;
+using Configuration;
 using PuttyImport;
 using States;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Configuration2;
+using Configuration;
 using Veltevik.Database;
 using Veltevik.FileSystem.Remote;
 using Veltevik.FileSystem.Remote.Settings;

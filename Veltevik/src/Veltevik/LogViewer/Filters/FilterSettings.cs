@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using Veltevik.LogViewer.Log;
 
-namespace Properties2
+namespace Veltevik.LogViewer.Filters
 {
 	/// <summary>
 	/// The definition of a filter: which entries it keeps and what its node is called. Include

@@ -1,4 +1,4 @@
-namespace Tasks2
+namespace Tasks
 {
 	/// <summary>
 	/// The outcome of a task run by an ITaskRunner.

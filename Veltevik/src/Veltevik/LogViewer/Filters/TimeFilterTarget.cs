@@ -1,7 +1,7 @@
 using System;
 using Veltevik.LogViewer.Log;
 
-namespace Properties2
+namespace Veltevik.LogViewer.Filters
 {
 	/// <summary>
 	/// A date filter on a time before Date: the tail, the entries of the last Start before it;

@@ -1,7 +1,6 @@
-using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Log;
 
-namespace Properties2
+namespace Veltevik.LogViewer.Filters
 {
 	/// <summary>
 	/// A text filter: it keeps the entries whose text, or the value of the matcher's column,

@@ -1,6 +1,6 @@
 using Veltevik.LogViewer.Log;
 
-namespace Properties2
+namespace Veltevik.LogViewer.Filters
 {
 	/// <summary>
 	/// A filter of the entries a log gets from one of its entries on: a session started at the

@@ -1,7 +1,7 @@
 using System;
 using Veltevik.LogViewer.Log;
 
-namespace Properties2
+namespace Veltevik.LogViewer.Filters
 {
 	/// <summary>
 	/// A date filter that keeps the entries from Start to End, both included.
