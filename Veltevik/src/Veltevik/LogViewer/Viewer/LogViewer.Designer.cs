@@ -52,7 +52,7 @@ namespace Veltevik.LogViewer.Viewer
             barDockingController = new BarAndDockingController(components);
             openButton = new BarButtonItem();
             saveButton = new BarButtonItem();
-            wrapLinesItem = new BarCheckItem();
+            tailItem = new BarCheckItem();
             showTimestampsItem = new BarCheckItem();
             showLevelItem = new BarCheckItem();
             showSourceItem = new BarCheckItem();
@@ -62,23 +62,23 @@ namespace Veltevik.LogViewer.Viewer
             openFileItem = new BarButtonItem();
             exitItem = new BarButtonItem();
             closeFileItem = new BarButtonItem();
-            zoomEditItem = new BarEditItem();
+            loadingEditItem = new BarEditItem();
             progressBarRepository = new RepositoryItemProgressBar();
             copyItem = new BarButtonItem();
             selectAllItem = new BarButtonItem();
             findItem = new BarButtonItem();
             skinLinks = new BarLinkContainerItem();
-            themeLinks = new BarLinkContainerItem();
-            themeMenu = new BarSubItem();
-            compactModeItem = new BarCheckItem();
-            filterLinks = new BarLinkContainerItem();
-            filterMenu = new BarSubItem();
+            customFiltersMenu = new BarLinkContainerItem();
+            customAnalyzersMenu = new BarSubItem();
+            autoFilterItem = new BarCheckItem();
+            commandsMenu = new BarLinkContainerItem();
+            reportsMenu = new BarSubItem();
             clearFilterItem = new BarButtonItem();
             aboutItem = new BarButtonItem();
             closeAllItem = new BarButtonItem();
             helpItem = new BarButtonItem();
             checkUpdatesItem = new BarButtonItem();
-            languageMenu = new BarSubItem();
+            templatesMenu = new BarSubItem();
             preferencesItem = new BarButtonItem();
             optionsItem = new BarButtonItem();
             statusLabelItem = new BarStaticItem();
@@ -90,8 +90,8 @@ namespace Veltevik.LogViewer.Viewer
             addBookmarkItem = new BarButtonItem();
             highlightItem = new BarButtonItem();
             removeHighlightItem = new BarButtonItem();
-            exportMenu = new BarSubItem();
-            recentFilesMenu = new BarSubItem();
+            instantFilterMenu = new BarSubItem();
+            filterOnMenu = new BarSubItem();
             exportTextItem = new BarButtonItem();
             exportCsvItem = new BarButtonItem();
             printItem = new BarButtonItem();
@@ -105,10 +105,10 @@ namespace Veltevik.LogViewer.Viewer
             filterItem = new BarButtonItem();
             clearHighlightsItem = new BarButtonItem();
             refreshItem = new BarButtonItem();
-            sortMenu = new BarSubItem();
+            workspacesMenu = new BarSubItem();
             sortAscendingItem = new BarCheckItem();
             sortDescendingItem = new BarButtonItem();
-            columnsSubMenu = new BarSubItem();
+            reloadWithEncodingMenu = new BarSubItem();
             showColumnsItem = new BarButtonItem();
             hideColumnsItem = new BarButtonItem();
             copyLineItem = new BarButtonItem();
@@ -127,26 +127,26 @@ namespace Veltevik.LogViewer.Viewer
             unmarkItem = new BarButtonItem();
             noteItem = new BarButtonItem();
             removeNoteItem = new BarButtonItem();
-            wordWrapItem = new BarCheckItem();
+            showReportsItem = new BarCheckItem();
             fontIncreaseItem = new BarButtonItem();
             fontDecreaseItem = new BarButtonItem();
             statusEditItem = new BarEditItem();
             marqueeProgressRepository = new RepositoryItemMarqueeProgressBar();
-            liveTailItem = new BarCheckItem();
+            sessionItem = new BarCheckItem();
             newWorkspaceItem = new BarButtonItem();
             saveWorkspaceItem = new BarButtonItem();
-            recentWorkspacesMenu = new BarSubItem();
-            recentFoldersMenu = new BarSubItem();
-            closeWorkspaceItem = new BarButtonItem();
+            gridViewMenu = new BarSubItem();
+            messageSizeMenu = new BarSubItem();
+            findPreviousItem = new BarButtonItem();
             renameWorkspaceItem = new BarButtonItem();
             deleteWorkspaceItem = new BarButtonItem();
-            pluginsMenu = new BarSubItem();
+            gridColumnsMenu = new BarSubItem();
             showPluginsItem = new BarCheckItem();
             exportAllItem = new BarButtonItem();
             zoomResetItem = new BarButtonItem();
             fitWidthItem = new BarButtonItem();
             fitHeightItem = new BarButtonItem();
-            showDockPanelsItem = new BarCheckItem();
+            showBookmarkDetailItem = new BarCheckItem();
             closeAllFilesItem = new BarButtonItem();
             reopenFileItem = new BarButtonItem();
             fileCountItem = new BarStaticItem();
@@ -154,22 +154,22 @@ namespace Veltevik.LogViewer.Viewer
             previousFileItem = new BarButtonItem();
             pinItem = new BarButtonItem();
             tabCloseItem = new BarButtonItem();
-            showStatusBarItem = new BarCheckItem();
-            timestampCheckItem = new BarCheckItem();
-            levelCheckItem = new BarCheckItem();
-            threadCheckItem = new BarCheckItem();
-            columnVisibilityMenu = new BarSubItem();
-            sourceCheckItem = new BarCheckItem();
-            layoutMenu = new BarSubItem();
+            showSearchResultsItem = new BarCheckItem();
+            xmlCheckItem = new BarCheckItem();
+            jsonCheckItem = new BarCheckItem();
+            unformattedCheckItem = new BarCheckItem();
+            prettyPrintMenu = new BarSubItem();
+            numbersCheckItem = new BarCheckItem();
+            openPartMenu = new BarSubItem();
             resetLayoutItem = new BarButtonItem();
-            languageItem = new BarButtonItem();
+            excludeThisItem = new BarButtonItem();
             themeItem = new BarButtonItem();
-            dockSubMenu = new BarSubItem();
+            setCategoryMenu = new BarSubItem();
             hideDockItem = new BarButtonItem();
             showDockItem = new BarButtonItem();
             gotoTopItem = new BarButtonItem();
             gotoBottomItem = new BarButtonItem();
-            nextBookmarkItem = new BarButtonItem();
+            closeWorkspaceItem = new BarButtonItem();
             previousBookmarkItem = new BarButtonItem();
             clearBookmarksItem = new BarButtonItem();
             exportBookmarksItem = new BarButtonItem();
@@ -196,7 +196,7 @@ namespace Veltevik.LogViewer.Viewer
             statusBar = new RibbonStatusBar();
             mainSplitter = new SplitContainerControl();
             shortcutBinder = new Controls.NavBar.NavBarControl();
-            skinTonePalette = new Selection.LogItemTextBox();
+            entryTextBox = new Selection.LogItemTextBox();
             statusInfoLabel = new LabelControl();
             contentSplitter = new SplitContainerControl();
             Workspace = new Veltevik.LogViewer.Controls.WorkspaceSettings();
@@ -369,7 +369,7 @@ namespace Veltevik.LogViewer.Viewer
             ribbonControl.ApplicationButtonText = null;
             ribbonControl.Controller = barDockingController;
             ribbonControl.ExpandCollapseItem.Id = 0;
-            ribbonControl.Items.AddRange(new BarItem[] { ribbonControl.ExpandCollapseItem, ribbonControl.SearchEditItem, openButton, saveButton, wrapLinesItem, showTimestampsItem, showLevelItem, showSourceItem, showThreadItem, showMessageItem, newFileItem, openFileItem, exitItem, closeFileItem, zoomEditItem, copyItem, selectAllItem, findItem, skinLinks, themeLinks, themeMenu, compactModeItem, filterLinks, filterMenu, clearFilterItem, aboutItem, closeAllItem, helpItem, checkUpdatesItem, languageMenu, preferencesItem, optionsItem, statusLabelItem, pasteItem, deleteItem, undoItem, redoItem, showBookmarksItem, addBookmarkItem, highlightItem, removeHighlightItem, exportMenu, recentFilesMenu, exportTextItem, exportCsvItem, printItem, printPreviewItem, zoomInItem, zoomOutItem, resetZoomItem, goToLineItem, nextMatchItem, previousMatchItem, filterItem, clearHighlightsItem, refreshItem, sortMenu, sortAscendingItem, sortDescendingItem, columnsSubMenu, showColumnsItem, hideColumnsItem, copyLineItem, copyCommand, showNavBarItem, selectLineItem, openFolderItem, openUrlItem, reloadItem, followTailItem, scrollTopItem, scrollBottomItem, pageUpItem, pageDownItem, markItem, unmarkItem, noteItem, removeNoteItem, wordWrapItem, fontIncreaseItem, fontDecreaseItem, statusEditItem, liveTailItem, newWorkspaceItem, saveWorkspaceItem, recentWorkspacesMenu, recentFoldersMenu, closeWorkspaceItem, renameWorkspaceItem, deleteWorkspaceItem, pluginsMenu, showPluginsItem, exportAllItem, zoomResetItem, fitWidthItem, fitHeightItem, showDockPanelsItem, closeAllFilesItem, reopenFileItem, fileCountItem, nextFileItem, previousFileItem, pinItem, tabCloseItem, showStatusBarItem, timestampCheckItem, levelCheckItem, threadCheckItem, columnVisibilityMenu, sourceCheckItem, layoutMenu, resetLayoutItem, languageItem, themeItem, dockSubMenu, hideDockItem, showDockItem, gotoTopItem, gotoBottomItem, nextBookmarkItem, previousBookmarkItem, clearBookmarksItem, exportBookmarksItem, bookmarkSubMenu, importBookmarksItem, helpLinkItem, addressItem, backItem, forwardItem, upItem });
+            ribbonControl.Items.AddRange(new BarItem[] { ribbonControl.ExpandCollapseItem, ribbonControl.SearchEditItem, openButton, saveButton, tailItem, showTimestampsItem, showLevelItem, showSourceItem, showThreadItem, showMessageItem, newFileItem, openFileItem, exitItem, closeFileItem, loadingEditItem, copyItem, selectAllItem, findItem, skinLinks, customFiltersMenu, customAnalyzersMenu, autoFilterItem, commandsMenu, reportsMenu, clearFilterItem, aboutItem, closeAllItem, helpItem, checkUpdatesItem, templatesMenu, preferencesItem, optionsItem, statusLabelItem, pasteItem, deleteItem, undoItem, redoItem, showBookmarksItem, addBookmarkItem, highlightItem, removeHighlightItem, instantFilterMenu, filterOnMenu, exportTextItem, exportCsvItem, printItem, printPreviewItem, zoomInItem, zoomOutItem, resetZoomItem, goToLineItem, nextMatchItem, previousMatchItem, filterItem, clearHighlightsItem, refreshItem, workspacesMenu, sortAscendingItem, sortDescendingItem, reloadWithEncodingMenu, showColumnsItem, hideColumnsItem, copyLineItem, copyCommand, showNavBarItem, selectLineItem, openFolderItem, openUrlItem, reloadItem, followTailItem, scrollTopItem, scrollBottomItem, pageUpItem, pageDownItem, markItem, unmarkItem, noteItem, removeNoteItem, showReportsItem, fontIncreaseItem, fontDecreaseItem, statusEditItem, sessionItem, newWorkspaceItem, saveWorkspaceItem, gridViewMenu, messageSizeMenu, findPreviousItem, renameWorkspaceItem, deleteWorkspaceItem, gridColumnsMenu, showPluginsItem, exportAllItem, zoomResetItem, fitWidthItem, fitHeightItem, showBookmarkDetailItem, closeAllFilesItem, reopenFileItem, fileCountItem, nextFileItem, previousFileItem, pinItem, tabCloseItem, showSearchResultsItem, xmlCheckItem, jsonCheckItem, unformattedCheckItem, prettyPrintMenu, numbersCheckItem, openPartMenu, resetLayoutItem, excludeThisItem, themeItem, setCategoryMenu, hideDockItem, showDockItem, gotoTopItem, gotoBottomItem, closeWorkspaceItem, previousBookmarkItem, clearBookmarksItem, exportBookmarksItem, bookmarkSubMenu, importBookmarksItem, helpLinkItem, addressItem, backItem, forwardItem, upItem });
             ribbonControl.Location = new System.Drawing.Point(0, 0);
             ribbonControl.MaxItemId = 24;
             ribbonControl.Name = "ribbonControl";
@@ -378,7 +378,7 @@ namespace Veltevik.LogViewer.Viewer
             ribbonControl.QuickToolbarItemLinks.Add(openButton);
             ribbonControl.QuickToolbarItemLinks.Add(copyItem);
             ribbonControl.QuickToolbarItemLinks.Add(findItem);
-            ribbonControl.QuickToolbarItemLinks.Add(wrapLinesItem);
+            ribbonControl.QuickToolbarItemLinks.Add(tailItem);
             ribbonControl.QuickToolbarItemLinks.Add(tabCloseItem);
             ribbonControl.RepositoryItems.AddRange(new RepositoryItem[] { progressBarRepository, marqueeProgressRepository });
             ribbonControl.RibbonStyle = RibbonControlStyle.Office365;
@@ -422,19 +422,19 @@ namespace Veltevik.LogViewer.Viewer
             saveButton.ShortcutKeyDisplayString = "Esc or Delete";
             saveButton.ItemClick += btnClose_ItemClick;
             // 
-            // wrapLinesItem
+            // tailItem
             // 
-            wrapLinesItem.Caption = "Tail Log File";
-            wrapLinesItem.Description = "Track changes in the log file.  Ctrl+F6 toggles tailing all files.  Auto-scroll by selecting the last row or pressing the 'End' key.";
-            wrapLinesItem.Enabled = false;
-            wrapLinesItem.Hint = "Track changes in the log file.  Ctrl+F6 toggles tailing all files.  Auto-scroll by selecting the last row or pressing the 'End' key.";
-            wrapLinesItem.Id = 64;
-            wrapLinesItem.ImageOptions.ImageIndex = 31;
-            wrapLinesItem.ImageOptions.LargeImageIndex = 9;
-            wrapLinesItem.ItemShortcut = new BarShortcut(Keys.F6);
-            wrapLinesItem.Name = "btnTailChanges";
-            wrapLinesItem.RibbonStyle = RibbonItemStyles.Large;
-            wrapLinesItem.CheckedChanged += btnTailChanges_CheckedChanged;
+            tailItem.Caption = "Tail Log File";
+            tailItem.Description = "Track changes in the log file.  Ctrl+F6 toggles tailing all files.  Auto-scroll by selecting the last row or pressing the 'End' key.";
+            tailItem.Enabled = false;
+            tailItem.Hint = "Track changes in the log file.  Ctrl+F6 toggles tailing all files.  Auto-scroll by selecting the last row or pressing the 'End' key.";
+            tailItem.Id = 64;
+            tailItem.ImageOptions.ImageIndex = 31;
+            tailItem.ImageOptions.LargeImageIndex = 9;
+            tailItem.ItemShortcut = new BarShortcut(Keys.F6);
+            tailItem.Name = "btnTailChanges";
+            tailItem.RibbonStyle = RibbonItemStyles.Large;
+            tailItem.CheckedChanged += btnTailChanges_CheckedChanged;
             // 
             // showTimestampsItem
             // 
@@ -548,15 +548,15 @@ namespace Veltevik.LogViewer.Viewer
             closeFileItem.RibbonStyle = RibbonItemStyles.Large;
             closeFileItem.ItemClick += btnFilterBySearch_ItemClick;
             // 
-            // zoomEditItem
+            // loadingEditItem
             // 
-            zoomEditItem.Alignment = BarItemLinkAlignment.Right;
-            zoomEditItem.Caption = "Loading {0}:";
-            zoomEditItem.Edit = progressBarRepository;
-            zoomEditItem.EditWidth = 500;
-            zoomEditItem.Id = 76;
-            zoomEditItem.Name = "barProgress";
-            zoomEditItem.Visibility = BarItemVisibility.Never;
+            loadingEditItem.Alignment = BarItemLinkAlignment.Right;
+            loadingEditItem.Caption = "Loading {0}:";
+            loadingEditItem.Edit = progressBarRepository;
+            loadingEditItem.EditWidth = 500;
+            loadingEditItem.Id = 76;
+            loadingEditItem.Name = "barProgress";
+            loadingEditItem.Visibility = BarItemVisibility.Never;
             // 
             // progressBarRepository
             // 
@@ -612,67 +612,67 @@ namespace Veltevik.LogViewer.Viewer
             skinLinks.Name = "btnSkins";
             skinLinks.RibbonStyle = RibbonItemStyles.SmallWithoutText;
             // 
-            // themeLinks
+            // customFiltersMenu
             // 
-            themeLinks.Caption = "My Filters";
-            themeLinks.Description = "Run a preconfigured custom filter.";
-            themeLinks.Hint = "Run a preconfigured custom filter.";
-            themeLinks.Id = 80;
-            themeLinks.ImageOptions.ImageIndex = 25;
-            themeLinks.ImageOptions.LargeImageIndex = 10;
-            themeLinks.Name = "btnCustomFilter";
-            themeLinks.RibbonStyle = RibbonItemStyles.Large;
-            themeLinks.Visibility = BarItemVisibility.Never;
+            customFiltersMenu.Caption = "My Filters";
+            customFiltersMenu.Description = "Run a preconfigured custom filter.";
+            customFiltersMenu.Hint = "Run a preconfigured custom filter.";
+            customFiltersMenu.Id = 80;
+            customFiltersMenu.ImageOptions.ImageIndex = 25;
+            customFiltersMenu.ImageOptions.LargeImageIndex = 10;
+            customFiltersMenu.Name = "btnCustomFilter";
+            customFiltersMenu.RibbonStyle = RibbonItemStyles.Large;
+            customFiltersMenu.Visibility = BarItemVisibility.Never;
             // 
-            // themeMenu
+            // customAnalyzersMenu
             // 
-            themeMenu.Caption = "My Analyzers";
-            themeMenu.Description = "Run a preconfigured custom analysis on the current view.";
-            themeMenu.Hint = "Run a preconfigured custom analysis on the current view.";
-            themeMenu.Id = 1;
-            themeMenu.Name = "btnCustomAnalyzer";
-            themeMenu.RibbonStyle = RibbonItemStyles.Large;
-            themeMenu.Visibility = BarItemVisibility.Never;
+            customAnalyzersMenu.Caption = "My Analyzers";
+            customAnalyzersMenu.Description = "Run a preconfigured custom analysis on the current view.";
+            customAnalyzersMenu.Hint = "Run a preconfigured custom analysis on the current view.";
+            customAnalyzersMenu.Id = 1;
+            customAnalyzersMenu.Name = "btnCustomAnalyzer";
+            customAnalyzersMenu.RibbonStyle = RibbonItemStyles.Large;
+            customAnalyzersMenu.Visibility = BarItemVisibility.Never;
             // 
-            // compactModeItem
+            // autoFilterItem
             // 
-            compactModeItem.Caption = "Auto Filter";
-            compactModeItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            compactModeItem.Description = "Search for text in a particular column.";
-            compactModeItem.Hint = "Search for text in a particular column.";
-            compactModeItem.Id = 87;
-            compactModeItem.ImageOptions.ImageIndex = 33;
-            compactModeItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.Shift | Keys.F);
-            compactModeItem.Name = "btnFindColumn";
-            compactModeItem.RibbonStyle = RibbonItemStyles.SmallWithText;
-            compactModeItem.CheckedChanged += btnFindColumn_CheckedChanged;
+            autoFilterItem.Caption = "Auto Filter";
+            autoFilterItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            autoFilterItem.Description = "Search for text in a particular column.";
+            autoFilterItem.Hint = "Search for text in a particular column.";
+            autoFilterItem.Id = 87;
+            autoFilterItem.ImageOptions.ImageIndex = 33;
+            autoFilterItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.Shift | Keys.F);
+            autoFilterItem.Name = "btnFindColumn";
+            autoFilterItem.RibbonStyle = RibbonItemStyles.SmallWithText;
+            autoFilterItem.CheckedChanged += btnFindColumn_CheckedChanged;
             // 
-            // filterLinks
+            // commandsMenu
             // 
-            filterLinks.Caption = "Commands";
-            filterLinks.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            filterLinks.Description = "Execute a preconfigured shell command.";
-            filterLinks.Hint = "Execute a preconfigured shell command.";
-            filterLinks.Id = 91;
-            filterLinks.ImageOptions.ImageIndex = 30;
-            filterLinks.ImageOptions.LargeImageIndex = 44;
-            filterLinks.Name = "btnCommands";
-            filterLinks.RibbonStyle = RibbonItemStyles.Large;
-            filterLinks.Visibility = BarItemVisibility.Never;
+            commandsMenu.Caption = "Commands";
+            commandsMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            commandsMenu.Description = "Execute a preconfigured shell command.";
+            commandsMenu.Hint = "Execute a preconfigured shell command.";
+            commandsMenu.Id = 91;
+            commandsMenu.ImageOptions.ImageIndex = 30;
+            commandsMenu.ImageOptions.LargeImageIndex = 44;
+            commandsMenu.Name = "btnCommands";
+            commandsMenu.RibbonStyle = RibbonItemStyles.Large;
+            commandsMenu.Visibility = BarItemVisibility.Never;
             // 
-            // filterMenu
+            // reportsMenu
             // 
-            filterMenu.Caption = "My Reports";
-            filterMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            filterMenu.Description = "Export the current log file to CSV and execute a preconfigured shell command.";
-            filterMenu.Enabled = false;
-            filterMenu.Hint = "Export the current log file to CSV and execute a preconfigured shell command.";
-            filterMenu.Id = 91;
-            filterMenu.ImageOptions.ImageIndex = 30;
-            filterMenu.ImageOptions.LargeImageIndex = 4;
-            filterMenu.Name = "btnReportShell";
-            filterMenu.RibbonStyle = RibbonItemStyles.Large;
-            filterMenu.Visibility = BarItemVisibility.Never;
+            reportsMenu.Caption = "My Reports";
+            reportsMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            reportsMenu.Description = "Export the current log file to CSV and execute a preconfigured shell command.";
+            reportsMenu.Enabled = false;
+            reportsMenu.Hint = "Export the current log file to CSV and execute a preconfigured shell command.";
+            reportsMenu.Id = 91;
+            reportsMenu.ImageOptions.ImageIndex = 30;
+            reportsMenu.ImageOptions.LargeImageIndex = 4;
+            reportsMenu.Name = "btnReportShell";
+            reportsMenu.RibbonStyle = RibbonItemStyles.Large;
+            reportsMenu.Visibility = BarItemVisibility.Never;
             // 
             // clearFilterItem
             // 
@@ -748,18 +748,18 @@ namespace Veltevik.LogViewer.Viewer
             checkUpdatesItem.RibbonStyle = RibbonItemStyles.SmallWithoutText;
             checkUpdatesItem.ItemClick += btnRemoveTemplate_ItemClick;
             // 
-            // languageMenu
+            // templatesMenu
             // 
-            languageMenu.Caption = "Templates";
-            languageMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            languageMenu.Description = "Select a template to apply to the current view.";
-            languageMenu.Enabled = false;
-            languageMenu.Hint = "Select a template to apply to the current view.";
-            languageMenu.Id = 4;
-            languageMenu.ImageOptions.ImageIndex = 41;
-            languageMenu.ImageOptions.LargeImageIndex = 38;
-            languageMenu.Name = "btnTemplates";
-            languageMenu.RibbonStyle = RibbonItemStyles.Large;
+            templatesMenu.Caption = "Templates";
+            templatesMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            templatesMenu.Description = "Select a template to apply to the current view.";
+            templatesMenu.Enabled = false;
+            templatesMenu.Hint = "Select a template to apply to the current view.";
+            templatesMenu.Id = 4;
+            templatesMenu.ImageOptions.ImageIndex = 41;
+            templatesMenu.ImageOptions.LargeImageIndex = 38;
+            templatesMenu.Name = "btnTemplates";
+            templatesMenu.RibbonStyle = RibbonItemStyles.Large;
             // 
             // preferencesItem
             // 
@@ -887,24 +887,24 @@ namespace Veltevik.LogViewer.Viewer
             removeHighlightItem.Name = "btnCopyCell";
             removeHighlightItem.ItemClick += btnCopyCell_ItemClick;
             // 
-            // exportMenu
+            // instantFilterMenu
             // 
-            exportMenu.Caption = "Instant Filter On...";
-            exportMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            exportMenu.Description = "Lets you select the node you want to create the filter on.";
-            exportMenu.Hint = "Lets you select the node you want to create the filter on.";
-            exportMenu.Id = 8;
-            exportMenu.ImageOptions.ImageIndex = 48;
-            exportMenu.Name = "btnInstantFilterOn";
+            instantFilterMenu.Caption = "Instant Filter On...";
+            instantFilterMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            instantFilterMenu.Description = "Lets you select the node you want to create the filter on.";
+            instantFilterMenu.Hint = "Lets you select the node you want to create the filter on.";
+            instantFilterMenu.Id = 8;
+            instantFilterMenu.ImageOptions.ImageIndex = 48;
+            instantFilterMenu.Name = "btnInstantFilterOn";
             // 
-            // recentFilesMenu
+            // filterOnMenu
             // 
-            recentFilesMenu.Caption = "Filter On...";
-            recentFilesMenu.Description = "Create a filter showing log messages from a particular thread.";
-            recentFilesMenu.Hint = "Create a filter showing log messages from a particular thread.";
-            recentFilesMenu.Id = 72;
-            recentFilesMenu.ImageOptions.ImageIndex = 15;
-            recentFilesMenu.Name = "btnFilterByOn";
+            filterOnMenu.Caption = "Filter On...";
+            filterOnMenu.Description = "Create a filter showing log messages from a particular thread.";
+            filterOnMenu.Hint = "Create a filter showing log messages from a particular thread.";
+            filterOnMenu.Id = 72;
+            filterOnMenu.ImageOptions.ImageIndex = 15;
+            filterOnMenu.Name = "btnFilterByOn";
             // 
             // exportTextItem
             // 
@@ -1082,17 +1082,17 @@ namespace Veltevik.LogViewer.Viewer
             refreshItem.SuperTip = superToolTip2;
             refreshItem.ItemClick += btnAddWorkspace_ItemClick;
             // 
-            // sortMenu
+            // workspacesMenu
             // 
-            sortMenu.Caption = "Open Workspace";
-            sortMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            sortMenu.Description = "Open a previously saved workspace.  Workspaces are a collection of files, directory monitors, and filters.";
-            sortMenu.Enabled = false;
-            sortMenu.Hint = "Open a previously saved workspace.  Workspaces are a collection of files, directory monitors, and filters.";
-            sortMenu.Id = 23;
-            sortMenu.ImageOptions.ImageIndex = 62;
-            sortMenu.Name = "btnWorkspaces";
-            sortMenu.RibbonStyle = RibbonItemStyles.SmallWithText;
+            workspacesMenu.Caption = "Open Workspace";
+            workspacesMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            workspacesMenu.Description = "Open a previously saved workspace.  Workspaces are a collection of files, directory monitors, and filters.";
+            workspacesMenu.Enabled = false;
+            workspacesMenu.Hint = "Open a previously saved workspace.  Workspaces are a collection of files, directory monitors, and filters.";
+            workspacesMenu.Id = 23;
+            workspacesMenu.ImageOptions.ImageIndex = 62;
+            workspacesMenu.Name = "btnWorkspaces";
+            workspacesMenu.RibbonStyle = RibbonItemStyles.SmallWithText;
             // 
             // sortAscendingItem
             // 
@@ -1120,14 +1120,14 @@ namespace Veltevik.LogViewer.Viewer
             sortDescendingItem.RibbonStyle = RibbonItemStyles.Large;
             sortDescendingItem.ItemClick += btnTimeOffset_ItemClick;
             // 
-            // columnsSubMenu
+            // reloadWithEncodingMenu
             // 
-            columnsSubMenu.Caption = "Reload with Encoding";
-            columnsSubMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            columnsSubMenu.Description = "Reload the selected  log file using a different file encoding.";
-            columnsSubMenu.Hint = "Reload the selected  log file using a different file encoding.";
-            columnsSubMenu.Id = 32;
-            columnsSubMenu.Name = "btnReloadWith";
+            reloadWithEncodingMenu.Caption = "Reload with Encoding";
+            reloadWithEncodingMenu.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            reloadWithEncodingMenu.Description = "Reload the selected  log file using a different file encoding.";
+            reloadWithEncodingMenu.Hint = "Reload the selected  log file using a different file encoding.";
+            reloadWithEncodingMenu.Id = 32;
+            reloadWithEncodingMenu.Name = "btnReloadWith";
             // 
             // showColumnsItem
             // 
@@ -1331,18 +1331,18 @@ namespace Veltevik.LogViewer.Viewer
             removeNoteItem.ShortcutKeyDisplayString = "Ctrl+Double-Click";
             removeNoteItem.ItemClick += btnBookmarkFindInSource_ItemClick;
             // 
-            // wordWrapItem
+            // showReportsItem
             // 
-            wordWrapItem.Caption = "Reports";
-            wordWrapItem.Description = "Generates reports based on the log entry data in the current filter.";
-            wordWrapItem.Hint = "Generates reports based on the log entry data in the current filter.";
-            wordWrapItem.Id = 49;
-            wordWrapItem.ImageOptions.ImageIndex = 74;
-            wordWrapItem.ImageOptions.LargeImageIndex = 30;
-            wordWrapItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.G);
-            wordWrapItem.Name = "btnGraph";
-            wordWrapItem.RibbonStyle = RibbonItemStyles.Large;
-            wordWrapItem.CheckedChanged += btnGraph_CheckedChanged;
+            showReportsItem.Caption = "Reports";
+            showReportsItem.Description = "Generates reports based on the log entry data in the current filter.";
+            showReportsItem.Hint = "Generates reports based on the log entry data in the current filter.";
+            showReportsItem.Id = 49;
+            showReportsItem.ImageOptions.ImageIndex = 74;
+            showReportsItem.ImageOptions.LargeImageIndex = 30;
+            showReportsItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.G);
+            showReportsItem.Name = "btnGraph";
+            showReportsItem.RibbonStyle = RibbonItemStyles.Large;
+            showReportsItem.CheckedChanged += btnGraph_CheckedChanged;
             // 
             // fontIncreaseItem
             // 
@@ -1379,19 +1379,19 @@ namespace Veltevik.LogViewer.Viewer
             // 
             marqueeProgressRepository.Name = "repositoryItemMarqueeProgressBar1";
             // 
-            // liveTailItem
+            // sessionItem
             // 
-            liveTailItem.Caption = "Start Session";
-            liveTailItem.Description = "Start filtering new log entries.";
-            liveTailItem.Enabled = false;
-            liveTailItem.Hint = "Start filtering new log entries.";
-            liveTailItem.Id = 57;
-            liveTailItem.ImageOptions.ImageIndex = 90;
-            liveTailItem.ImageOptions.LargeImageIndex = 21;
-            liveTailItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.S);
-            liveTailItem.Name = "btnSession";
-            liveTailItem.RibbonStyle = RibbonItemStyles.Large;
-            liveTailItem.CheckedChanged += btnSession_CheckedChanged;
+            sessionItem.Caption = "Start Session";
+            sessionItem.Description = "Start filtering new log entries.";
+            sessionItem.Enabled = false;
+            sessionItem.Hint = "Start filtering new log entries.";
+            sessionItem.Id = 57;
+            sessionItem.ImageOptions.ImageIndex = 90;
+            sessionItem.ImageOptions.LargeImageIndex = 21;
+            sessionItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.S);
+            sessionItem.Name = "btnSession";
+            sessionItem.RibbonStyle = RibbonItemStyles.Large;
+            sessionItem.CheckedChanged += btnSession_CheckedChanged;
             // 
             // newWorkspaceItem
             // 
@@ -1419,40 +1419,40 @@ namespace Veltevik.LogViewer.Viewer
             saveWorkspaceItem.RibbonStyle = RibbonItemStyles.SmallWithoutText;
             saveWorkspaceItem.ItemClick += btnNextBookmark_ItemClick;
             // 
-            // recentWorkspacesMenu
+            // gridViewMenu
             // 
-            recentWorkspacesMenu.Caption = "Grid View";
-            recentWorkspacesMenu.Description = "Change the grid view to display more or less of the log message.";
-            recentWorkspacesMenu.Hint = "Change the grid view to display more or less of the log message.";
-            recentWorkspacesMenu.Id = 67;
-            recentWorkspacesMenu.ImageOptions.ImageIndex = 114;
-            recentWorkspacesMenu.ImageOptions.LargeImageIndex = 28;
-            recentWorkspacesMenu.Name = "btnGridView";
-            recentWorkspacesMenu.RibbonStyle = RibbonItemStyles.Large;
+            gridViewMenu.Caption = "Grid View";
+            gridViewMenu.Description = "Change the grid view to display more or less of the log message.";
+            gridViewMenu.Hint = "Change the grid view to display more or less of the log message.";
+            gridViewMenu.Id = 67;
+            gridViewMenu.ImageOptions.ImageIndex = 114;
+            gridViewMenu.ImageOptions.LargeImageIndex = 28;
+            gridViewMenu.Name = "btnGridView";
+            gridViewMenu.RibbonStyle = RibbonItemStyles.Large;
             // 
-            // recentFoldersMenu
+            // messageSizeMenu
             // 
-            recentFoldersMenu.Caption = "Message Size";
-            recentFoldersMenu.Description = "Change the maximum display size for a log message in the grid.";
-            recentFoldersMenu.Hint = "Change the maximum display size for a log message in the grid.";
-            recentFoldersMenu.Id = 68;
-            recentFoldersMenu.ImageOptions.ImageIndex = 112;
-            recentFoldersMenu.ImageOptions.LargeImageIndex = 26;
-            recentFoldersMenu.Name = "btnGridMessageSize";
-            recentFoldersMenu.RibbonStyle = RibbonItemStyles.Large;
+            messageSizeMenu.Caption = "Message Size";
+            messageSizeMenu.Description = "Change the maximum display size for a log message in the grid.";
+            messageSizeMenu.Hint = "Change the maximum display size for a log message in the grid.";
+            messageSizeMenu.Id = 68;
+            messageSizeMenu.ImageOptions.ImageIndex = 112;
+            messageSizeMenu.ImageOptions.LargeImageIndex = 26;
+            messageSizeMenu.Name = "btnGridMessageSize";
+            messageSizeMenu.RibbonStyle = RibbonItemStyles.Large;
             // 
-            // closeWorkspaceItem
+            // findPreviousItem
             // 
-            closeWorkspaceItem.Caption = "Find Previous";
-            closeWorkspaceItem.Description = "Find the previous highlight.  Hold down the shift key to find the previous selected highlight (Ctrl+Shift+,).";
-            closeWorkspaceItem.Enabled = false;
-            closeWorkspaceItem.Hint = "Find the previous highlight.  Hold down the shift key to find the previous selected highlight (Ctrl+Shift+,).";
-            closeWorkspaceItem.Id = 70;
-            closeWorkspaceItem.ImageOptions.ImageIndex = 94;
-            closeWorkspaceItem.Name = "btnPreviousHighlight";
-            closeWorkspaceItem.RibbonStyle = RibbonItemStyles.SmallWithText;
-            closeWorkspaceItem.ShortcutKeyDisplayString = "Ctrl+,";
-            closeWorkspaceItem.ItemClick += btnPreviousHighlight_ItemClick;
+            findPreviousItem.Caption = "Find Previous";
+            findPreviousItem.Description = "Find the previous highlight.  Hold down the shift key to find the previous selected highlight (Ctrl+Shift+,).";
+            findPreviousItem.Enabled = false;
+            findPreviousItem.Hint = "Find the previous highlight.  Hold down the shift key to find the previous selected highlight (Ctrl+Shift+,).";
+            findPreviousItem.Id = 70;
+            findPreviousItem.ImageOptions.ImageIndex = 94;
+            findPreviousItem.Name = "btnPreviousHighlight";
+            findPreviousItem.RibbonStyle = RibbonItemStyles.SmallWithText;
+            findPreviousItem.ShortcutKeyDisplayString = "Ctrl+,";
+            findPreviousItem.ItemClick += btnPreviousHighlight_ItemClick;
             // 
             // renameWorkspaceItem
             // 
@@ -1478,16 +1478,16 @@ namespace Veltevik.LogViewer.Viewer
             deleteWorkspaceItem.RibbonStyle = RibbonItemStyles.SmallWithText;
             deleteWorkspaceItem.ItemClick += btnCloseFilters_ItemClick;
             // 
-            // pluginsMenu
+            // gridColumnsMenu
             // 
-            pluginsMenu.Caption = "Grid Columns";
-            pluginsMenu.Description = "Set the visible grid columns.";
-            pluginsMenu.Hint = "Set the visible grid columns.";
-            pluginsMenu.Id = 78;
-            pluginsMenu.ImageOptions.ImageIndex = 113;
-            pluginsMenu.ImageOptions.LargeImageIndex = 27;
-            pluginsMenu.Name = "btnColumns";
-            pluginsMenu.RibbonStyle = RibbonItemStyles.Large;
+            gridColumnsMenu.Caption = "Grid Columns";
+            gridColumnsMenu.Description = "Set the visible grid columns.";
+            gridColumnsMenu.Hint = "Set the visible grid columns.";
+            gridColumnsMenu.Id = 78;
+            gridColumnsMenu.ImageOptions.ImageIndex = 113;
+            gridColumnsMenu.ImageOptions.LargeImageIndex = 27;
+            gridColumnsMenu.Name = "btnColumns";
+            gridColumnsMenu.RibbonStyle = RibbonItemStyles.Large;
             // 
             // showPluginsItem
             // 
@@ -1547,18 +1547,18 @@ namespace Veltevik.LogViewer.Viewer
             fitHeightItem.RibbonStyle = RibbonItemStyles.Large;
             fitHeightItem.ItemClick += btnCompareBookmark_ItemClick;
             // 
-            // showDockPanelsItem
+            // showBookmarkDetailItem
             // 
-            showDockPanelsItem.Caption = "Show Bookmark Detail";
-            showDockPanelsItem.Description = "Toggles the bookmark detail view.";
-            showDockPanelsItem.Hint = "Toggles the bookmark detail view.";
-            showDockPanelsItem.Id = 86;
-            showDockPanelsItem.ImageOptions.ImageIndex = 98;
-            showDockPanelsItem.ImageOptions.LargeImageIndex = 35;
-            showDockPanelsItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.Alt | Keys.B);
-            showDockPanelsItem.Name = "btnShowHideBookmarks";
-            showDockPanelsItem.RibbonStyle = RibbonItemStyles.Large;
-            showDockPanelsItem.CheckedChanged += btnShowHideBookmarks_CheckedChanged;
+            showBookmarkDetailItem.Caption = "Show Bookmark Detail";
+            showBookmarkDetailItem.Description = "Toggles the bookmark detail view.";
+            showBookmarkDetailItem.Hint = "Toggles the bookmark detail view.";
+            showBookmarkDetailItem.Id = 86;
+            showBookmarkDetailItem.ImageOptions.ImageIndex = 98;
+            showBookmarkDetailItem.ImageOptions.LargeImageIndex = 35;
+            showBookmarkDetailItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.Alt | Keys.B);
+            showBookmarkDetailItem.Name = "btnShowHideBookmarks";
+            showBookmarkDetailItem.RibbonStyle = RibbonItemStyles.Large;
+            showBookmarkDetailItem.CheckedChanged += btnShowHideBookmarks_CheckedChanged;
             // 
             // closeAllFilesItem
             // 
@@ -1638,76 +1638,76 @@ namespace Veltevik.LogViewer.Viewer
             tabCloseItem.ShortcutKeyDisplayString = "End";
             tabCloseItem.ItemClick += btnAutoScroll_ItemClick;
             // 
-            // showStatusBarItem
+            // showSearchResultsItem
             // 
-            showStatusBarItem.Caption = "Show Search Results";
-            showStatusBarItem.Description = "Toggles the search results view.";
-            showStatusBarItem.Hint = "Toggles the search results view.";
-            showStatusBarItem.Id = 96;
-            showStatusBarItem.ImageOptions.ImageIndex = 104;
-            showStatusBarItem.ImageOptions.LargeImageIndex = 41;
-            showStatusBarItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.Alt | Keys.S);
-            showStatusBarItem.Name = "btnShowHideSearchResults";
-            showStatusBarItem.RibbonStyle = RibbonItemStyles.Large;
-            showStatusBarItem.CheckedChanged += btnShowHideSearchResults_CheckedChanged;
+            showSearchResultsItem.Caption = "Show Search Results";
+            showSearchResultsItem.Description = "Toggles the search results view.";
+            showSearchResultsItem.Hint = "Toggles the search results view.";
+            showSearchResultsItem.Id = 96;
+            showSearchResultsItem.ImageOptions.ImageIndex = 104;
+            showSearchResultsItem.ImageOptions.LargeImageIndex = 41;
+            showSearchResultsItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.Alt | Keys.S);
+            showSearchResultsItem.Name = "btnShowHideSearchResults";
+            showSearchResultsItem.RibbonStyle = RibbonItemStyles.Large;
+            showSearchResultsItem.CheckedChanged += btnShowHideSearchResults_CheckedChanged;
             // 
-            // timestampCheckItem
+            // xmlCheckItem
             // 
-            timestampCheckItem.Caption = "XML";
-            timestampCheckItem.Description = "Pretty print the log entry as XML.";
-            timestampCheckItem.Hint = "Pretty print the log entry as XML.";
-            timestampCheckItem.Id = 97;
-            timestampCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.X);
-            timestampCheckItem.Name = "btnPrettyXml";
-            timestampCheckItem.CheckedChanged += btnPrettyXml_CheckedChanged;
+            xmlCheckItem.Caption = "XML";
+            xmlCheckItem.Description = "Pretty print the log entry as XML.";
+            xmlCheckItem.Hint = "Pretty print the log entry as XML.";
+            xmlCheckItem.Id = 97;
+            xmlCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.X);
+            xmlCheckItem.Name = "btnPrettyXml";
+            xmlCheckItem.CheckedChanged += btnPrettyXml_CheckedChanged;
             // 
-            // levelCheckItem
+            // jsonCheckItem
             // 
-            levelCheckItem.Caption = "JSON";
-            levelCheckItem.Description = "Pretty print the log entry as JSON.";
-            levelCheckItem.Hint = "Pretty print the log entry as JSON.";
-            levelCheckItem.Id = 98;
-            levelCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.J);
-            levelCheckItem.Name = "btnPrettyJson";
-            levelCheckItem.CheckedChanged += btnPrettyJson_CheckedChanged;
+            jsonCheckItem.Caption = "JSON";
+            jsonCheckItem.Description = "Pretty print the log entry as JSON.";
+            jsonCheckItem.Hint = "Pretty print the log entry as JSON.";
+            jsonCheckItem.Id = 98;
+            jsonCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.J);
+            jsonCheckItem.Name = "btnPrettyJson";
+            jsonCheckItem.CheckedChanged += btnPrettyJson_CheckedChanged;
             // 
-            // threadCheckItem
+            // unformattedCheckItem
             // 
-            threadCheckItem.Caption = "Unformatted";
-            threadCheckItem.Description = "Remove all pretty printing.";
-            threadCheckItem.Hint = "Remove all pretty printing.";
-            threadCheckItem.Id = 99;
-            threadCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.U);
-            threadCheckItem.Name = "btnPrettyUnformatted";
-            threadCheckItem.CheckedChanged += btnPrettyUnformatted_CheckedChanged;
+            unformattedCheckItem.Caption = "Unformatted";
+            unformattedCheckItem.Description = "Remove all pretty printing.";
+            unformattedCheckItem.Hint = "Remove all pretty printing.";
+            unformattedCheckItem.Id = 99;
+            unformattedCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.U);
+            unformattedCheckItem.Name = "btnPrettyUnformatted";
+            unformattedCheckItem.CheckedChanged += btnPrettyUnformatted_CheckedChanged;
             // 
-            // columnVisibilityMenu
+            // prettyPrintMenu
             // 
-            columnVisibilityMenu.Caption = "Pretty Print";
-            columnVisibilityMenu.Description = "Pretty print the displayed log entry.";
-            columnVisibilityMenu.Hint = "Pretty print the displayed log entry.";
-            columnVisibilityMenu.Id = 101;
-            columnVisibilityMenu.ImageOptions.ImageIndex = 106;
-            columnVisibilityMenu.Name = "btnPrettyPrint";
+            prettyPrintMenu.Caption = "Pretty Print";
+            prettyPrintMenu.Description = "Pretty print the displayed log entry.";
+            prettyPrintMenu.Hint = "Pretty print the displayed log entry.";
+            prettyPrintMenu.Id = 101;
+            prettyPrintMenu.ImageOptions.ImageIndex = 106;
+            prettyPrintMenu.Name = "btnPrettyPrint";
             // 
-            // sourceCheckItem
+            // numbersCheckItem
             // 
-            sourceCheckItem.BindableChecked = true;
-            sourceCheckItem.Caption = "Numbers && Symbols";
-            sourceCheckItem.Checked = true;
-            sourceCheckItem.Description = "Syntax highlight the symbols and numbers in the log entry.";
-            sourceCheckItem.Hint = "Syntax highlight the symbols and numbers in the log entry.";
-            sourceCheckItem.Id = 102;
-            sourceCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.N);
-            sourceCheckItem.Name = "btnPrettyNumbers";
-            sourceCheckItem.CheckedChanged += btnPrettyNumbers_CheckedChanged;
+            numbersCheckItem.BindableChecked = true;
+            numbersCheckItem.Caption = "Numbers && Symbols";
+            numbersCheckItem.Checked = true;
+            numbersCheckItem.Description = "Syntax highlight the symbols and numbers in the log entry.";
+            numbersCheckItem.Hint = "Syntax highlight the symbols and numbers in the log entry.";
+            numbersCheckItem.Id = 102;
+            numbersCheckItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.P, Keys.Control | Keys.N);
+            numbersCheckItem.Name = "btnPrettyNumbers";
+            numbersCheckItem.CheckedChanged += btnPrettyNumbers_CheckedChanged;
             // 
-            // layoutMenu
+            // openPartMenu
             // 
-            layoutMenu.Caption = "Open Part";
-            layoutMenu.Id = 2;
-            layoutMenu.Name = "btnOpenPart";
-            layoutMenu.Visibility = BarItemVisibility.Never;
+            openPartMenu.Caption = "Open Part";
+            openPartMenu.Id = 2;
+            openPartMenu.Name = "btnOpenPart";
+            openPartMenu.Visibility = BarItemVisibility.Never;
             // 
             // resetLayoutItem
             // 
@@ -1723,15 +1723,15 @@ namespace Veltevik.LogViewer.Viewer
             resetLayoutItem.RibbonStyle = RibbonItemStyles.Large;
             resetLayoutItem.ItemClick += btnMergeFilters_ItemClick;
             // 
-            // languageItem
+            // excludeThisItem
             // 
-            languageItem.Caption = "Exclude This";
-            languageItem.Description = "Creates a new text filter that excludes the selected text.";
-            languageItem.Hint = "Creates a new text filter that excludes the selected text.";
-            languageItem.Id = 4;
-            languageItem.ImageOptions.ImageIndex = 109;
-            languageItem.Name = "btnExcludeThis";
-            languageItem.ItemClick += btnExcludeThis_ItemClick;
+            excludeThisItem.Caption = "Exclude This";
+            excludeThisItem.Description = "Creates a new text filter that excludes the selected text.";
+            excludeThisItem.Hint = "Creates a new text filter that excludes the selected text.";
+            excludeThisItem.Id = 4;
+            excludeThisItem.ImageOptions.ImageIndex = 109;
+            excludeThisItem.Name = "btnExcludeThis";
+            excludeThisItem.ItemClick += btnExcludeThis_ItemClick;
             // 
             // themeItem
             // 
@@ -1743,12 +1743,12 @@ namespace Veltevik.LogViewer.Viewer
             themeItem.ShortcutKeyDisplayString = "Double-Click";
             themeItem.ItemClick += btnMergeFiles_ItemClick;
             // 
-            // dockSubMenu
+            // setCategoryMenu
             // 
-            dockSubMenu.Caption = "Set Category";
-            dockSubMenu.Id = 7;
-            dockSubMenu.Name = "btnSetCategory";
-            dockSubMenu.Popup += btnSetCategory_Popup;
+            setCategoryMenu.Caption = "Set Category";
+            setCategoryMenu.Id = 7;
+            setCategoryMenu.Name = "btnSetCategory";
+            setCategoryMenu.Popup += btnSetCategory_Popup;
             // 
             // hideDockItem
             // 
@@ -1801,18 +1801,18 @@ namespace Veltevik.LogViewer.Viewer
             gotoBottomItem.SuperTip = superToolTip3;
             gotoBottomItem.ItemClick += btnSaveWorkspace_ItemClick;
             // 
-            // nextBookmarkItem
+            // closeWorkspaceItem
             // 
-            nextBookmarkItem.Caption = "Close Workspace";
-            nextBookmarkItem.Description = "Close all log files, filters and monitors.";
-            nextBookmarkItem.Enabled = false;
-            nextBookmarkItem.Hint = "Close all log files, filters and monitors.";
-            nextBookmarkItem.Id = 13;
-            nextBookmarkItem.ImageOptions.ImageIndex = 61;
-            nextBookmarkItem.Name = "btnCloseWorkspace";
-            nextBookmarkItem.RibbonStyle = RibbonItemStyles.SmallWithText;
-            nextBookmarkItem.ShortcutKeyDisplayString = "Ctrl+Delete";
-            nextBookmarkItem.ItemClick += btnCloseAll_ItemClick;
+            closeWorkspaceItem.Caption = "Close Workspace";
+            closeWorkspaceItem.Description = "Close all log files, filters and monitors.";
+            closeWorkspaceItem.Enabled = false;
+            closeWorkspaceItem.Hint = "Close all log files, filters and monitors.";
+            closeWorkspaceItem.Id = 13;
+            closeWorkspaceItem.ImageOptions.ImageIndex = 61;
+            closeWorkspaceItem.Name = "btnCloseWorkspace";
+            closeWorkspaceItem.RibbonStyle = RibbonItemStyles.SmallWithText;
+            closeWorkspaceItem.ShortcutKeyDisplayString = "Ctrl+Delete";
+            closeWorkspaceItem.ItemClick += btnCloseAll_ItemClick;
             // 
             // previousBookmarkItem
             // 
@@ -1934,10 +1934,10 @@ namespace Veltevik.LogViewer.Viewer
             editGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             editGroup.ItemLinks.Add(openButton);
             editGroup.ItemLinks.Add(gotoBottomItem);
-            editGroup.ItemLinks.Add(sortMenu);
+            editGroup.ItemLinks.Add(workspacesMenu);
             editGroup.ItemLinks.Add(refreshItem);
-            editGroup.ItemLinks.Add(nextBookmarkItem);
-            editGroup.ItemLinks.Add(filterLinks);
+            editGroup.ItemLinks.Add(closeWorkspaceItem);
+            editGroup.ItemLinks.Add(commandsMenu);
             editGroup.Name = "workspacesRibbonPageGroup";
             editGroup.Text = "Workspace";
             // 
@@ -1992,8 +1992,8 @@ namespace Veltevik.LogViewer.Viewer
             viewGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             viewGroup.Enabled = false;
             viewGroup.ItemLinks.Add(resetLayoutItem);
-            viewGroup.ItemLinks.Add(liveTailItem);
-            viewGroup.ItemLinks.Add(themeLinks);
+            viewGroup.ItemLinks.Add(sessionItem);
+            viewGroup.ItemLinks.Add(customFiltersMenu);
             viewGroup.ItemLinks.Add(closeFileItem, true);
             viewGroup.ItemLinks.Add(newFileItem);
             viewGroup.ItemLinks.Add(openFileItem);
@@ -2008,7 +2008,7 @@ namespace Veltevik.LogViewer.Viewer
             viewGroup.ItemLinks.Add(showThreadItem);
             viewGroup.ItemLinks.Add(showMessageItem);
             viewGroup.ItemLinks.Add(sortAscendingItem);
-            viewGroup.ItemLinks.Add(languageMenu, true);
+            viewGroup.ItemLinks.Add(templatesMenu, true);
             viewGroup.ItemLinks.Add(helpLinkItem);
             viewGroup.ItemLinks.Add(checkUpdatesItem);
             viewGroup.Name = "filterPageGroup";
@@ -2019,9 +2019,9 @@ namespace Veltevik.LogViewer.Viewer
             toolsGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             toolsGroup.Enabled = false;
             toolsGroup.ItemLinks.Add(exportTextItem);
-            toolsGroup.ItemLinks.Add(compactModeItem);
+            toolsGroup.ItemLinks.Add(autoFilterItem);
             toolsGroup.ItemLinks.Add(renameWorkspaceItem);
-            toolsGroup.ItemLinks.Add(closeWorkspaceItem);
+            toolsGroup.ItemLinks.Add(findPreviousItem);
             toolsGroup.Name = "gridPageGroup";
             toolsGroup.Text = "Find";
             // 
@@ -2035,10 +2035,10 @@ namespace Veltevik.LogViewer.Viewer
             // 
             helpGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             helpGroup.Enabled = false;
-            helpGroup.ItemLinks.Add(wrapLinesItem);
+            helpGroup.ItemLinks.Add(tailItem);
             helpGroup.ItemLinks.Add(copyItem, true);
-            helpGroup.ItemLinks.Add(wordWrapItem);
-            helpGroup.ItemLinks.Add(filterMenu);
+            helpGroup.ItemLinks.Add(showReportsItem);
+            helpGroup.ItemLinks.Add(reportsMenu);
             helpGroup.ItemLinks.Add(backItem);
             helpGroup.ItemLinks.Add(previousFileItem);
             helpGroup.ItemLinks.Add(followTailItem);
@@ -2051,7 +2051,7 @@ namespace Veltevik.LogViewer.Viewer
             // 
             layoutGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             layoutGroup.Enabled = false;
-            layoutGroup.ItemLinks.Add(showDockPanelsItem);
+            layoutGroup.ItemLinks.Add(showBookmarkDetailItem);
             layoutGroup.ItemLinks.Add(showNavBarItem);
             layoutGroup.ItemLinks.Add(selectLineItem);
             layoutGroup.ItemLinks.Add(saveWorkspaceItem);
@@ -2063,17 +2063,17 @@ namespace Veltevik.LogViewer.Viewer
             // 
             panelGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             panelGroup.Enabled = false;
-            panelGroup.ItemLinks.Add(showStatusBarItem);
+            panelGroup.ItemLinks.Add(showSearchResultsItem);
             panelGroup.ItemLinks.Add(showPluginsItem);
-            panelGroup.ItemLinks.Add(pluginsMenu, true);
-            panelGroup.ItemLinks.Add(recentWorkspacesMenu);
-            panelGroup.ItemLinks.Add(recentFoldersMenu);
+            panelGroup.ItemLinks.Add(gridColumnsMenu, true);
+            panelGroup.ItemLinks.Add(gridViewMenu);
+            panelGroup.ItemLinks.Add(messageSizeMenu);
             panelGroup.Name = "viewPageView";
             panelGroup.Text = "View";
             // 
             // statusBar
             // 
-            statusBar.ItemLinks.Add(zoomEditItem);
+            statusBar.ItemLinks.Add(loadingEditItem);
             statusBar.ItemLinks.Add(statusLabelItem);
             statusBar.ItemLinks.Add(statusEditItem);
             statusBar.ItemLinks.Add(fileCountItem);
@@ -2099,7 +2099,7 @@ namespace Veltevik.LogViewer.Viewer
             // mainSplitter.Panel2
             // 
             mainSplitter.Panel2.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Flat;
-            mainSplitter.Panel2.Controls.Add(skinTonePalette);
+            mainSplitter.Panel2.Controls.Add(entryTextBox);
             mainSplitter.Panel2.Controls.Add(statusInfoLabel);
             mainSplitter.Panel2.MinSize = 50;
             mainSplitter.Panel2.Text = "Panel2";
@@ -2118,19 +2118,19 @@ namespace Veltevik.LogViewer.Viewer
             shortcutBinder.Size = new System.Drawing.Size(12, 370);
             shortcutBinder.TabIndex = 0;
             // 
-            // skinTonePalette
+            // entryTextBox
             // 
-            skinTonePalette.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            skinTonePalette.Dock = System.Windows.Forms.DockStyle.Fill;
-            skinTonePalette.Location = new System.Drawing.Point(0, 22);
-            skinTonePalette.Name = "txtLogItem";
-            skinTonePalette.ReadOnly = true;
-            skinTonePalette.Size = new System.Drawing.Size(1135, 147);
-            skinTonePalette.TabIndex = 2;
-            skinTonePalette.Text = "";
-            skinTonePalette.LinkClicked += TxtLogItem_LinkClicked;
-            skinTonePalette.SelectionChanged += TxtLogItem_SelectionChanged;
-            skinTonePalette.MouseUp += txtLogItem_MouseUp;
+            entryTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            entryTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            entryTextBox.Location = new System.Drawing.Point(0, 22);
+            entryTextBox.Name = "txtLogItem";
+            entryTextBox.ReadOnly = true;
+            entryTextBox.Size = new System.Drawing.Size(1135, 147);
+            entryTextBox.TabIndex = 2;
+            entryTextBox.Text = "";
+            entryTextBox.LinkClicked += TxtLogItem_LinkClicked;
+            entryTextBox.SelectionChanged += TxtLogItem_SelectionChanged;
+            entryTextBox.MouseUp += txtLogItem_MouseUp;
             // 
             // statusInfoLabel
             // 

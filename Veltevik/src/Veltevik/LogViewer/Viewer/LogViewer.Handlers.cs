@@ -132,7 +132,7 @@ namespace Veltevik.LogViewer.Viewer {
                     grid.FindBookmark += OnGridDoubleClick;
                     grid.CellMouseClick += (s, e) => OnGridClick(grid, e);
                     grid.Show(CurrentLogFile, currentFilter?.Items);
-                    grid.MainView.OptionsView.ShowAutoFilterRow = compactModeItem.Checked;
+                    grid.MainView.OptionsView.ShowAutoFilterRow = autoFilterItem.Checked;
                     grid.Highlights.AddRange(highlightCriteria.Values);
                     if (currentFilter == null) {
                         logGrids.Add(CurrentLogFile, grid);
@@ -539,7 +539,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Exclude This: the entries holding the text selected in the entry text box go.</summary>
         private void btnExcludeThis_ItemClick(object sender, ItemClickEventArgs e) {
-            var text = skinTonePalette.SelectedText;
+            var text = entryTextBox.SelectedText;
             if (string.IsNullOrEmpty(text)) {
                 return;
             }
@@ -552,7 +552,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Auto Filter: the grids show their filter row while it is checked.</summary>
         private void btnFindColumn_CheckedChanged(object sender, ItemClickEventArgs e) {
             foreach (var grid in logGrids.Values.Concat(filterGrids.Values)) {
-                grid.MainView.OptionsView.ShowAutoFilterRow = compactModeItem.Checked;
+                grid.MainView.OptionsView.ShowAutoFilterRow = autoFilterItem.Checked;
             }
         }
 
@@ -583,7 +583,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// A log that could not be read is closed again; its error is reported separately.</summary>
         private void OnFileLoaded(LogFile logFile, bool success) {
-            zoomEditItem.Visibility = BarItemVisibility.Never;
+            loadingEditItem.Visibility = BarItemVisibility.Never;
             if (!success) {
                 Controller.Close(logFile);
                 return;
@@ -617,8 +617,8 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void OnLoadProgress(LogFile logFile, long position, long length) {
-            zoomEditItem.Visibility = logFile.Loading ? BarItemVisibility.Always : BarItemVisibility.Never;
-            zoomEditItem.EditValue = length == 0 ? 100 : (int)Math.Min(100, position * 100 / length);
+            loadingEditItem.Visibility = logFile.Loading ? BarItemVisibility.Always : BarItemVisibility.Never;
+            loadingEditItem.EditValue = length == 0 ? 100 : (int)Math.Min(100, position * 100 / length);
         }
 
         /// <summary>
@@ -742,7 +742,7 @@ namespace Veltevik.LogViewer.Viewer {
             workspaceEvents.OnWorkspaceUserActionChange(hasLog);
             saveButton.Enabled = hasLog;
             aboutItem.Enabled = hasLog;
-            nextBookmarkItem.Enabled = hasLog;
+            closeWorkspaceItem.Enabled = hasLog;
             workspaceGroup.Enabled = hasLog;
             viewGroup.Enabled = hasLog;
             toolsGroup.Enabled = hasLog;
@@ -755,23 +755,23 @@ namespace Veltevik.LogViewer.Viewer {
             printPreviewItem.Enabled = currentFilter != null;
             zoomInItem.Enabled = currentFilter != null || CurrentMerge != null;
             // Find Next and Find Previous highlight.
-            renameWorkspaceItem.Enabled = closeWorkspaceItem.Enabled = hasLog && highlightCriteria.Count > 0;
+            renameWorkspaceItem.Enabled = findPreviousItem.Enabled = hasLog && highlightCriteria.Count > 0;
             // Tail Log File, Set Auto-Scroll and Start Session.
-            wrapLinesItem.Enabled = tabCloseItem.Enabled = liveTailItem.Enabled = hasLog;
-            wrapLinesItem.Checked = CurrentLogFile?.Tailing == true;
+            tailItem.Enabled = tabCloseItem.Enabled = sessionItem.Enabled = hasLog;
+            tailItem.Checked = CurrentLogFile?.Tailing == true;
             ToolbarSync.Sync();
             // My Filters and My Analyzers while add-ons give them.
-            themeLinks.Visibility = AddOnLoader.AddOns.OfType<ILogFilter>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
-            themeMenu.Visibility = AddOnLoader.AddOns.OfType<ILogPostProcessor>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
-            themeLinks.Enabled = themeMenu.Enabled = CurrentItems != null;
+            customFiltersMenu.Visibility = AddOnLoader.AddOns.OfType<ILogFilter>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
+            customAnalyzersMenu.Visibility = AddOnLoader.AddOns.OfType<ILogPostProcessor>().Any() ? BarItemVisibility.Always : BarItemVisibility.Never;
+            customFiltersMenu.Enabled = customAnalyzersMenu.Enabled = CurrentItems != null;
             // Commands, and My Reports while a command exists.
-            filterLinks.Visibility = filterMenu.Visibility = BarItemVisibility.Always;
-            filterMenu.Enabled = hasLog && appSettings.Commands.Count > 0;
+            commandsMenu.Visibility = reportsMenu.Visibility = BarItemVisibility.Always;
+            reportsMenu.Enabled = hasLog && appSettings.Commands.Count > 0;
             // Notify.
             previousFileItem.Enabled = currentFilter != null;
             // Export Log Entries; Save and Add Workspace, Save Analysis and Templates; Open Workspace.
-            helpItem.Enabled = gotoBottomItem.Enabled = refreshItem.Enabled = addressItem.Enabled = languageMenu.Enabled = hasLog;
-            sortMenu.Enabled = true;
+            helpItem.Enabled = gotoBottomItem.Enabled = refreshItem.Enabled = addressItem.Enabled = templatesMenu.Enabled = hasLog;
+            workspacesMenu.Enabled = true;
             // Merge Log Files and Merge Filters.
             copyItem.Enabled = resetLayoutItem.Enabled = hasLog;
         }
@@ -809,9 +809,9 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Highlight the text selected in the entry text box.</summary>
         private void btnHighLightOn_ItemClick(object sender, ItemClickEventArgs e) {
-            if (skinTonePalette.SelectionLength > 0) {
+            if (entryTextBox.SelectionLength > 0) {
                 var definition = new FilterDefinition();
-                definition.__n1262e87640daa030bfc92beb(new PatternMatcher(skinTonePalette.SelectedText, false, false, false, null));
+                definition.__n1262e87640daa030bfc92beb(new PatternMatcher(entryTextBox.SelectedText, false, false, false, null));
                 Highlight(definition.GetFilter(), definition);
             }
         }
@@ -934,23 +934,23 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnPrettyXml_CheckedChanged(object sender, ItemClickEventArgs e) {
-            ShowSyntax(SyntaxType.Xml, timestampCheckItem);
+            ShowSyntax(SyntaxType.Xml, xmlCheckItem);
         }
 
         private void btnPrettyJson_CheckedChanged(object sender, ItemClickEventArgs e) {
-            ShowSyntax(SyntaxType.Json, levelCheckItem);
+            ShowSyntax(SyntaxType.Json, jsonCheckItem);
         }
 
         private void btnPrettyUnformatted_CheckedChanged(object sender, ItemClickEventArgs e) {
-            ShowSyntax(SyntaxType.Unformatted, threadCheckItem);
+            ShowSyntax(SyntaxType.Unformatted, unformattedCheckItem);
         }
 
         private void btnPrettyNumbers_CheckedChanged(object sender, ItemClickEventArgs e) {
-            ShowSyntax(SyntaxType.Numbers, sourceCheckItem);
+            ShowSyntax(SyntaxType.Numbers, numbersCheckItem);
         }
 
         private void btnChkWordWrap_CheckedChanged(object sender, ItemClickEventArgs e) {
-            skinTonePalette.WordWrap = showBookmarksItem.Checked;
+            entryTextBox.WordWrap = showBookmarksItem.Checked;
         }
 
         /// <summary>
@@ -968,8 +968,8 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// Grid View: one line per entry, or a preview of its message below it.</summary>
-        private void RecentWorkspacesMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(recentWorkspacesMenu, new[] { false, true }.Select(preview => Tuple.Create(preview ? "Message Preview" : "Single Line", appSettings.Options.GridPreview == preview, (Action)(() => {
+        private void GridViewMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(gridViewMenu, new[] { false, true }.Select(preview => Tuple.Create(preview ? "Message Preview" : "Single Line", appSettings.Options.GridPreview == preview, (Action)(() => {
                 appSettings.Options.GridPreview = preview;
                 AppSettings.Save();
                 Grids.ToList().ForEach(g => g.MainView.OptionsView.ShowPreview = preview);
@@ -978,8 +978,8 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// Message Size: the most characters of a message that a cell shows.</summary>
-        private void RecentFoldersMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(recentFoldersMenu, new[] { 100, 500, 1000, 3000 }.Select(size => Tuple.Create(size + " Characters", appSettings.Options.MessageSize == size, (Action)(() => {
+        private void MessageSizeMenu_GetItemData(object sender, EventArgs e) {
+            FillMenu(messageSizeMenu, new[] { 100, 500, 1000, 3000 }.Select(size => Tuple.Create(size + " Characters", appSettings.Options.MessageSize == size, (Action)(() => {
                 appSettings.Options.MessageSize = size;
                 AppSettings.Save();
                 DevExpress.Utils.Paint.MultiColorDrawStringParams.MaxTextLength = size;
@@ -989,9 +989,9 @@ namespace Veltevik.LogViewer.Viewer {
 
         /// <summary>
         /// Grid Columns: which of the current grid's columns show, in every grid.</summary>
-        private void PluginsMenu_GetItemData(object sender, EventArgs e) {
+        private void GridColumnsMenu_GetItemData(object sender, EventArgs e) {
             var columns = CurrentGrid?.MainView.Columns.ToList() ?? new List<DevExpress.XtraGrid.Columns.GridColumn>();
-            FillMenu(pluginsMenu, columns.Select(column => Tuple.Create(column.Caption, column.Visible, (Action)(() => {
+            FillMenu(gridColumnsMenu, columns.Select(column => Tuple.Create(column.Caption, column.Visible, (Action)(() => {
                 var hidden = appSettings.Options.HiddenColumns;
                 if (!hidden.Remove(column.FieldName)) {
                     hidden.Add(column.FieldName);
@@ -1008,7 +1008,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Reload with Encoding: the encodings of the settings and the common ones.</summary>
         private void ReloadWithMenu_GetItemData(object sender, EventArgs e) {
             var names = appSettings.Options.Encodings.Concat(new[] { "utf-8", "utf-16", "us-ascii", "iso-8859-1" }).Distinct(StringComparer.OrdinalIgnoreCase);
-            FillMenu(columnsSubMenu, names.Select(name => Tuple.Create(name, string.Equals(CurrentLogFile?.Encoding?.WebName, name, StringComparison.OrdinalIgnoreCase), (Action)(() => {
+            FillMenu(reloadWithEncodingMenu, names.Select(name => Tuple.Create(name, string.Equals(CurrentLogFile?.Encoding?.WebName, name, StringComparison.OrdinalIgnoreCase), (Action)(() => {
                 if (CurrentLogFile == null) {
                     return;
                 }
@@ -1046,7 +1046,7 @@ namespace Veltevik.LogViewer.Viewer {
                 }
                 Controller.Select(Controller.OpenPart(file, (long)(from * megabyte), (long)(to * megabyte), range.Trim() + " MB"));
             })));
-            FillMenu(layoutMenu, parts);
+            FillMenu(openPartMenu, parts);
         }
 
         private int clipboardLogs;
@@ -1218,7 +1218,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Open Workspace: the saved workspaces.</summary>
         private void WorkspacesMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(sortMenu, appSettings.Workspaces.GetWorkspaceNames().Select(name => Tuple.Create(name, name == lastWorkspaceName, (Action)(() => OpenWorkspace(name)))));
+            FillMenu(workspacesMenu, appSettings.Workspaces.GetWorkspaceNames().Select(name => Tuple.Create(name, name == lastWorkspaceName, (Action)(() => OpenWorkspace(name)))));
         }
 
         /// <summary>
@@ -1295,14 +1295,14 @@ namespace Veltevik.LogViewer.Viewer {
                     }
                 }
             })));
-            FillMenu(languageMenu, items);
+            FillMenu(templatesMenu, items);
         }
 
         /// <summary>
         /// My Filters: the add-ons' filters; the one chosen, given the arguments asked for, keeps
         /// below the current view the entries that it shows.</summary>
         private void CustomFiltersMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(themeLinks, AddOnLoader.AddOns.OfType<ILogFilter>().Select(addOn => Tuple.Create(addOn.Name, false, (Action)(() => {
+            FillMenu(customFiltersMenu, AddOnLoader.AddOns.OfType<ILogFilter>().Select(addOn => Tuple.Create(addOn.Name, false, (Action)(() => {
                 var arguments = Masks.InputDialog.Ask(this, addOn.Name + @": Arguments", string.Empty, false);
                 if (arguments != null) {
                     var filter = new LogFilter();
@@ -1316,7 +1316,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// My Analyzers: the add-ons' post processors; the one chosen changes each entry of the
         /// current view.</summary>
         private void CustomAnalyzersMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(themeMenu, AddOnLoader.AddOns.OfType<ILogPostProcessor>().Select(addOn => Tuple.Create(addOn.GetType().Name, false, (Action)(() => {
+            FillMenu(customAnalyzersMenu, AddOnLoader.AddOns.OfType<ILogPostProcessor>().Select(addOn => Tuple.Create(addOn.GetType().Name, false, (Action)(() => {
                 CurrentItems?.ForEach(i => addOn.Modify(i.Entry));
                 CurrentGrid?.Invalidate();
             }))));
@@ -1361,7 +1361,7 @@ namespace Veltevik.LogViewer.Viewer {
                     set(category);
                 }
             })));
-            FillMenu(dockSubMenu, items);
+            FillMenu(setCategoryMenu, items);
         }
 
         #endregion
@@ -1407,15 +1407,15 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Reports: a report of the current view's entries, shown while the button is checked.</summary>
         private void btnGraph_CheckedChanged(object sender, ItemClickEventArgs e) {
-            if (wordWrapItem.Checked && report == null) {
+            if (showReportsItem.Checked && report == null) {
                 report = new Counting.ReportForm();
                 report.FormClosed += (s, a) => {
                     report = null;
-                    wordWrapItem.Checked = false;
+                    showReportsItem.Checked = false;
                 };
                 ShowReport();
                 report.Show(this);
-            } else if (!wordWrapItem.Checked) {
+            } else if (!showReportsItem.Checked) {
                 report?.Close();
             }
         }
@@ -1554,14 +1554,14 @@ namespace Veltevik.LogViewer.Viewer {
                     SaveCommand(chosen, ShowCommand(chosen.Mode, chosen, "Edit", false));
                 }
             })));
-            FillMenu(filterLinks, items);
+            FillMenu(commandsMenu, items);
         }
 
         /// <summary>
         /// My Reports: the current view goes to a temporary CSV file, which the command chosen
         /// gets as {CsvFile}.</summary>
         private void ReportsMenu_GetItemData(object sender, EventArgs e) {
-            FillMenu(filterMenu, appSettings.Commands.Select(c => Tuple.Create(c.Name, false, (Action)(() => {
+            FillMenu(reportsMenu, appSettings.Commands.Select(c => Tuple.Create(c.Name, false, (Action)(() => {
                 var csv = Path.Combine(TempFolder, "Report " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
                 WriteCsv(CurrentItems ?? new List<LogItem>(), csv);
                 RunShellCommand(c, new List<LogItem>(), csv);
@@ -1864,7 +1864,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Highlight and Exclude This act on the text selected.</summary>
         private void TxtLogItem_SelectionChanged(object sender, EventArgs e) {
-            resetZoomItem.Enabled = languageItem.Enabled = skinTonePalette.SelectionLength > 0;
+            resetZoomItem.Enabled = excludeThisItem.Enabled = entryTextBox.SelectionLength > 0;
         }
 
         /// <summary>
@@ -1927,7 +1927,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Tail: the current log is tailed, or no longer.</summary>
         private void OnTailClick(object sender, EventArgs e) {
-            wrapLinesItem.Checked = !wrapLinesItem.Checked;
+            tailItem.Checked = !tailItem.Checked;
         }
 
         /// <summary>
@@ -1942,7 +1942,7 @@ namespace Veltevik.LogViewer.Viewer {
 
         private void btnTailChanges_CheckedChanged(object sender, ItemClickEventArgs e) {
             if (CurrentLogFile != null && !(CurrentLogFile is LogFileInMemory)) {
-                Controller.SetTailing(CurrentLogFile, wrapLinesItem.Checked);
+                Controller.SetTailing(CurrentLogFile, tailItem.Checked);
             }
         }
 
@@ -2211,11 +2211,11 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnShowHideBookmarks_CheckedChanged(object sender, ItemClickEventArgs e) {
-            dockState.Bookmarks.Visibility = showDockPanelsItem.Checked ? DockVisibility.Visible : DockVisibility.Hidden;
+            dockState.Bookmarks.Visibility = showBookmarkDetailItem.Checked ? DockVisibility.Visible : DockVisibility.Hidden;
         }
 
         private void btnShowHideSearchResults_CheckedChanged(object sender, ItemClickEventArgs e) {
-            dockState.SearchResults.Visibility = showStatusBarItem.Checked ? DockVisibility.Visible : DockVisibility.Hidden;
+            dockState.SearchResults.Visibility = showSearchResultsItem.Checked ? DockVisibility.Visible : DockVisibility.Hidden;
         }
 
         private void btnClearEntries_ItemClick(object sender, ItemClickEventArgs e) {
@@ -2235,7 +2235,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Close All (and Close Workspace, which also forgets the workspace's name): closes every
         /// log.</summary>
         private void btnCloseAll_ItemClick(object sender, ItemClickEventArgs e) {
-            if (e?.Item == nextBookmarkItem) {
+            if (e?.Item == closeWorkspaceItem) {
                 lastWorkspaceName = null;
             }
             foreach (var logFile in Controller.TreeNodes.Children.ToArray()) {
@@ -2285,7 +2285,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Copy: the text selected in the entry text box, else all of it.</summary>
         private void btnLogEntryCopy_ItemClick(object sender, ItemClickEventArgs e) {
-            SetClipboard(skinTonePalette.SelectionLength > 0 ? skinTonePalette.SelectedText : skinTonePalette.Text);
+            SetClipboard(entryTextBox.SelectionLength > 0 ? entryTextBox.SelectedText : entryTextBox.Text);
         }
         /// <summary>
         /// Open Log File: the files picked in a file dialog open in the viewer. With network shares,
@@ -2538,9 +2538,9 @@ namespace Veltevik.LogViewer.Viewer {
                 return;
             }
             if (e.Panel == dockState.Bookmarks) {
-                showDockPanelsItem.Checked = e.Visibility != DockVisibility.Hidden;
+                showBookmarkDetailItem.Checked = e.Visibility != DockVisibility.Hidden;
             } else if (e.Panel == dockState.SearchResults) {
-                showStatusBarItem.Checked = e.Visibility != DockVisibility.Hidden;
+                showSearchResultsItem.Checked = e.Visibility != DockVisibility.Hidden;
             }
         }
 
@@ -2634,10 +2634,10 @@ namespace Veltevik.LogViewer.Viewer {
         /// A right click on the entry text box shows its menu; the text selected stays selected.</summary>
         private void txtLogItem_MouseUp(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Right) {
-                var start = skinTonePalette.SelectionStart;
-                var length = skinTonePalette.SelectionLength;
+                var start = entryTextBox.SelectionStart;
+                var length = entryTextBox.SelectionLength;
                 AppSettings_HighlightsChanged();
-                skinTonePalette.Select(start, length);
+                entryTextBox.Select(start, length);
                 TxtLogItem_SelectionChanged(sender, e);
                 highlightMenu.ShowPopup(Cursor.Position);
             }

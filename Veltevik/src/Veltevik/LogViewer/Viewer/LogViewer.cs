@@ -58,7 +58,7 @@ namespace Veltevik.LogViewer.Viewer {
       private RibbonStatusBar statusBar;
       private DevExpress.XtraTreeList.TreeList treeList;
       internal DevExpress.XtraTreeList.Columns.TreeListColumn TreeColumn;
-      private BarCheckItem wrapLinesItem;
+      private BarCheckItem tailItem;
       private BarCheckItem showTimestampsItem;
       private BarCheckItem showLevelItem;
       private BarCheckItem showSourceItem;
@@ -69,9 +69,9 @@ namespace Veltevik.LogViewer.Viewer {
       internal DevExpress.XtraBars.BarButtonItem openFileItem;
       private DevExpress.XtraBars.BarButtonItem closeFileItem;
       private DevExpress.XtraBars.BarButtonItem closeAllItem;
-      private DevExpress.XtraBars.BarSubItem recentFilesMenu;
+      private DevExpress.XtraBars.BarSubItem filterOnMenu;
       private DevExpress.XtraBars.BarButtonItem exitItem;
-      private DevExpress.XtraBars.BarEditItem zoomEditItem;
+      private DevExpress.XtraBars.BarEditItem loadingEditItem;
       private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar progressBarRepository;
       private DevExpress.XtraTreeList.Columns.TreeListColumn TreeColumnSecond;
       private DevExpress.XtraBars.BarButtonItem copyItem;
@@ -79,19 +79,19 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraBars.BarButtonItem findItem;
       private DevExpress.XtraEditors.SplitContainerControl mainSplitter;
       private DevExpress.XtraBars.BarLinkContainerItem skinLinks;
-      private DevExpress.XtraBars.BarLinkContainerItem themeLinks;
-      private DevExpress.XtraBars.BarSubItem themeMenu;
-      private DevExpress.XtraBars.BarCheckItem compactModeItem;
+      private DevExpress.XtraBars.BarLinkContainerItem customFiltersMenu;
+      private DevExpress.XtraBars.BarSubItem customAnalyzersMenu;
+      private DevExpress.XtraBars.BarCheckItem autoFilterItem;
       private RibbonPageGroup toolsGroup;
-      private DevExpress.XtraBars.BarLinkContainerItem filterLinks;
-      private DevExpress.XtraBars.BarSubItem filterMenu;
+      private DevExpress.XtraBars.BarLinkContainerItem commandsMenu;
+      private DevExpress.XtraBars.BarSubItem reportsMenu;
       private DevExpress.XtraBars.BarButtonItem clearFilterItem;
-      private Selection.LogItemTextBox skinTonePalette;
+      private Selection.LogItemTextBox entryTextBox;
       private RibbonPageGroup helpGroup;
       private DevExpress.XtraBars.BarButtonItem aboutItem;
       private DevExpress.XtraBars.BarButtonItem checkUpdatesItem;
       private DevExpress.XtraBars.BarButtonItem helpItem;
-      private DevExpress.XtraBars.BarSubItem languageMenu;
+      private DevExpress.XtraBars.BarSubItem templatesMenu;
       private RibbonPage settingsPage;
       private DevExpress.XtraBars.BarButtonItem optionsItem;
       private DevExpress.XtraBars.BarButtonItem preferencesItem;
@@ -109,7 +109,7 @@ namespace Veltevik.LogViewer.Viewer {
       private PopupMenu highlightMenu;
       private DevExpress.XtraBars.BarButtonItem highlightItem;
       private DevExpress.XtraBars.BarButtonItem removeHighlightItem;
-      private DevExpress.XtraBars.BarSubItem exportMenu;
+      private DevExpress.XtraBars.BarSubItem instantFilterMenu;
       private DevExpress.XtraBars.BarButtonItem exportTextItem;
       private DevExpress.XtraBars.BarButtonItem exportCsvItem;
       private BarButtonItem printItem;
@@ -124,12 +124,12 @@ namespace Veltevik.LogViewer.Viewer {
       private BarButtonItem clearHighlightsItem;
       private RibbonPageGroup editGroup;
       private BarButtonItem refreshItem;
-      private DevExpress.XtraBars.BarSubItem sortMenu;
+      private DevExpress.XtraBars.BarSubItem workspacesMenu;
       private PopupMenu sortContextMenu;
       private DevExpress.XtraBars.BarCheckItem sortAscendingItem;
       private DevExpress.XtraBars.BarButtonItem sortDescendingItem;
       private PopupMenu columnsMenu;
-      private DevExpress.XtraBars.BarSubItem columnsSubMenu;
+      private DevExpress.XtraBars.BarSubItem reloadWithEncodingMenu;
       private DevExpress.XtraBars.BarButtonItem showColumnsItem;
       private DevExpress.XtraBars.BarButtonItem hideColumnsItem;
       private DevExpress.XtraEditors.SplitContainerControl contentSplitter;
@@ -152,13 +152,13 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraBars.BarButtonItem noteItem;
       private BarButtonItem removeNoteItem;
       private Controls.NavBar.NavBarControl shortcutBinder;
-      private BarCheckItem wordWrapItem;
+      private BarCheckItem showReportsItem;
       private DevExpress.XtraBars.BarButtonItem fontIncreaseItem;
       private BarButtonItem fontDecreaseItem;
       private BarAndDockingController barDockingController;
       private DevExpress.XtraBars.BarEditItem statusEditItem;
       private DevExpress.XtraEditors.Repository.RepositoryItemMarqueeProgressBar marqueeProgressRepository;
-      private BarCheckItem liveTailItem;
+      private BarCheckItem sessionItem;
       private Controls.RecentView ViewportHost;
       private SplitContainerControl rightSplitter;
       private Controls.WorkspaceGrid WorkspaceHost;
@@ -169,12 +169,12 @@ namespace Veltevik.LogViewer.Viewer {
       private RibbonPageGroup workspaceGroup;
       private RibbonPageGroup layoutGroup;
       private RibbonPageGroup panelGroup;
-      private BarSubItem recentWorkspacesMenu;
-      private BarSubItem recentFoldersMenu;
-      private DevExpress.XtraBars.BarButtonItem closeWorkspaceItem;
+      private BarSubItem gridViewMenu;
+      private BarSubItem messageSizeMenu;
+      private DevExpress.XtraBars.BarButtonItem findPreviousItem;
       private BarButtonItem renameWorkspaceItem;
       private DevExpress.XtraBars.BarButtonItem deleteWorkspaceItem;
-      private BarSubItem pluginsMenu;
+      private BarSubItem gridColumnsMenu;
       private BarCheckItem showPluginsItem;
       private DevExpress.Utils.ToolTipController toolTipController;
       private DevExpress.XtraBars.BarButtonItem exportAllItem;
@@ -182,8 +182,8 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraBars.BarButtonItem zoomResetItem;
       private BarButtonItem fitWidthItem;
       private DevExpress.XtraBars.BarButtonItem fitHeightItem;
-      private BarCheckItem showDockPanelsItem;
-      private BarCheckItem showStatusBarItem;
+      private BarCheckItem showBookmarkDetailItem;
+      private BarCheckItem showSearchResultsItem;
       private DevExpress.XtraBars.Docking.DockPanel leftDockPanel;
       private DevExpress.XtraBars.Docking.DockPanel bottomDockPanel;
       private DevExpress.XtraBars.Docking.DockPanel rightDockPanel;
@@ -203,23 +203,23 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraTab.XtraTabControl documentTabs;
       private BarButtonItem tabCloseItem;
       private LabelControl emptyStateLabel;
-      private DevExpress.XtraBars.BarCheckItem timestampCheckItem;
-      private DevExpress.XtraBars.BarCheckItem levelCheckItem;
-      private DevExpress.XtraBars.BarCheckItem threadCheckItem;
-      private DevExpress.XtraBars.BarSubItem columnVisibilityMenu;
-      private DevExpress.XtraBars.BarCheckItem sourceCheckItem;
-      private BarSubItem layoutMenu;
+      private DevExpress.XtraBars.BarCheckItem xmlCheckItem;
+      private DevExpress.XtraBars.BarCheckItem jsonCheckItem;
+      private DevExpress.XtraBars.BarCheckItem unformattedCheckItem;
+      private DevExpress.XtraBars.BarSubItem prettyPrintMenu;
+      private DevExpress.XtraBars.BarCheckItem numbersCheckItem;
+      private BarSubItem openPartMenu;
       private DevExpress.XtraBars.BarButtonItem resetLayoutItem;
-      private DevExpress.XtraBars.BarButtonItem languageItem;
+      private DevExpress.XtraBars.BarButtonItem excludeThisItem;
       private DevExpress.XtraBars.BarButtonItem themeItem;
       private PopupMenu dockMenu;
-      private BarSubItem dockSubMenu;
+      private BarSubItem setCategoryMenu;
       private DevExpress.XtraBars.BarButtonItem hideDockItem;
       private DevExpress.XtraBars.BarButtonItem showDockItem;
       private RibbonPageGroup navigationGroup;
       private BarButtonItem gotoTopItem;
       private BarButtonItem gotoBottomItem;
-      private DevExpress.XtraBars.BarButtonItem nextBookmarkItem;
+      private DevExpress.XtraBars.BarButtonItem closeWorkspaceItem;
       private DevExpress.XtraBars.BarButtonItem previousBookmarkItem;
       private DevExpress.XtraBars.BarButtonItem clearBookmarksItem;
       private DevExpress.XtraBars.BarButtonItem exportBookmarksItem;
@@ -299,7 +299,7 @@ namespace Veltevik.LogViewer.Viewer {
          // ribbonControl, which only exists after InitializeComponent.
          ribbonSelection = ReadRibbonSelection();
          dockState = new DockState(dockManager, rightDockPanel, leftDockPanel, bottomDockPanel);
-         TabHost = new Cancellation.SearchResultsHost(documentTabs, bottomDockPanel, showStatusBarItem);
+         TabHost = new Cancellation.SearchResultsHost(documentTabs, bottomDockPanel, showSearchResultsItem);
 
          loadManager = new Cancellation.LoadManager();
          // Subscribed through the LoadManager property, which returns the loadManager field
@@ -307,12 +307,12 @@ namespace Veltevik.LogViewer.Viewer {
          LoadManager.LoadComplete += LoadManager_LoadComplete;
 
          database = new Rows.DatabaseHandle(this, new System.Windows.Forms.Timer(components));
-         LogStore = new LogStore(this, skinTonePalette);
+         LogStore = new LogStore(this, entryTextBox);
          LogIndex = new LogIndex(this, treeList, TreeColumnSecond);
          LogFiles = new Veltevik.LogViewer.Viewer.Core.LogFileManagement(this);
          NoteManager = new NoteManager(this, TreeColumnSecond);
          Filters = new Veltevik.LogViewer.Viewer.Core.FilterManagement(this);
-         ToolbarSync = new SessionToolbarSync(this, liveTailItem);
+         ToolbarSync = new SessionToolbarSync(this, sessionItem);
          ruleManager = new Veltevik.LogViewer.Rules.RuleManager(this);
          bookmarkHandler = new BookmarkHandler(this);
          archiveManager = new Veltevik.LogViewer.Viewer.Basic.ArchiveManagement(this);
@@ -595,23 +595,23 @@ namespace Veltevik.LogViewer.Viewer {
 		/// touch designer-created items.
 		/// </summary>
 		private void WireRibbonEvents() {
-			recentWorkspacesMenu.GetItemData += RecentWorkspacesMenu_GetItemData;
-			recentFoldersMenu.GetItemData += RecentFoldersMenu_GetItemData;
-			pluginsMenu.GetItemData += PluginsMenu_GetItemData;
-			exportMenu.GetItemData += (s, e) => FillColumnMenu(exportMenu, AddInstantFilter);
-			columnsSubMenu.GetItemData += ReloadWithMenu_GetItemData;
-			layoutMenu.GetItemData += OpenPartMenu_GetItemData;
-			sortMenu.GetItemData += WorkspacesMenu_GetItemData;
-			filterLinks.GetItemData += CommandsMenu_GetItemData;
-			filterMenu.GetItemData += ReportsMenu_GetItemData;
-			languageMenu.GetItemData += TemplatesMenu_GetItemData;
-			themeLinks.GetItemData += CustomFiltersMenu_GetItemData;
-			themeMenu.GetItemData += CustomAnalyzersMenu_GetItemData;
-			recentFilesMenu.GetItemData += (s, e) => FillColumnMenu(recentFilesMenu, field => AddListFilter(FilterType.ByValueFilter, field));
+			gridViewMenu.GetItemData += GridViewMenu_GetItemData;
+			messageSizeMenu.GetItemData += MessageSizeMenu_GetItemData;
+			gridColumnsMenu.GetItemData += GridColumnsMenu_GetItemData;
+			instantFilterMenu.GetItemData += (s, e) => FillColumnMenu(instantFilterMenu, AddInstantFilter);
+			reloadWithEncodingMenu.GetItemData += ReloadWithMenu_GetItemData;
+			openPartMenu.GetItemData += OpenPartMenu_GetItemData;
+			workspacesMenu.GetItemData += WorkspacesMenu_GetItemData;
+			commandsMenu.GetItemData += CommandsMenu_GetItemData;
+			reportsMenu.GetItemData += ReportsMenu_GetItemData;
+			templatesMenu.GetItemData += TemplatesMenu_GetItemData;
+			customFiltersMenu.GetItemData += CustomFiltersMenu_GetItemData;
+			customAnalyzersMenu.GetItemData += CustomAnalyzersMenu_GetItemData;
+			filterOnMenu.GetItemData += (s, e) => FillColumnMenu(filterOnMenu, field => AddListFilter(FilterType.ByValueFilter, field));
 
 			ribbonControl.Manager.ShortcutItemClick += Ribbon_ShortcutItemClick;
 
-			languageItem.Tag = Common.ElementType.BreadCrumbInfo;
+			excludeThisItem.Tag = Common.ElementType.BreadCrumbInfo;
 			HiddenTreeColumn.Visible = false;
 			// Removes the breadcrumb editor from this form's control collection.
 			Controls.Remove(breadCrumbEdit);
@@ -625,17 +625,17 @@ namespace Veltevik.LogViewer.Viewer {
 		/// </summary>
 		private void BuildMenuLinks() {
 			// My Analyzers goes beside My Filters.
-			viewGroup.ItemLinks.Add(themeMenu);
-			columnVisibilityMenu.ItemLinks.Add(sourceCheckItem);
-			columnVisibilityMenu.ItemLinks.Add(levelCheckItem);
-			columnVisibilityMenu.ItemLinks.Add(timestampCheckItem);
+			viewGroup.ItemLinks.Add(customAnalyzersMenu);
+			prettyPrintMenu.ItemLinks.Add(numbersCheckItem);
+			prettyPrintMenu.ItemLinks.Add(jsonCheckItem);
+			prettyPrintMenu.ItemLinks.Add(xmlCheckItem);
 			// The true argument begins a new group, so a separator appears before the thread item.
-			columnVisibilityMenu.ItemLinks.Add(threadCheckItem, true);
+			prettyPrintMenu.ItemLinks.Add(unformattedCheckItem, true);
 
-			sourceCheckItem.GroupIndex 			= 1001;
-			levelCheckItem.GroupIndex 			= 1001;
-			timestampCheckItem.GroupIndex 			= 1001;
-			threadCheckItem.GroupIndex 			= 1001;
+			numbersCheckItem.GroupIndex 			= 1001;
+			jsonCheckItem.GroupIndex 			= 1001;
+			xmlCheckItem.GroupIndex 			= 1001;
+			unformattedCheckItem.GroupIndex 			= 1001;
 
 			Util.SkinMenuBuilder.Build(skinLinks, OnSkinSelected);
 		}
