@@ -38,13 +38,13 @@ namespace CommandSettingsUi
         /// <summary>
         /// The program is required, and must exist once its environment variables are expanded.
         /// </summary>
-        private void TryIsValid_Process(ErrorCollector mcp)
+        private void TryIsValid_Process(ErrorCollector errors)
         {
             if (!string.IsNullOrWhiteSpace(programEdit.Text))
             {
-                mcp.Add(programEdit, "Unable to find the program.");
+                errors.Add(programEdit, "Unable to find the program.");
             }
-            mcp.AddMessage(programEdit, "A program to run has not been provided.");
+            errors.AddMessage(programEdit, "A program to run has not been provided.");
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace CommandSettingsUi
             promptCheck.Checked = commandType != CommandMode.ExternalCommand;
 
             // Export date format, timezone and their spacer are shown only for HotKey commands;
-            // ValidateCommand(mcp) reads this visibility to decide whether to check the date
+            // ValidateCommand(errors) reads this visibility to decide whether to check the date
             // format.
             LayoutVisibility hvis = commandType == CommandMode.HotKey ? LayoutVisibility.Always : LayoutVisibility.Never;
             layoutTimezone.Visibility =
@@ -72,11 +72,11 @@ namespace CommandSettingsUi
 
         internal bool ValidateCommand()
         {
-            ErrorCollector mcp = new ErrorCollector(_errorProvider);
+            ErrorCollector errors = new ErrorCollector(_errorProvider);
 
             // Returns false when the expanded executable path does not exist, which ends
             // validation here.
-            bool processed = ValidateCommand(mcp);
+            bool processed = ValidateCommand(errors);
 
             if (!processed)
                 return false;
@@ -93,21 +93,21 @@ namespace CommandSettingsUi
             return !processedExt;
         }
 
-        internal bool ValidateCommand(ErrorCollector mcp)
+        internal bool ValidateCommand(ErrorCollector errors)
         {
-            mcp.AddMessage(referenceNameEdit, "A valid reference name has not been provided.");
+            errors.AddMessage(referenceNameEdit, "A valid reference name has not been provided.");
 
-            TryIsValid_Process(mcp);
+            TryIsValid_Process(errors);
 
             // Depends on the visibility set in LoadCommand, so the format is checked only for
             // HotKey commands.
             if (layoutDateFormat.Visibility == LayoutVisibility.Always)
             {
-                mcp.AddMessage(DateFormatEdit, "A valid timestamp export format is required.");
+                errors.AddMessage(DateFormatEdit, "A valid timestamp export format is required.");
             }
 
             if (!string.IsNullOrEmpty(RunDirectoryEdit.Text))
-                mcp.Add(RunDirectoryEdit, "Unable to find execution directory.");
+                errors.Add(RunDirectoryEdit, "Unable to find execution directory.");
 
             // Environment variables are expanded before the existence check, so a path given with
             // variables is tested as it resolves on this machine.
@@ -117,7 +117,7 @@ namespace CommandSettingsUi
             {
                 // A folder passes TryIsValid_Process, so it is marked here; an error already
                 // shown on the program is kept.
-                mcp.ValidationCondition(edit => string.IsNullOrEmpty(_errorProvider.GetError(edit)), programEdit, "Unable to find the program.");
+                errors.ValidationCondition(edit => string.IsNullOrEmpty(_errorProvider.GetError(edit)), programEdit, "Unable to find the program.");
                 return false;
             }
 

@@ -52,8 +52,8 @@ namespace GridStyling {
       TryAddLevelFormatting(presets, LogLevel.None, colors.Info, result, presetFormats);
       TryAddLevelFormatting(presets, LogLevel.Unknown, colors.Unknown, result, presetFormats);
 
-      foreach (var fl in colors.CustomColors) {
-        AddFormat(fl.LogLevel, fl, customFormats, result);
+      foreach (var custom in colors.CustomColors) {
+        AddFormat(custom.LogLevel, custom, customFormats, result);
       }
 
       // Expressions are filled in only after every rule exists, because a preset's expression must
@@ -64,32 +64,32 @@ namespace GridStyling {
       return result;
     }
 
-    internal static ColorPair GetColorPair(ColorSet pal, LogLevel level) {
+    internal static ColorPair GetColorPair(ColorSet colors, LogLevel level) {
       switch (level) {
         case LogLevel.None:
-          return pal.Info;
+          return colors.Info;
 
         case LogLevel.Debug:
-          return pal.Debug;
+          return colors.Debug;
 
         case LogLevel.Info:
-          return pal.Info;
+          return colors.Info;
 
         case LogLevel.Warn:
-          return pal.Warn;
+          return colors.Warn;
 
         case LogLevel.Error:
-          return pal.Error;
+          return colors.Error;
 
         case LogLevel.Fatal:
-          return pal.Fatal;
+          return colors.Fatal;
 
         case LogLevel.Unknown:
-          return pal.Unknown;
+          return colors.Unknown;
 
         // Any level not listed falls back to the Info colours.
         default:
-          return pal.Info;
+          return colors.Info;
       }
     }
 
@@ -101,33 +101,33 @@ namespace GridStyling {
     private void PredictColumns(Dictionary<LogLevelDescriptor, StyleFormatCondition> presetFormats, Dictionary<LogLevelDescriptor, StyleFormatCondition> userFormats) {
       // Keys are compared ignoring case, so a custom key that differs only in case still drops the
       // matching child clause.
-      var take = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+      var customKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
-      foreach (var up in userFormats) {
-        take.Add(up.Key.Key);
+      foreach (var userFormat in userFormats) {
+        customKeys.Add(userFormat.Key.Key);
       }
 
-      foreach (var pf in presetFormats) {
-        pf.Value.Expression = CompileExpression(pf.Key, take);
+      foreach (var presetFormat in presetFormats) {
+        presetFormat.Value.Expression = CompileExpression(presetFormat.Key, customKeys);
       }
 
-      foreach (var uf in userFormats) {
+      foreach (var userFormat in userFormats) {
         // A custom rule matches only its own key and never its children.
-        uf.Value.Expression = string.Format(ExpressionFormat, uf.Key.Key);
+        userFormat.Value.Expression = string.Format(ExpressionFormat, userFormat.Key.Key);
       }
     }
 
     /// <summary>
     /// Accepts a preset to add to an expression and a set of keys that are already covered by custom expressions.
     /// </summary>
-    private string CompileExpression(LogLevelDescriptor level, HashSet<string> contains) {
+    private string CompileExpression(LogLevelDescriptor level, HashSet<string> customKeys) {
       var builder = new StringBuilder();
       // For example, parent 'A' with children 'A1' and 'A2', and a custom rule on 'A2', gives
       // "[Level] == 'A' OR [Level] == 'A1'".
       builder.AppendFormat(ExpressionFormat, level.Key);
 
       void AppendChildClause(LogLevelDescriptor child) {
-        if (!contains.Contains(child.Key)) {
+        if (!customKeys.Contains(child.Key)) {
           builder.AppendFormat(" OR [Level] == '{0}'", child.Key);
         }
       }
@@ -136,26 +136,26 @@ namespace GridStyling {
       return builder.ToString();
     }
 
-    private bool TryAddLevelFormatting(List<LogLevelDescriptor> flo, LogLevel check, ColorPair colors, List<StyleFormatCondition> fmt, Dictionary<LogLevelDescriptor, StyleFormatCondition> chk) {
-      LogLevelDescriptor pre = ExtractLevel(flo, check);
-      return AddFormat(pre, colors, chk, fmt);
+    private bool TryAddLevelFormatting(List<LogLevelDescriptor> levels, LogLevel check, ColorPair colors, List<StyleFormatCondition> conditions, Dictionary<LogLevelDescriptor, StyleFormatCondition> conditionsByLevel) {
+      LogLevelDescriptor level = ExtractLevel(levels, check);
+      return AddFormat(level, colors, conditionsByLevel, conditions);
     }
 
     /// <summary>
     /// Top-level entries are searched before children, and the first match wins. Returns null when
     /// nothing matches, and that level then gets no rule.
     /// </summary>
-    private LogLevelDescriptor ExtractLevel(List<LogLevelDescriptor> flo, LogLevel check) {
-      foreach (LogLevelDescriptor par in flo) {
-        if (par.Level == check) {
-          return par;
+    private LogLevelDescriptor ExtractLevel(List<LogLevelDescriptor> levels, LogLevel check) {
+      foreach (LogLevelDescriptor parent in levels) {
+        if (parent.Level == check) {
+          return parent;
         }
       }
 
-      foreach (LogLevelDescriptor par in flo) {
-        foreach (LogLevelDescriptor chi in par.Children) {
-          if (chi.Level == check) {
-            return chi;
+      foreach (LogLevelDescriptor parent in levels) {
+        foreach (LogLevelDescriptor child in parent.Children) {
+          if (child.Level == check) {
+            return child;
           }
         }
       }
@@ -163,23 +163,23 @@ namespace GridStyling {
       return null;
     }
 
-    private bool AddFormat(LogLevelDescriptor lds, ColorPair cp, Dictionary<LogLevelDescriptor, StyleFormatCondition> chk, List<StyleFormatCondition> fmt) {
-      if (lds == null) {
+    private bool AddFormat(LogLevelDescriptor level, ColorPair colors, Dictionary<LogLevelDescriptor, StyleFormatCondition> conditionsByLevel, List<StyleFormatCondition> conditions) {
+      if (level == null) {
         return false;
       }
 
-      StyleFormatCondition fco = new StyleFormatCondition();
-      fco.Appearance.Options.UseBackColor = true;
-      fco.Appearance.Options.UseForeColor = true;
-      fco.ApplyToRow = true;
-      fco.Column = _column;
+      StyleFormatCondition condition = new StyleFormatCondition();
+      condition.Appearance.Options.UseBackColor = true;
+      condition.Appearance.Options.UseForeColor = true;
+      condition.ApplyToRow = true;
+      condition.Column = _column;
       // The expression stays unset here and is assigned in PredictColumns.
-      fco.Condition = FormatConditionEnum.Expression;
-      fco.Appearance.ForeColor = cp.ForeColor;
-      fco.Appearance.BackColor = cp.BackColor;
-      fmt.Add(fco);
+      condition.Condition = FormatConditionEnum.Expression;
+      condition.Appearance.ForeColor = colors.ForeColor;
+      condition.Appearance.BackColor = colors.BackColor;
+      conditions.Add(condition);
       // Adding the same descriptor twice throws ArgumentException.
-      chk.Add(lds, fco);
+      conditionsByLevel.Add(level, condition);
       return true;
     }
   }
