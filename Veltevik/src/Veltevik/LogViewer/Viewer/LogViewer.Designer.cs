@@ -51,7 +51,7 @@ namespace Veltevik.LogViewer.Viewer
             ribbonControl = new RibbonControl();
             barDockingController = new BarAndDockingController(components);
             openButton = new BarButtonItem();
-            saveButton = new BarButtonItem();
+            closeViewButton = new BarButtonItem();
             tailItem = new BarCheckItem();
             showTimestampsItem = new BarCheckItem();
             showLevelItem = new BarCheckItem();
@@ -77,16 +77,16 @@ namespace Veltevik.LogViewer.Viewer
             aboutItem = new BarButtonItem();
             closeAllItem = new BarButtonItem();
             helpItem = new BarButtonItem();
-            checkUpdatesItem = new BarButtonItem();
+            removeTemplateItem = new BarButtonItem();
             templatesMenu = new BarSubItem();
-            preferencesItem = new BarButtonItem();
+            checkUpdatesItem = new BarButtonItem();
             optionsItem = new BarButtonItem();
             statusLabelItem = new BarStaticItem();
             pasteItem = new BarButtonItem();
             deleteItem = new BarButtonItem();
             undoItem = new BarButtonItem();
             redoItem = new BarButtonItem();
-            showBookmarksItem = new BarCheckItem();
+            wordWrapItem = new BarCheckItem();
             addBookmarkItem = new BarButtonItem();
             highlightItem = new BarButtonItem();
             removeHighlightItem = new BarButtonItem();
@@ -141,7 +141,7 @@ namespace Veltevik.LogViewer.Viewer
             renameWorkspaceItem = new BarButtonItem();
             deleteWorkspaceItem = new BarButtonItem();
             gridColumnsMenu = new BarSubItem();
-            showPluginsItem = new BarCheckItem();
+            fullScreenItem = new BarCheckItem();
             exportAllItem = new BarButtonItem();
             zoomResetItem = new BarButtonItem();
             fitWidthItem = new BarButtonItem();
@@ -369,7 +369,7 @@ namespace Veltevik.LogViewer.Viewer
             ribbonControl.ApplicationButtonText = null;
             ribbonControl.Controller = barDockingController;
             ribbonControl.ExpandCollapseItem.Id = 0;
-            ribbonControl.Items.AddRange(new BarItem[] { ribbonControl.ExpandCollapseItem, ribbonControl.SearchEditItem, openButton, saveButton, tailItem, showTimestampsItem, showLevelItem, showSourceItem, showThreadItem, showMessageItem, newFileItem, openFileItem, exitItem, closeFileItem, loadingEditItem, copyItem, selectAllItem, findItem, skinLinks, customFiltersMenu, customAnalyzersMenu, autoFilterItem, commandsMenu, reportsMenu, clearFilterItem, aboutItem, closeAllItem, helpItem, checkUpdatesItem, templatesMenu, preferencesItem, optionsItem, statusLabelItem, pasteItem, deleteItem, undoItem, redoItem, showBookmarksItem, addBookmarkItem, highlightItem, removeHighlightItem, instantFilterMenu, filterOnMenu, exportTextItem, exportCsvItem, printItem, printPreviewItem, zoomInItem, zoomOutItem, resetZoomItem, goToLineItem, nextMatchItem, previousMatchItem, filterItem, clearHighlightsItem, refreshItem, workspacesMenu, sortAscendingItem, sortDescendingItem, reloadWithEncodingMenu, showColumnsItem, hideColumnsItem, copyLineItem, copyCommand, showNavBarItem, selectLineItem, openFolderItem, openUrlItem, reloadItem, followTailItem, scrollTopItem, scrollBottomItem, pageUpItem, pageDownItem, markItem, unmarkItem, noteItem, removeNoteItem, showReportsItem, fontIncreaseItem, fontDecreaseItem, statusEditItem, sessionItem, newWorkspaceItem, saveWorkspaceItem, gridViewMenu, messageSizeMenu, findPreviousItem, renameWorkspaceItem, deleteWorkspaceItem, gridColumnsMenu, showPluginsItem, exportAllItem, zoomResetItem, fitWidthItem, fitHeightItem, showBookmarkDetailItem, closeAllFilesItem, reopenFileItem, fileCountItem, nextFileItem, previousFileItem, pinItem, tabCloseItem, showSearchResultsItem, xmlCheckItem, jsonCheckItem, unformattedCheckItem, prettyPrintMenu, numbersCheckItem, openPartMenu, resetLayoutItem, excludeThisItem, themeItem, setCategoryMenu, hideDockItem, showDockItem, gotoTopItem, gotoBottomItem, closeWorkspaceItem, previousBookmarkItem, clearBookmarksItem, exportBookmarksItem, bookmarkSubMenu, importBookmarksItem, helpLinkItem, addressItem, backItem, forwardItem, upItem });
+            ribbonControl.Items.AddRange(new BarItem[] { ribbonControl.ExpandCollapseItem, ribbonControl.SearchEditItem, openButton, closeViewButton, tailItem, showTimestampsItem, showLevelItem, showSourceItem, showThreadItem, showMessageItem, newFileItem, openFileItem, exitItem, closeFileItem, loadingEditItem, copyItem, selectAllItem, findItem, skinLinks, customFiltersMenu, customAnalyzersMenu, autoFilterItem, commandsMenu, reportsMenu, clearFilterItem, aboutItem, closeAllItem, helpItem, removeTemplateItem, templatesMenu, checkUpdatesItem, optionsItem, statusLabelItem, pasteItem, deleteItem, undoItem, redoItem, wordWrapItem, addBookmarkItem, highlightItem, removeHighlightItem, instantFilterMenu, filterOnMenu, exportTextItem, exportCsvItem, printItem, printPreviewItem, zoomInItem, zoomOutItem, resetZoomItem, goToLineItem, nextMatchItem, previousMatchItem, filterItem, clearHighlightsItem, refreshItem, workspacesMenu, sortAscendingItem, sortDescendingItem, reloadWithEncodingMenu, showColumnsItem, hideColumnsItem, copyLineItem, copyCommand, showNavBarItem, selectLineItem, openFolderItem, openUrlItem, reloadItem, followTailItem, scrollTopItem, scrollBottomItem, pageUpItem, pageDownItem, markItem, unmarkItem, noteItem, removeNoteItem, showReportsItem, fontIncreaseItem, fontDecreaseItem, statusEditItem, sessionItem, newWorkspaceItem, saveWorkspaceItem, gridViewMenu, messageSizeMenu, findPreviousItem, renameWorkspaceItem, deleteWorkspaceItem, gridColumnsMenu, fullScreenItem, exportAllItem, zoomResetItem, fitWidthItem, fitHeightItem, showBookmarkDetailItem, closeAllFilesItem, reopenFileItem, fileCountItem, nextFileItem, previousFileItem, pinItem, tabCloseItem, showSearchResultsItem, xmlCheckItem, jsonCheckItem, unformattedCheckItem, prettyPrintMenu, numbersCheckItem, openPartMenu, resetLayoutItem, excludeThisItem, themeItem, setCategoryMenu, hideDockItem, showDockItem, gotoTopItem, gotoBottomItem, closeWorkspaceItem, previousBookmarkItem, clearBookmarksItem, exportBookmarksItem, bookmarkSubMenu, importBookmarksItem, helpLinkItem, addressItem, backItem, forwardItem, upItem });
             ribbonControl.Location = new System.Drawing.Point(0, 0);
             ribbonControl.MaxItemId = 24;
             ribbonControl.Name = "ribbonControl";
@@ -409,18 +409,18 @@ namespace Veltevik.LogViewer.Viewer
             openButton.RibbonStyle = RibbonItemStyles.Large;
             openButton.ItemClick += btnOpen_ItemClick;
             // 
-            // saveButton
+            // closeViewButton
             // 
-            saveButton.Caption = "&Close View";
-            saveButton.Description = "Close the selected filter or active document. Ctrl+Delete closes all views.";
-            saveButton.Enabled = false;
-            saveButton.Hint = "Close the selected filter or active document. Ctrl+Delete closes all views.";
-            saveButton.Id = 3;
-            saveButton.ImageOptions.ImageIndex = 1;
-            saveButton.Name = "btnClose";
-            saveButton.RibbonStyle = RibbonItemStyles.SmallWithText;
-            saveButton.ShortcutKeyDisplayString = "Esc or Delete";
-            saveButton.ItemClick += btnClose_ItemClick;
+            closeViewButton.Caption = "&Close View";
+            closeViewButton.Description = "Close the selected filter or active document. Ctrl+Delete closes all views.";
+            closeViewButton.Enabled = false;
+            closeViewButton.Hint = "Close the selected filter or active document. Ctrl+Delete closes all views.";
+            closeViewButton.Id = 3;
+            closeViewButton.ImageOptions.ImageIndex = 1;
+            closeViewButton.Name = "btnClose";
+            closeViewButton.RibbonStyle = RibbonItemStyles.SmallWithText;
+            closeViewButton.ShortcutKeyDisplayString = "Esc or Delete";
+            closeViewButton.ItemClick += btnClose_ItemClick;
             // 
             // tailItem
             // 
@@ -736,17 +736,17 @@ namespace Veltevik.LogViewer.Viewer
             helpItem.SuperTip = superToolTip1;
             helpItem.ItemClick += btnExport_ItemClick;
             // 
-            // checkUpdatesItem
+            // removeTemplateItem
             // 
-            checkUpdatesItem.Caption = "Remove Template";
-            checkUpdatesItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            checkUpdatesItem.Description = "Opens the Remove Template dialog which helps you manage your templates.";
-            checkUpdatesItem.Hint = "Opens the Remove Template dialog which helps you manage your templates.";
-            checkUpdatesItem.Id = 3;
-            checkUpdatesItem.ImageOptions.ImageIndex = 40;
-            checkUpdatesItem.Name = "btnRemoveTemplate";
-            checkUpdatesItem.RibbonStyle = RibbonItemStyles.SmallWithoutText;
-            checkUpdatesItem.ItemClick += btnRemoveTemplate_ItemClick;
+            removeTemplateItem.Caption = "Remove Template";
+            removeTemplateItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            removeTemplateItem.Description = "Opens the Remove Template dialog which helps you manage your templates.";
+            removeTemplateItem.Hint = "Opens the Remove Template dialog which helps you manage your templates.";
+            removeTemplateItem.Id = 3;
+            removeTemplateItem.ImageOptions.ImageIndex = 40;
+            removeTemplateItem.Name = "btnRemoveTemplate";
+            removeTemplateItem.RibbonStyle = RibbonItemStyles.SmallWithoutText;
+            removeTemplateItem.ItemClick += btnRemoveTemplate_ItemClick;
             // 
             // templatesMenu
             // 
@@ -761,18 +761,18 @@ namespace Veltevik.LogViewer.Viewer
             templatesMenu.Name = "btnTemplates";
             templatesMenu.RibbonStyle = RibbonItemStyles.Large;
             // 
-            // preferencesItem
+            // checkUpdatesItem
             // 
-            preferencesItem.Caption = "Check for Updates";
-            preferencesItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            preferencesItem.Description = "Check if your LogViewPlus installation is up to date.";
-            preferencesItem.Hint = "Check if your LogViewPlus installation is up to date.";
-            preferencesItem.Id = 5;
-            preferencesItem.ImageOptions.ImageIndex = 42;
-            preferencesItem.ImageOptions.LargeImageIndex = 7;
-            preferencesItem.Name = "btnCheckForUpdates";
-            preferencesItem.RibbonStyle = RibbonItemStyles.Large;
-            preferencesItem.ItemClick += btnCheckForUpdates_ItemClick;
+            checkUpdatesItem.Caption = "Check for Updates";
+            checkUpdatesItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            checkUpdatesItem.Description = "Check if your LogViewPlus installation is up to date.";
+            checkUpdatesItem.Hint = "Check if your LogViewPlus installation is up to date.";
+            checkUpdatesItem.Id = 5;
+            checkUpdatesItem.ImageOptions.ImageIndex = 42;
+            checkUpdatesItem.ImageOptions.LargeImageIndex = 7;
+            checkUpdatesItem.Name = "btnCheckForUpdates";
+            checkUpdatesItem.RibbonStyle = RibbonItemStyles.Large;
+            checkUpdatesItem.ItemClick += btnCheckForUpdates_ItemClick;
             // 
             // optionsItem
             // 
@@ -842,17 +842,17 @@ namespace Veltevik.LogViewer.Viewer
             redoItem.ShortcutKeyDisplayString = "Ctrl+C";
             redoItem.ItemClick += btnCopyGridRowsBookmark_ItemClick;
             // 
-            // showBookmarksItem
+            // wordWrapItem
             // 
-            showBookmarksItem.Caption = "Word Wrap";
-            showBookmarksItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
-            showBookmarksItem.Description = "Enables or disables text wrapping.";
-            showBookmarksItem.Hint = "Enables or disables text wrapping.";
-            showBookmarksItem.Id = 3;
-            showBookmarksItem.ImageOptions.ImageIndex = 47;
-            showBookmarksItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.W);
-            showBookmarksItem.Name = "btnChkWordWrap";
-            showBookmarksItem.CheckedChanged += btnChkWordWrap_CheckedChanged;
+            wordWrapItem.Caption = "Word Wrap";
+            wordWrapItem.CategoryGuid = new System.Guid("6ffddb2b-9015-4d97-a4c1-91613e0ef537");
+            wordWrapItem.Description = "Enables or disables text wrapping.";
+            wordWrapItem.Hint = "Enables or disables text wrapping.";
+            wordWrapItem.Id = 3;
+            wordWrapItem.ImageOptions.ImageIndex = 47;
+            wordWrapItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.W);
+            wordWrapItem.Name = "btnChkWordWrap";
+            wordWrapItem.CheckedChanged += btnChkWordWrap_CheckedChanged;
             // 
             // addBookmarkItem
             // 
@@ -1489,18 +1489,18 @@ namespace Veltevik.LogViewer.Viewer
             gridColumnsMenu.Name = "btnColumns";
             gridColumnsMenu.RibbonStyle = RibbonItemStyles.Large;
             // 
-            // showPluginsItem
+            // fullScreenItem
             // 
-            showPluginsItem.Caption = "Full Screen";
-            showPluginsItem.Description = "Toggle full screen mode.";
-            showPluginsItem.Hint = "Toggle full screen mode.";
-            showPluginsItem.Id = 80;
-            showPluginsItem.ImageOptions.ImageIndex = 96;
-            showPluginsItem.ImageOptions.LargeImageIndex = 33;
-            showPluginsItem.ItemShortcut = new BarShortcut(Keys.F11);
-            showPluginsItem.Name = "btnFullScreen";
-            showPluginsItem.RibbonStyle = RibbonItemStyles.Large;
-            showPluginsItem.CheckedChanged += btnFullScreen_CheckedChanged;
+            fullScreenItem.Caption = "Full Screen";
+            fullScreenItem.Description = "Toggle full screen mode.";
+            fullScreenItem.Hint = "Toggle full screen mode.";
+            fullScreenItem.Id = 80;
+            fullScreenItem.ImageOptions.ImageIndex = 96;
+            fullScreenItem.ImageOptions.LargeImageIndex = 33;
+            fullScreenItem.ItemShortcut = new BarShortcut(Keys.F11);
+            fullScreenItem.Name = "btnFullScreen";
+            fullScreenItem.RibbonStyle = RibbonItemStyles.Large;
+            fullScreenItem.CheckedChanged += btnFullScreen_CheckedChanged;
             // 
             // exportAllItem
             // 
@@ -1964,7 +1964,7 @@ namespace Veltevik.LogViewer.Viewer
             // 
             fileGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             fileGroup.ItemLinks.Add(closeAllFilesItem);
-            fileGroup.ItemLinks.Add(preferencesItem);
+            fileGroup.ItemLinks.Add(checkUpdatesItem);
             fileGroup.ItemLinks.Add(clearFilterItem);
             fileGroup.ItemLinks.Add(selectAllItem);
             fileGroup.ItemLinks.Add(skinLinks);
@@ -2010,7 +2010,7 @@ namespace Veltevik.LogViewer.Viewer
             viewGroup.ItemLinks.Add(sortAscendingItem);
             viewGroup.ItemLinks.Add(templatesMenu, true);
             viewGroup.ItemLinks.Add(helpLinkItem);
-            viewGroup.ItemLinks.Add(checkUpdatesItem);
+            viewGroup.ItemLinks.Add(removeTemplateItem);
             viewGroup.Name = "filterPageGroup";
             viewGroup.Text = "Filters";
             // 
@@ -2064,7 +2064,7 @@ namespace Veltevik.LogViewer.Viewer
             panelGroup.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             panelGroup.Enabled = false;
             panelGroup.ItemLinks.Add(showSearchResultsItem);
-            panelGroup.ItemLinks.Add(showPluginsItem);
+            panelGroup.ItemLinks.Add(fullScreenItem);
             panelGroup.ItemLinks.Add(gridColumnsMenu, true);
             panelGroup.ItemLinks.Add(gridViewMenu);
             panelGroup.ItemLinks.Add(messageSizeMenu);

@@ -740,7 +740,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void RefreshActions() {
             var hasLog = CurrentLogFile != null;
             workspaceEvents.OnWorkspaceUserActionChange(hasLog);
-            saveButton.Enabled = hasLog;
+            closeViewButton.Enabled = hasLog;
             aboutItem.Enabled = hasLog;
             closeWorkspaceItem.Enabled = hasLog;
             workspaceGroup.Enabled = hasLog;
@@ -950,7 +950,7 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnChkWordWrap_CheckedChanged(object sender, ItemClickEventArgs e) {
-            entryTextBox.WordWrap = showBookmarksItem.Checked;
+            entryTextBox.WordWrap = wordWrapItem.Checked;
         }
 
         /// <summary>
@@ -1074,7 +1074,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Full Screen: maximised without borders, and back.</summary>
         private void btnFullScreen_CheckedChanged(object sender, ItemClickEventArgs e) {
-            if (showPluginsItem.Checked) {
+            if (fullScreenItem.Checked) {
                 windowedBorder = FormBorderStyle;
                 windowedState = WindowState;
                 FormBorderStyle = FormBorderStyle.None;

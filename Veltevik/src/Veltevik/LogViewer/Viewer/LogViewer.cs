@@ -52,7 +52,7 @@ namespace Veltevik.LogViewer.Viewer {
       private System.ComponentModel.IContainer components;
       private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl;
       private DevExpress.XtraBars.BarButtonItem openButton;
-      private DevExpress.XtraBars.BarButtonItem saveButton;
+      private DevExpress.XtraBars.BarButtonItem closeViewButton;
       private RibbonPage mainPage;
       private RibbonPageGroup fileGroup;
       private RibbonStatusBar statusBar;
@@ -89,12 +89,12 @@ namespace Veltevik.LogViewer.Viewer {
       private Selection.LogItemTextBox entryTextBox;
       private RibbonPageGroup helpGroup;
       private DevExpress.XtraBars.BarButtonItem aboutItem;
-      private DevExpress.XtraBars.BarButtonItem checkUpdatesItem;
+      private DevExpress.XtraBars.BarButtonItem removeTemplateItem;
       private DevExpress.XtraBars.BarButtonItem helpItem;
       private DevExpress.XtraBars.BarSubItem templatesMenu;
       private RibbonPage settingsPage;
       private DevExpress.XtraBars.BarButtonItem optionsItem;
-      private DevExpress.XtraBars.BarButtonItem preferencesItem;
+      private DevExpress.XtraBars.BarButtonItem checkUpdatesItem;
       private DevExpress.XtraBars.BarStaticItem statusLabelItem;
       private System.Windows.Forms.Timer uiTimer;
       private DevExpress.XtraBars.PopupMenu contextMenu;
@@ -104,7 +104,7 @@ namespace Veltevik.LogViewer.Viewer {
       private DevExpress.XtraBars.BarButtonItem undoItem;
       private DevExpress.XtraBars.BarButtonItem redoItem;
       private PopupMenu bookmarkMenu;
-      private BarCheckItem showBookmarksItem;
+      private BarCheckItem wordWrapItem;
       private DevExpress.XtraBars.BarButtonItem addBookmarkItem;
       private PopupMenu highlightMenu;
       private DevExpress.XtraBars.BarButtonItem highlightItem;
@@ -175,7 +175,7 @@ namespace Veltevik.LogViewer.Viewer {
       private BarButtonItem renameWorkspaceItem;
       private DevExpress.XtraBars.BarButtonItem deleteWorkspaceItem;
       private BarSubItem gridColumnsMenu;
-      private BarCheckItem showPluginsItem;
+      private BarCheckItem fullScreenItem;
       private DevExpress.Utils.ToolTipController toolTipController;
       private DevExpress.XtraBars.BarButtonItem exportAllItem;
       private System.Windows.Forms.Timer messageTimer;
@@ -316,7 +316,7 @@ namespace Veltevik.LogViewer.Viewer {
          ruleManager = new Veltevik.LogViewer.Rules.RuleManager(this);
          bookmarkHandler = new BookmarkHandler(this);
          archiveManager = new Veltevik.LogViewer.Viewer.Basic.ArchiveManagement(this);
-         Versions = new Veltevik.LogViewer.Viewer.Basic.VersionManagement(this, preferencesItem);
+         Versions = new Veltevik.LogViewer.Viewer.Basic.VersionManagement(this, checkUpdatesItem);
       }
 
 		#endregion Constructors 
