@@ -1417,9 +1417,7 @@ namespace Scanning {
     #endregion
 }
 
-namespace PuttyImport {
-    using Configuration;
-
+namespace Configuration {
     /// <summary>
     /// Adds to IConfigSink a call that carries a save flag alongside the scope and configuration.
     /// </summary>

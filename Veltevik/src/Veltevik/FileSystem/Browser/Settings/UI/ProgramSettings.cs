@@ -8,7 +8,6 @@ using Veltevik.FileSystem.Browser.Controls.Screens.Remote;
 using Veltevik.Windows.Common;
 using Veltevik.Windows.Common.Controls;
 using Configuration;
-using PuttyImport;
 using States;
 
 namespace Veltevik.FileSystem.Browser.Settings.UI
