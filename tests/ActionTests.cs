@@ -23,7 +23,7 @@ namespace Veltevik.Tests
             Click("btnTailChanges");
             Click("btnFilterError");
             Click("btnNotifications");
-            Answer<Masks.ChoiceDialog>(dialog =>
+            Answer<Windows.Common.Controls.ChoiceDialog>(dialog =>
             {
                 Named<CheckedListBox>(dialog, "choices").SetItemChecked(0, true);
                 Named<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOk").PerformClick();

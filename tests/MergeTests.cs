@@ -36,7 +36,7 @@ namespace Veltevik.Tests
         private string Choose(string command, bool message, params string[] texts)
         {
             string text = null;
-            Answer<Masks.ChoiceDialog>(dialog =>
+            Answer<Windows.Common.Controls.ChoiceDialog>(dialog =>
             {
                 if (message)
                     AnswerMessage(t => text = t);

@@ -53,7 +53,7 @@ namespace Veltevik.Tests
                     seen?.Invoke(form);
                     Named<SimpleButton>(form, keyButton).PerformClick();
                 });
-            Answer<Masks.ChoiceDialog>(dialog =>
+            Answer<Windows.Common.Controls.ChoiceDialog>(dialog =>
             {
                 Named<CheckedListBox>(dialog, "choices").SetItemChecked(0, true);
                 Named<SimpleButton>(dialog, "btnOk").PerformClick();

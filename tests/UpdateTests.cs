@@ -23,7 +23,7 @@ namespace Veltevik.Tests
         {
             var stayed = false;
             string message = null;
-            Answer<Masks.InputDialog>(dialog =>
+            Answer<Windows.Common.Controls.InputDialog>(dialog =>
             {
                 Named<SimpleButton>(dialog, "btnOk").PerformClick();
                 stayed = dialog.Visible;

@@ -150,7 +150,7 @@ namespace Veltevik.Tests
         /// </summary>
         protected void AnswerText(string text)
         {
-            Answer<Masks.InputDialog>(dialog =>
+            Answer<Windows.Common.Controls.InputDialog>(dialog =>
             {
                 Named<TextBox>(dialog, "text").Text = text;
                 Named<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOk").PerformClick();

@@ -87,7 +87,7 @@ namespace Veltevik.Tests
             ChooseInMenu("btnTemplates", "Open from File...");
             Assert.Equal(new[] { "Warn | Error | Fatal", "Warn | Error | Fatal" }, two.Filters.Select(f => f.Name));
 
-            Answer<Masks.ChoiceDialog>(dialog =>
+            Answer<Windows.Common.Controls.ChoiceDialog>(dialog =>
             {
                 Named<System.Windows.Forms.CheckedListBox>(dialog, "choices").SetItemChecked(0, true);
                 Named<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOk").PerformClick();

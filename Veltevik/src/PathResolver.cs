@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using Veltevik.Windows.Common.Controls;
 
 /// <summary>
 /// Resolves the paths and addresses the program hands to the system.
@@ -28,7 +29,7 @@ internal static class PathResolver
 		}
 		catch (Exception e) when (e is Win32Exception || e is InvalidOperationException || e is System.IO.FileNotFoundException)
 		{
-			Masks.MessageDialog.Show(null, "Unable to open " + url + ": " + e.Message, "Open", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+			MessageDialog.Show(null, "Unable to open " + url + ": " + e.Message, "Open", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 			return false;
 		}
 	}

@@ -7,6 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
+using Veltevik.Windows.Common.Controls;
 
 namespace CommandSettingsUi
 {
@@ -87,7 +88,7 @@ namespace CommandSettingsUi
             // error left after the checks, the first time as well.
             if (processedExt)
             {
-                Masks.MessageDialog.Show(this, "Unable to create command.  Please correct the errors shown.", "Invalid Settings", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageDialog.Show(this, "Unable to create command.  Please correct the errors shown.", "Invalid Settings", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
             return !processedExt;

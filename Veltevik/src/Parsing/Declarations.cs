@@ -1010,7 +1010,7 @@ namespace Veltevik.LogViewer.Filters {
     using Veltevik.LogViewer.Log;
 
     internal interface IPropertyLookupHolder {
-        Cancellation.LookupProperty PropertyLookup { get; set; }
+        LookupProperty PropertyLookup { get; set; }
     }
 
     internal interface INamed {
@@ -1360,7 +1360,7 @@ namespace ConfigLoading {
 
         string ErrorReport { get; }
 
-        Transport.ParseResult ParseEntry(string text);
+        ConfigLoading.ParseResult ParseEntry(string text);
 
         bool ValidateEntry(string text);
 

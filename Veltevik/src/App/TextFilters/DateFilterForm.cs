@@ -4,7 +4,7 @@ using Veltevik.Automation;
 using Veltevik.LogViewer.Settings;
 using Veltevik.LogViewer.Log;
 using DevExpress.XtraEditors;
-using Masks;
+using Veltevik.Windows.Common.Controls;
 using Veltevik.LogViewer.Filters;
 using Veltevik.LogViewer.Controls;
 using Keys = System.Windows.Forms.Keys;

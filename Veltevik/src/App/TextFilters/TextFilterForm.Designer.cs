@@ -47,7 +47,7 @@ namespace App.TextFilters
 			this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
 			this.layoutControlItem4 = new DevExpress.XtraLayout.LayoutControlItem();
 			this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-			this.helpLink1 = new Masks.HelpLinkControl();
+			this.helpLink1 = new Veltevik.Windows.Common.Controls.HelpLinkControl();
 			this.btnApply = new DevExpress.XtraEditors.SimpleButton();
 			((System.ComponentModel.ISupportInitialize)(this.layoutControl)).BeginInit();
 			this.layoutControl.SuspendLayout();
@@ -380,7 +380,7 @@ namespace App.TextFilters
 		private DevExpress.XtraEditors.CheckEdit chkAddToSearchResults;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
 		private DevExpress.XtraEditors.PanelControl panelControl1;
-		private Masks.HelpLinkControl helpLink1;
+		private Veltevik.Windows.Common.Controls.HelpLinkControl helpLink1;
 		private DevExpress.XtraEditors.SimpleButton btnApply;
 	}
 }

@@ -1,5 +1,5 @@
 using Veltevik.LogViewer.Settings;
-using Masks;
+using Veltevik.Windows.Common.Controls;
 using Veltevik.LogViewer.Filters;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Veltevik.Windows.Common.Util;
 
 namespace Ui.Extensions
 {
@@ -10,7 +11,7 @@ namespace Ui.Extensions
 	{
 		internal static void ApplyColorMarkup( this LabelControl labelControl )
 		{
-			Color color = Masks.MarkupColors.LinkColor();
+			Color color = MarkupColors.LinkColor();
 
 			var text = FixText( labelControl.Text, color );
 			labelControl.Text = text;

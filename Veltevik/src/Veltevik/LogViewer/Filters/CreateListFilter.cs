@@ -10,9 +10,9 @@ using Veltevik.Automation;
 using Veltevik.LogViewer.Files;
 using App.TextFilters;
 using Veltevik.LogViewer.Filters;
-using Masks;
-using Highlights;
-using Fonts;
+using Veltevik.Windows.Common.Controls;
+using Veltevik.Windows.Common.Images;
+using Veltevik.Windows.Common.Util;
 
 namespace Veltevik.LogViewer.Filters
 {

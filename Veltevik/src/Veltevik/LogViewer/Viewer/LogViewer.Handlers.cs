@@ -26,6 +26,7 @@ using Veltevik.LogViewer.Settings.Sets;
 using SavedWorkspace = Veltevik.LogViewer.Util.Workspace;
 using Veltevik.LogViewer.Util.Syntax;
 using Veltevik.Windows.Common.Util;
+using Veltevik.Windows.Common.Controls;
 
 namespace Veltevik.LogViewer.Viewer {
 
@@ -476,7 +477,7 @@ namespace Veltevik.LogViewer.Viewer {
             if (items.Count == 2) {
                 return items.OrderBy(i => i.Date).ToArray();
             }
-            Masks.MessageDialog.Show(this, "Select two log entries (" + items.Count + " selected).", "Two Log Entries Needed",
+            MessageDialog.Show(this, "Select two log entries (" + items.Count + " selected).", "Two Log Entries Needed",
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
             return null;
         }
@@ -505,7 +506,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void ShowElapsed(List<LogItem> items) {
             var two = TwoEntries(items);
             if (two != null) {
-                Masks.MessageDialog.Show(this, "Elapsed time: " + (two[1].Date - two[0].Date), "Calculate Elapsed",
+                MessageDialog.Show(this, "Elapsed time: " + (two[1].Date - two[0].Date), "Calculate Elapsed",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -672,7 +673,7 @@ namespace Veltevik.LogViewer.Viewer {
             if (IsFormClosing || IsDisposed) {
                 return;
             }
-            Masks.MessageDialog.Show(this, context == null ? exception.Message : context + ": " + exception.Message,
+            MessageDialog.Show(this, context == null ? exception.Message : context + ": " + exception.Message,
                 @"Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
@@ -1035,13 +1036,13 @@ namespace Veltevik.LogViewer.Viewer {
                 }
             }))).ToList();
             parts.Add(Tuple.Create("Range...", false, (Action)(() => {
-                var range = file == null ? null : Masks.InputDialog.Ask(this, @"Open Part: from and to, in MB (for example 0-5)", "0-1", false);
+                var range = file == null ? null : InputDialog.Ask(this, @"Open Part: from and to, in MB (for example 0-5)", "0-1", false);
                 var ends = range?.Split('-');
                 if (ends == null) {
                     return;
                 }
                 if (ends.Length != 2 || !double.TryParse(ends[0], out var from) || !double.TryParse(ends[1], out var to) || from < 0 || to <= from) {
-                    Masks.MessageDialog.Show(this, "Enter the range as two numbers of megabytes, such as 0-5.", @"Open Part", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageDialog.Show(this, "Enter the range as two numbers of megabytes, such as 0-5.", @"Open Part", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 Controller.Select(Controller.OpenPart(file, (long)(from * megabyte), (long)(to * megabyte), range.Trim() + " MB"));
@@ -1056,7 +1057,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void btnFileFromClipboard_ItemClick(object sender, ItemClickEventArgs e) {
             var text = Clipboard.GetText();
             if (string.IsNullOrWhiteSpace(text)) {
-                Masks.MessageDialog.Show(this, "The clipboard holds no text.", @"File From Clipboard", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageDialog.Show(this, "The clipboard holds no text.", @"File From Clipboard", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             var file = new FileInfo(Path.Combine(TempFolder, "Clipboard " + ++clipboardLogs + ".log"));
@@ -1156,11 +1157,11 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnSaveWorkspace_ItemClick(object sender, ItemClickEventArgs e) {
-            SaveWorkspace(lastWorkspaceName ?? Masks.InputDialog.Ask(this, @"Save Workspace", string.Empty, false));
+            SaveWorkspace(lastWorkspaceName ?? InputDialog.Ask(this, @"Save Workspace", string.Empty, false));
         }
 
         private void btnAddWorkspace_ItemClick(object sender, ItemClickEventArgs e) {
-            SaveWorkspace(Masks.InputDialog.Ask(this, @"Add Workspace", string.Empty, false));
+            SaveWorkspace(InputDialog.Ask(this, @"Add Workspace", string.Empty, false));
         }
 
         /// <summary>
@@ -1196,7 +1197,7 @@ namespace Veltevik.LogViewer.Viewer {
             Controller.Select(first);
             Workspace.SetHighlights(workspace.Highlights);
             if (missing.Count > 0) {
-                Masks.MessageDialog.Show(this, "These files of the workspace no longer exist:" + Environment.NewLine + string.Join(Environment.NewLine, missing),
+                MessageDialog.Show(this, "These files of the workspace no longer exist:" + Environment.NewLine + string.Join(Environment.NewLine, missing),
                     @"Open Workspace", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -1251,7 +1252,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Save Template: the selected filter, with those below it, under a name.</summary>
         private void btnSaveTemplate_ItemClick(object sender, ItemClickEventArgs e) {
-            var name = currentFilter == null ? null : Masks.InputDialog.Ask(this, @"Save Template", currentFilter.Name, false);
+            var name = currentFilter == null ? null : InputDialog.Ask(this, @"Save Template", currentFilter.Name, false);
             if (!string.IsNullOrWhiteSpace(name)) {
                 appSettings.Templates.RemoveAll(t => t.Name == name);
                 appSettings.Templates.Add(new SavedWorkspace.Template { Name = name, Filter = Save(currentFilter) });
@@ -1260,7 +1261,7 @@ namespace Veltevik.LogViewer.Viewer {
         }
 
         private void btnRemoveTemplate_ItemClick(object sender, ItemClickEventArgs e) {
-            var chosen = Masks.ChoiceDialog.Ask(this, @"Remove Template", appSettings.Templates.Cast<object>(), new object[0], t => ((SavedWorkspace.Template)t).Name);
+            var chosen = ChoiceDialog.Ask(this, @"Remove Template", appSettings.Templates.Cast<object>(), new object[0], t => ((SavedWorkspace.Template)t).Name);
             if (chosen?.Count > 0) {
                 appSettings.Templates.RemoveAll(chosen.Contains);
                 AppSettings.Save();
@@ -1303,7 +1304,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// below the current view the entries that it shows.</summary>
         private void CustomFiltersMenu_GetItemData(object sender, EventArgs e) {
             FillMenu(customFiltersMenu, AddOnLoader.AddOns.OfType<ILogFilter>().Select(addOn => Tuple.Create(addOn.Name, false, (Action)(() => {
-                var arguments = Masks.InputDialog.Ask(this, addOn.Name + @": Arguments", string.Empty, false);
+                var arguments = InputDialog.Ask(this, addOn.Name + @": Arguments", string.Empty, false);
                 if (arguments != null) {
                     var filter = new LogFilter();
                     filter.Configure(arguments, true, FilterType.Custom, addOn.Name);
@@ -1355,7 +1356,7 @@ namespace Veltevik.LogViewer.Viewer {
             };
             var items = appSettings.Categories.Select(c => Tuple.Create(c, CurrentLogFile?.Category == c, (Action)(() => set(c)))).ToList();
             items.Add(Tuple.Create("Add Category...", false, (Action)(() => {
-                var category = Masks.InputDialog.Ask(this, @"Add Category", string.Empty, false);
+                var category = InputDialog.Ask(this, @"Add Category", string.Empty, false);
                 if (!string.IsNullOrWhiteSpace(category)) {
                     CategoryEvents.OnCategoryAddition(category.Trim());
                     set(category);
@@ -1396,7 +1397,7 @@ namespace Veltevik.LogViewer.Viewer {
             if (currentFilter.Settings is FilterDefinition) {
                 actions.Add(Rules.RuleManager.Highlight);
             }
-            var chosen = Masks.ChoiceDialog.Ask(this, @"Rules of " + currentFilter.Name, actions, ruleManager.RulesOf(currentFilter).Cast<object>().ToList());
+            var chosen = ChoiceDialog.Ask(this, @"Rules of " + currentFilter.Name, actions, ruleManager.RulesOf(currentFilter).Cast<object>().ToList());
             if (chosen != null) {
                 ruleManager.SetRules(currentFilter, chosen.Cast<string>().ToList());
             }
@@ -1428,12 +1429,12 @@ namespace Veltevik.LogViewer.Viewer {
         /// Time Offset: the selected log's dates shift by the time span the user gives.</summary>
         private void btnTimeOffset_ItemClick(object sender, ItemClickEventArgs e) {
             var logFile = CurrentLogFile;
-            var text = logFile == null ? null : Masks.InputDialog.Ask(this, @"Time Offset (for example 01:00:00 or -00:30:00)", logFile.TimeOffset.ToString(), false);
+            var text = logFile == null ? null : InputDialog.Ask(this, @"Time Offset (for example 01:00:00 or -00:30:00)", logFile.TimeOffset.ToString(), false);
             if (text == null) {
                 return;
             }
             if (!TimeSpan.TryParse(text.Trim().TrimStart('+'), out var offset)) {
-                Masks.MessageDialog.Show(this, "\"" + text + "\" is not a time span; enter one such as 01:00:00 or -00:30:00.", @"Time Offset", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageDialog.Show(this, "\"" + text + "\" is not a time span; enter one such as 01:00:00 or -00:30:00.", @"Time Offset", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             Controller.SetTimeOffset(logFile, offset);
@@ -1549,7 +1550,7 @@ namespace Veltevik.LogViewer.Viewer {
                 items.Add(Tuple.Create("New " + mode + "...", false, (Action)(() => SaveCommand(null, ShowCommand(mode, null, "Create", false)))));
             }
             items.Add(Tuple.Create("Edit Command...", false, (Action)(() => {
-                var chosen = Masks.ChoiceDialog.Ask(this, @"Edit Command", appSettings.Commands.Cast<object>(), new object[0])?.Cast<CommandDetail>().FirstOrDefault();
+                var chosen = ChoiceDialog.Ask(this, @"Edit Command", appSettings.Commands.Cast<object>(), new object[0])?.Cast<CommandDetail>().FirstOrDefault();
                 if (chosen != null) {
                     SaveCommand(chosen, ShowCommand(chosen.Mode, chosen, "Edit", false));
                 }
@@ -1658,7 +1659,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Delete File: once the user confirms, the source file is deleted and its log closed.</summary>
         private void btnDeleteFile_ItemClick(object sender, ItemClickEventArgs e) {
             var logFile = CurrentLogFile;
-            if (logFile != null && Masks.MessageDialog.Show(this, "Permanently delete " + logFile.File.FullName + "?", @"Delete File", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
+            if (logFile != null && MessageDialog.Show(this, "Permanently delete " + logFile.File.FullName + "?", @"Delete File", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
                 Controller.Close(logFile);
                 File.Delete(logFile.File.FullName);
             }
@@ -1673,7 +1674,7 @@ namespace Veltevik.LogViewer.Viewer {
                 return;
             }
             if (string.IsNullOrWhiteSpace(appSettings.Options.CompareTool)) {
-                Masks.MessageDialog.Show(this, "No compare tool is set in the settings.", @"Compare Entries", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageDialog.Show(this, "No compare tool is set in the settings.", @"Compare Entries", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             var files = two.Select((item, n) => {
@@ -1871,7 +1872,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Remembers the file opened, newest first, in the settings and the start screen.</summary>
         private void AddRecentFile(LogFile logFile) {
             if (logFile is DatabaseLogFileSource && logFile.StartPosition == 0 && logFile.StopPosition == long.MaxValue) {
-                recentCache.Add(new Cancellation.RecentFile(logFile.File.FullName));
+                recentCache.Add(new RecentFile(logFile.File.FullName));
                 ShowRecentFiles();
             }
         }
@@ -1889,9 +1890,9 @@ namespace Veltevik.LogViewer.Viewer {
                 OpenFilesAndDirectories(new[] { path }, false);
                 return;
             }
-            recentCache.Remove(new Cancellation.RecentFile(path));
+            recentCache.Remove(new RecentFile(path));
             ShowRecentFiles();
-            Masks.MessageDialog.Show(this, path + " no longer exists.", @"Recent Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageDialog.Show(this, path + " no longer exists.", @"Recent Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         #endregion
@@ -1904,7 +1905,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Register: the code the user gives is checked by the licence service; a code it does not
         /// accept leaves the program unregistered.</summary>
         private void btnRegister_ItemClick(object sender, ItemClickEventArgs e) {
-            var code = Masks.InputDialog.Ask(this, @"Register", string.Empty, false, "Enter the registration code.");
+            var code = InputDialog.Ask(this, @"Register", string.Empty, false, "Enter the registration code.");
             if (code == null) {
                 return;
             }
@@ -1913,7 +1914,7 @@ namespace Veltevik.LogViewer.Viewer {
                 return;
             }
             licenseState = Util.LicenseState.Invalid;
-            Masks.MessageDialog.Show(this, "The registration code was not accepted: " + reason + " The program stays unregistered.", @"Register", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageDialog.Show(this, "The registration code was not accepted: " + reason + " The program stays unregistered.", @"Register", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         private void btnCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e) {
@@ -1990,9 +1991,9 @@ namespace Veltevik.LogViewer.Viewer {
         /// Lets the user check the views to merge, starting with those checked; gives them, or
         /// null when cancelled or fewer than two are checked, which the program says.</summary>
         private List<object> ChooseSources(string caption, IEnumerable<object> views, ICollection<object> checkedViews) {
-            var chosen = Masks.ChoiceDialog.Ask(this, caption, views, checkedViews, v => v is Filter f ? f.LogFile.Name + " / " + f : v.ToString());
+            var chosen = ChoiceDialog.Ask(this, caption, views, checkedViews, v => v is Filter f ? f.LogFile.Name + " / " + f : v.ToString());
             if (chosen != null && chosen.Count < 2) {
-                Masks.MessageDialog.Show(this, "Select at least two views to merge.", caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageDialog.Show(this, "Select at least two views to merge.", caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return null;
             }
             return chosen;
@@ -2075,7 +2076,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// <summary>
         /// Lets the user write the note of the entry, which is bookmarked.</summary>
         private void EditNote(LogItem item) {
-            var note = item == null ? null : Masks.InputDialog.Ask(this, "Bookmark Notes", item.Note, true);
+            var note = item == null ? null : InputDialog.Ask(this, "Bookmark Notes", item.Note, true);
             if (note != null) {
                 Workspace.SetNote(item, note);
             }
@@ -2171,7 +2172,7 @@ namespace Veltevik.LogViewer.Viewer {
         /// Applies the settings that take effect at once.</summary>
         private void AppSettings_SettingsChanged(AppSettings settings) {
             Util.ProcessLog.SetEnabled(settings.Options.IsProcessLogging());
-            Codes.EncodingReader.SetEncodings(Codes.ReloadEncodings.Names = settings.Options.GetEncodings().ToArray());
+            Util.EncodingReader.SetEncodings(Util.ReloadEncodings.Names = settings.Options.GetEncodings().ToArray());
         }
 
         private void LogViewer_ResizeEnd(object sender, EventArgs e) {
@@ -2336,7 +2337,7 @@ namespace Veltevik.LogViewer.Viewer {
             var transfer = new Veltevik.FileSystem.Remote.SftpFileTransfer(server, TrustServerKey);
             try {
                 var files = await System.Threading.Tasks.Task.Run(() => transfer.ListFiles());
-                foreach (string remote in Masks.ChoiceDialog.Ask(this, server.ToString(), files, new object[0]) ?? new List<object>()) {
+                foreach (string remote in ChoiceDialog.Ask(this, server.ToString(), files, new object[0]) ?? new List<object>()) {
                     var local = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vlv-remote-" + Guid.NewGuid().ToString("N"))).FullName, Path.GetFileName(remote));
                     await System.Threading.Tasks.Task.Run(() => transfer.Download(remote, local));
                     var logFile = Controller.Open(new FileInfo(local));
@@ -2433,7 +2434,7 @@ namespace Veltevik.LogViewer.Viewer {
                     labelMenu.ShowPopup(Cursor.Position);
                 }
             };
-            appSettings.RecentFiles.AsEnumerable().Reverse().ToList().ForEach(p => recentCache.Add(new Cancellation.RecentFile(p)));
+            appSettings.RecentFiles.AsEnumerable().Reverse().ToList().ForEach(p => recentCache.Add(new RecentFile(p)));
             ViewportHost.Show(appSettings.RecentFiles);
             ViewportHost.OpenFile += OpenRecentFile;
             if (appSettings.Options.EntryHeight > 0) {
@@ -2451,7 +2452,7 @@ namespace Veltevik.LogViewer.Viewer {
         private void LogViewerForm_Shown(object sender, EventArgs e) {
             Initialized = true;
             IsReady = true;
-            Selection.StartupStatus.SetStatus(@"Ready");
+            Util.StartupStatus.SetStatus(@"Ready");
             Versions.CheckWhenDue();
             if (!appSettings.Options.HideTipsOnStartup) {
                 new App.Tutorials.TutorialSelectionForm().Show(this);

@@ -18,6 +18,8 @@ namespace Veltevik.LogViewer.Viewer {
 	using Settings;
 	using Util;
 	using Windows.Common.Util;
+	using Windows.Common.Controls;
+	using Windows.Common.Images;
 
 	internal sealed partial class LogViewer : DevExpress.XtraBars.Ribbon.RibbonForm
 		, Common.ILogViewer, ILvpCommandLine, Automation.IAutomation {
@@ -28,8 +30,8 @@ namespace Veltevik.LogViewer.Viewer {
       private WorkspaceTracker WorkspaceTracker;
       private readonly DockState dockState;
       private readonly DevExpress.XtraBars.ViewInfo.RibbonSelectionInfo ribbonSelection;
-      internal readonly Cancellation.SearchResultsHost TabHost;
-      private readonly Rows.DatabaseHandle database;
+      internal readonly SearchResultsHost TabHost;
+      private readonly DatabaseHandle database;
       internal bool IsReady;
       private bool selectionChanging;
       private bool closingItem;
@@ -37,7 +39,7 @@ namespace Veltevik.LogViewer.Viewer {
       private bool formClosing;
       private Veltevik.LogViewer.Log.LogFile currentLogFile;
       private LogViewerController controller;
-      private readonly Cancellation.LoadManager loadManager;
+      private readonly LoadManager loadManager;
       private readonly BookmarkHandler bookmarkHandler;
       private readonly Veltevik.LogViewer.Viewer.Basic.ArchiveManagement archiveManager;
       internal readonly Veltevik.LogViewer.Viewer.Basic.VersionManagement Versions;
@@ -262,8 +264,8 @@ namespace Veltevik.LogViewer.Viewer {
 			, Veltevik.LogViewer.Common.SearchHighlightCriteria> highlightCriteria
 			= new System.Collections.Generic.Dictionary
 			<Veltevik.LogViewer.Log.Filter, Veltevik.LogViewer.Common.SearchHighlightCriteria>();
-		private readonly Fonts.RecentList<Cancellation.RecentFile> recentCache = new Fonts.RecentList
-			<Cancellation.RecentFile>(50);
+		private readonly Veltevik.Collections.RecentList<RecentFile> recentCache = new Veltevik.Collections.RecentList
+			<RecentFile>(50);
 		internal readonly WorkspaceEvents workspaceEvents = new WorkspaceEvents();
 
 		#endregion Instance Fields 
@@ -279,17 +281,17 @@ namespace Veltevik.LogViewer.Viewer {
          if (!DesignMode) {
             // The same call is repeated with the new value in OnDpiChanged, so it always reflects
             // the form's current DPI.
-            Highlights.WindowDpi.SetDpi(DeviceDpi);
+            WindowDpi.SetDpi(DeviceDpi);
             imageLoader = new Windows.Common.Images.Cache.ImageLoader(typeof(LogViewer), "Veltevik.LogViewer.Images.Data", 4);
             imageLoader.StartLoading();
             Veltevik.FileSystem.Browser.FileBrowser.Initialize();
          }
 
-         Selection.StartupStatus.SetStatus(@"Initializing...");
+         StartupStatus.SetStatus(@"Initializing...");
 
          DevExpress.XtraLayout.LayoutControl.AllowCustomizationDefaultValue = false;
-         Fonts.ControlHelper.IsDarkSkin = IsDarkSkin;
-         Fonts.SkinToneProvider.GetSkinTone = GetSkinTone;
+         ControlHelper.IsDarkSkin = IsDarkSkin;
+         SkinToneProvider.GetSkinTone = GetSkinTone;
          Fonts.FontSettings.DefaultFont = new System.Drawing.Font(Settings.AppSettings.Appearance.FontFamily, 9.75f);
 
          InitializeComponent();
@@ -299,14 +301,14 @@ namespace Veltevik.LogViewer.Viewer {
          // ribbonControl, which only exists after InitializeComponent.
          ribbonSelection = ReadRibbonSelection();
          dockState = new DockState(dockManager, rightDockPanel, leftDockPanel, bottomDockPanel);
-         TabHost = new Cancellation.SearchResultsHost(documentTabs, bottomDockPanel, showSearchResultsItem);
+         TabHost = new SearchResultsHost(documentTabs, bottomDockPanel, showSearchResultsItem);
 
-         loadManager = new Cancellation.LoadManager();
+         loadManager = new LoadManager();
          // Subscribed through the LoadManager property, which returns the loadManager field
          // created on the line above.
          LoadManager.LoadComplete += LoadManager_LoadComplete;
 
-         database = new Rows.DatabaseHandle(this, new System.Windows.Forms.Timer(components));
+         database = new DatabaseHandle(this, new System.Windows.Forms.Timer(components));
          LogStore = new LogStore(this, entryTextBox);
          LogIndex = new LogIndex(this, treeList, TreeColumnSecond);
          LogFiles = new Veltevik.LogViewer.Viewer.Core.LogFileManagement(this);
@@ -383,7 +385,7 @@ namespace Veltevik.LogViewer.Viewer {
           }
       }
 
-      internal Cancellation.LoadManager LoadManager {
+      internal LoadManager LoadManager {
           get {
               return loadManager;
           }
@@ -400,7 +402,7 @@ namespace Veltevik.LogViewer.Viewer {
 		/// are never applied.
 		/// </summary>
 		internal bool SetupWorkspace() {
-			Selection.StartupStatus.SetStatus(@"Setting Workspace...");
+			StartupStatus.SetStatus(@"Setting Workspace...");
 
 			// This handler is added on every call, which is another reason the method runs only
 			// once.
@@ -435,7 +437,7 @@ namespace Veltevik.LogViewer.Viewer {
 
 			// The assignment inside the call stores the array in Names and passes that same array to
 			// SetEncodings.
-			Codes.EncodingReader.SetEncodings(Codes.ReloadEncodings.Names = appSettings.Options.GetEncodings().ToArray());
+			EncodingReader.SetEncodings(ReloadEncodings.Names = appSettings.Options.GetEncodings().ToArray());
 			BuildMenuLinks();
 
          Veltevik.FileSystem.Browser.FileBrowser.Start();
@@ -464,7 +466,7 @@ namespace Veltevik.LogViewer.Viewer {
 			// image in it.
 			imageComboRepository.AddImages(Settings.AppSettings.StateImages);
 
-			Highlights.ImageScaler.SmallImages = Settings.AppSettings.SmallImages;
+			ImageScaler.SmallImages = Settings.AppSettings.SmallImages;
 
 			// %d gives the day without a leading zero, MMM the abbreviated month name and yyyy the
 			// four-digit year.
@@ -549,7 +551,7 @@ namespace Veltevik.LogViewer.Viewer {
 			// are processed before the dialog is shown.
 			if (!parserSelectorTask.Wait(30000)) {
 				Application.DoEvents();
-				Masks.MessageDialog.Show(this,
+				MessageDialog.Show(this,
 			       "Unable to load all parser type definitions.  If you have written a custom plugin, it may be that it is\r\n" +
 			       "interfering with application start-up.  Please remove any plugins and try again.  If the problem persists\r\n" +
 			       "please contact LogViewPlus support.",
@@ -576,7 +578,7 @@ namespace Veltevik.LogViewer.Viewer {
 		/// Reads SmallImages, so it must run after the image lists are assigned in SetupWorkspace.
 		/// </summary>
 		private void ApplyIconSettings() {
-			Veltevik.LogViewer.Controls.RangeTimeEditor.Images = Highlights.ImageScaler.Scale(Settings.AppSettings.SmallImages, 18);
+			Veltevik.LogViewer.Controls.RangeTimeEditor.Images = ImageScaler.Scale(Settings.AppSettings.SmallImages, 18);
 		}
 
 		/// <summary>
@@ -673,7 +675,7 @@ namespace Veltevik.LogViewer.Viewer {
 		/// <inheritdoc />
 		protected override void OnDpiChanged(DpiChangedEventArgs e) {
          // Updated before the base handler runs, with the DPI the form now reports.
-         Highlights.WindowDpi.SetDpi(DeviceDpi);
+         WindowDpi.SetDpi(DeviceDpi);
 
          // e may be null, in which case the base handler is skipped. This lets the method be
          // called directly to rescale without a DPI event.

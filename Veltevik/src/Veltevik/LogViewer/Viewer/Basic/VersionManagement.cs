@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Veltevik.LogViewer.Settings;
+using Veltevik.Windows.Common.Controls;
 
 namespace Veltevik.LogViewer.Viewer.Basic
 {
@@ -64,7 +65,7 @@ namespace Veltevik.LogViewer.Viewer.Basic
 			catch (WebException e)
 			{
 				if (!quiet)
-					Masks.MessageDialog.Show(viewer, "Unable to check for updates at " + options.UpdateAddress + ": " + e.Message, checkForUpdates.Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageDialog.Show(viewer, "Unable to check for updates at " + options.UpdateAddress + ": " + e.Message, checkForUpdates.Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 			options.LastUpdateCheck = DateTime.Now;
@@ -72,11 +73,11 @@ namespace Veltevik.LogViewer.Viewer.Basic
 			if (latest.Length == 0 || !Version.TryParse(latest[0].Trim(), out var version) || version <= Current)
 			{
 				if (!quiet)
-					Masks.MessageDialog.Show(viewer, "The program is up to date (version " + Current + ").", checkForUpdates.Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageDialog.Show(viewer, "The program is up to date (version " + Current + ").", checkForUpdates.Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
 			var address = latest.Length > 1 ? latest[1].Trim() : options.UpdateAddress;
-			if (Masks.MessageDialog.Show(viewer, "Version " + version + " is available at " + address + ". Open it?", checkForUpdates.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+			if (MessageDialog.Show(viewer, "Version " + version + " is available at " + address + ". Open it?", checkForUpdates.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
 				PathResolver.OpenUrl(address);
 		}
 

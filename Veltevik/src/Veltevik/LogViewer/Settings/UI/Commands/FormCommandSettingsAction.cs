@@ -8,7 +8,7 @@ using Veltevik.Windows.Common.Util;
 using CommandSettingsUi;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Masks;
+using Veltevik.Windows.Common.Controls;
 
 namespace Veltevik.LogViewer.Settings.UI.Commands
 {

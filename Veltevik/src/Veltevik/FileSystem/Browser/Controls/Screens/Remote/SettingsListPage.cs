@@ -7,6 +7,7 @@ using Veltevik.Database;
 using Veltevik.FileSystem.Remote;
 using Veltevik.FileSystem.Remote.Settings;
 using Veltevik.Windows.Common;
+using Veltevik.Windows.Common.Controls;
 
 namespace Veltevik.FileSystem.Browser.Controls.Screens.Remote
 {
@@ -193,7 +194,7 @@ namespace Veltevik.FileSystem.Browser.Controls.Screens.Remote
 		internal void Load(PropertyBinding<List<string>> binding, string helpUri)
 		{
 			Load(binding);
-			var help = new Masks.HelpLinkControl { Caption = "Help", Dock = DockStyle.Top };
+			var help = new HelpLinkControl { Caption = "Help", Dock = DockStyle.Top };
 			help.OpenTopic(helpUri, false);
 			Controls.Add(help);
 		}

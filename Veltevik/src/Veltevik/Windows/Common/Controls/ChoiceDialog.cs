@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-namespace Masks
+namespace Veltevik.Windows.Common.Controls
 {
 	/// <summary>
 	/// The program's prompt to check some of a list of items.

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Masks
+namespace Veltevik.Windows.Common.Util
 {
 	/// <summary>
 	/// The colours of the program's markup.
@@ -12,7 +12,7 @@ namespace Masks
 		/// </summary>
 		internal static Color LinkColor()
 		{
-			return Fonts.ControlHelper.UsesDarkTheme() ? Color.LightSkyBlue : Color.RoyalBlue;
+			return ControlHelper.UsesDarkTheme() ? Color.LightSkyBlue : Color.RoyalBlue;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-namespace Transport
+namespace ConfigLoading
 {
 	/// <summary>
 	/// The outcome of parsing a config entry.

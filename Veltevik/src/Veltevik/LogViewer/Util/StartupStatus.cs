@@ -1,4 +1,4 @@
-namespace Selection
+namespace Veltevik.LogViewer.Util
 {
 	/// <summary>
 	/// The program's current start-up status.

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-namespace Masks
+namespace Veltevik.Windows.Common.Controls
 {
 	/// <summary>
 	/// The program's prompt for a name or a note.

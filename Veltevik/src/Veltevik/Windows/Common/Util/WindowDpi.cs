@@ -1,4 +1,4 @@
-namespace Highlights
+namespace Veltevik.Windows.Common.Util
 {
 	/// <summary>
 	/// The DPI the main window shows at, for the code that scales highlight marks.

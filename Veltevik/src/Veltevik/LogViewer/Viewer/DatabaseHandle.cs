@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-namespace Rows
+namespace Veltevik.LogViewer.Viewer
 {
-	using LogViewer = Veltevik.LogViewer.Viewer.LogViewer;
-
 	/// <summary>
 	/// The main window's connection to database log sources, polled by its timer.
 	/// </summary>

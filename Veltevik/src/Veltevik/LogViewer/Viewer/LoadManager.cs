@@ -1,6 +1,6 @@
 using System;
 
-namespace Cancellation
+namespace Veltevik.LogViewer.Viewer
 {
 	/// <summary>
 	/// Follows the loads in progress and reports when they are all done.

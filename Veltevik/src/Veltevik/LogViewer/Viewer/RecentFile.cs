@@ -1,4 +1,4 @@
-namespace Cancellation
+namespace Veltevik.LogViewer.Viewer
 {
 	/// <summary>
 	/// An entry of the main window's recent cache: a file opened before.

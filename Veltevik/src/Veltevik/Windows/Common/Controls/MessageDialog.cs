@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Masks
+namespace Veltevik.Windows.Common.Controls
 {
 	/// <summary>
 	/// The program's message box.

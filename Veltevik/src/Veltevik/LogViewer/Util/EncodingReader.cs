@@ -1,4 +1,4 @@
-namespace Codes
+namespace Veltevik.LogViewer.Util
 {
 	/// <summary>
 	/// Reads files with the encodings it is given.

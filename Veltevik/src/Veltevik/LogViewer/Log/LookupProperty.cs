@@ -1,4 +1,4 @@
-namespace Cancellation
+namespace Veltevik.LogViewer.Log
 {
 	/// <summary>
 	/// Looks up a property of a log item.

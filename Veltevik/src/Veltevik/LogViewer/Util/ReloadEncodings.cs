@@ -1,4 +1,4 @@
-namespace Codes
+namespace Veltevik.LogViewer.Util
 {
 	/// <summary>
 	/// The encodings offered for reloading a file.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Fonts
+namespace Veltevik.Windows.Common.Util
 {
 	/// <summary>
 	/// Lets controls ask whether the program shows a dark skin.

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.XtraEditors;
 
-namespace Masks
+namespace Veltevik.Windows.Common.Controls
 {
 	/// <summary>
 	/// The link at the foot of a dialog to the help topic about it; a click opens the topic with

@@ -7,7 +7,7 @@ using DevExpress.XtraTab;
 using Veltevik.LogViewer.Controls.LogGrid;
 using Veltevik.LogViewer.Log;
 
-namespace Cancellation
+namespace Veltevik.LogViewer.Viewer
 {
 	/// <summary>
 	/// Hosts the search results tabs in their dock panel.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Fonts
+namespace Veltevik.Collections
 {
 	/// <summary>
 	/// The most recent items, up to a fixed number; adding past it drops the oldest.

@@ -1,7 +1,7 @@
 using System;
 using Veltevik.Windows.Common.Util;
 
-namespace Fonts
+namespace Veltevik.Windows.Common.Util
 {
 	/// <summary>
 	/// Lets controls ask for the skin tone the program shows.

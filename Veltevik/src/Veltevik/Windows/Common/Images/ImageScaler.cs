@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace Highlights
+namespace Veltevik.Windows.Common.Images
 {
 	/// <summary>
 	/// Makes image lists at other sizes than the program's own.
